@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class InputJoystickButtonController : MonoBehaviour
+{
+    /// <summary>
+    /// Unity calls Update once per frame while enabled; currently does nothing.
+    /// </summary>
+    public void Update()
+    {
+    }
+}

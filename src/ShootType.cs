@@ -1,0 +1,14 @@
+/// <summary>
+/// 玩家射门的类型
+/// </summary>
+public enum ShootType
+{
+    /// <summary>
+    /// PassFrontSlowSpeed sits among the shot types and is last.
+    /// </summary>
+    RunShootFront,
+    RunShootBack,
+    IdleShootFront,
+    IdleShootBack,
+    PassFrontSlowSpeed
+}
