@@ -10,5 +10,6 @@ public enum DefendedPlayerStandArea
     forwardArea,
     midfieldArea,
     backwardArea,
-    BigExclusionArea
+    BigExclusionArea,
+    NUllSTATE
 }

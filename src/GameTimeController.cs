@@ -1,22 +1,5 @@
 using UnityEngine;
 
-public enum CurrentGameTimeStage{
-	half_time,
-	half_time_add_time,
-	half_time_rest,
-	second_half,
-	second_half_add_time,
-	add_time_begin_rest,
-	add_time_half_Time,
-	add_time_half_rest,
-	add_time_Second_Time,
-	second_half_over,
-	half_time_add_time_waiting_whistle,
-	second_half_add_time_waiting_whistle,
-	add_time_half_Time_waiting_whistle,
-	add_time_Second_Time_waiting_whistle
-}
-
 /// <summary>
 /// Match clock. currentRunSumTime is cumulative over all periods, and each stage ends at a
 /// cumulative boundary. With normalRunTime 90 the first half ends at 45.

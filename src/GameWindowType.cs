@@ -13,5 +13,6 @@ public enum GameWindowType
     Rate,   //评分界面
     FouledGameOver, //对面发生犯规界面
     LimitedBuySuccess,  //限时购买成功界面
-    RetainWorldCupDatas  //保留世界杯数据界面
+    RetainWorldCupDatas,  //保留世界杯数据界面
+    None
 }

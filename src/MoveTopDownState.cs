@@ -7,4 +7,6 @@ public enum MoveTopDownState
 	/// </summary>
 	Move_Top,
 	Move_Down,
+	Move_Start,
+	Move_NULL,
 }

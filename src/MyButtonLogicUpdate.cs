@@ -17,7 +17,7 @@ public class MyButtonLogicUpdate : MonoBehaviour
     public Color32 activedColor = new Color32(64,64,64,128);
     public Color32 normalColor = new Color32(128,128,128,128);
     public ButtonState buttonState = ButtonState.Normal;
-    public ButtonSound buttonSound = ButtonSound.Button;
+    public ButtonSound buttonSound = ButtonSound.Button_Menu;
     private Texture normalTexture = null;
     public Texture activatedTexture = null;
     private Vector3 normalScale = Vector3.zero;

@@ -183,61 +183,61 @@ public class MyPlayerBaseData
 
 
     //for serve dribble state machine  
-    public DribbleTurnStates dribbleTurnCurrentState = DribbleTurnStates.TURN;
-    public ThreeStates dribbleTurnMoveState = ThreeStates.BEGIN;
-    public ThreeStates dribbleTurnTurnState = ThreeStates.BEGIN;
+    public DribbleTurnStates dribbleTurnCurrentState = DribbleTurnStates.InitState;
+    public ThreeStates dribbleTurnMoveState = ThreeStates.BeginState;
+    public ThreeStates dribbleTurnTurnState = ThreeStates.BeginState;
 
     //for serve general state machine
-    public ServeState ServeStateCurrentState = ServeState.GET_DESTINATION;
-    public animation_type aniType = animation_type.stand;
+    public ServeState ServeStateCurrentState = ServeState.initServe;
+    public animation_type aniType = animation_type.Idle;
 
     //for indirectFreeKick Player state machine
-    public GameIndirectFreeKickStates indirectFreeKickCurrentState = GameIndirectFreeKickStates.STAND;
+    public GameIndirectFreeKickStates indirectFreeKickCurrentState = GameIndirectFreeKickStates.InitState;
 
     //for middle serve 
-    public MiddleServeState middleServeCurrentState = MiddleServeState.WAIT_FOR_CALL;
+    public MiddleServeState middleServeCurrentState = MiddleServeState.Wait;
 
    
     //for Shoot State Machine
     public ShootType shootType = ShootType.NONE;
-    public ShootStates currentShootState = ShootStates.TURN;
-    public UseWitchAnimation useWitchAnimation = UseWitchAnimation.BEGIN;
+    public ShootStates currentShootState = ShootStates.InitState;
+    public UseWitchAnimation useWitchAnimation = UseWitchAnimation.NULL;
 
     //for receive ball state machine
-    public ReceiveBallStates currentReceiveState = ReceiveBallStates.RUN;
-    public ReceiveBallStopBallStates currentStopBallState = ReceiveBallStopBallStates.BEGIN;
+    public ReceiveBallStates currentReceiveState = ReceiveBallStates.RunTodestination;
+    public ReceiveBallStopBallStates currentStopBallState = ReceiveBallStopBallStates.Init;
 
     //for play drop down animation state
-    public PlayDropDownAnimaition currentDropDownState = PlayDropDownAnimaition.STAND;
+    public PlayDropDownAnimaition currentDropDownState = PlayDropDownAnimaition.InitState;
 
     //for sliding state
-    public SlidingState slidingState = SlidingState.NONE;
+    public SlidingState slidingState = SlidingState.SlidingBefore;
 
     //for referee play animation
-    public RefereePlayAniStates refereePlayAniStates = RefereePlayAniStates.STAND;
+    public RefereePlayAniStates refereePlayAniStates = RefereePlayAniStates.Wait;
 
     //for catchBall
-    public CatchBallCommonStates catchBallCommonStatesCurrentState = CatchBallCommonStates.BEGIN;
-    public WitchSide useWitchSide = WitchSide.LEFT;
+    public CatchBallCommonStates catchBallCommonStatesCurrentState = CatchBallCommonStates.initState;
+    public WitchSide useWitchSide = WitchSide.left;
 
     //for push pick or lift ball
-    public PickBallTypes pickBallType = PickBallTypes.PUSH_RIGHT;
+    public PickBallTypes pickBallType = PickBallTypes.PushRightDownBall;
     public UseWitchThrowBallAnimation useWitchThrowBallAnimation= UseWitchThrowBallAnimation.NONE;
-    public ThrowBallStates currentThrowBallState = ThrowBallStates.BEGIN;
-    public GK_PushOrPickBallStates currentPushOrPickBallState = GK_PushOrPickBallStates.BEGIN;
+    public ThrowBallStates currentThrowBallState = ThrowBallStates.ReactionTime;
+    public GK_PushOrPickBallStates currentPushOrPickBallState = GK_PushOrPickBallStates.InitState;
 
     //for walk state machine
-    public WalkState currentWalkState = WalkState.MOVE_FIRST;
+    public WalkState currentWalkState = WalkState.WalkToPosition1;
 
     //for defend
     public DefendedPlayerStandArea currentDefendedPlayerStandArea = DefendedPlayerStandArea.NUllSTATE;
 
     //for steal ball
-    public StealBallStates currentStealStates= StealBallStates.TURN_AROUND;
-    public SlidingBallStates currentSlidingBallStates = SlidingBallStates.BEGIN;
+    public StealBallStates currentStealStates= StealBallStates.InitState;
+    public SlidingBallStates currentSlidingBallStates = SlidingBallStates.TouchNothing;
 
     //for player be stealed
-    public BeStealState currentBeStealedState = BeStealState.BEGIN;
+    public BeStealState currentBeStealedState = BeStealState.InitState;
     #endregion
 
     #region parameter

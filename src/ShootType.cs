@@ -10,5 +10,6 @@ public enum ShootType
     RunShootBack,
     IdleShootFront,
     IdleShootBack,
-    PassFrontSlowSpeed
+    PassFrontSlowSpeed,
+    NONE
 }

@@ -608,7 +608,7 @@ public partial class SoccerTeam : MonoBehaviour {
     }
     public string Name()
     {
-        if (m_dSoccerTeamData.m_Color == team_color.b)
+        if (m_dSoccerTeamData.m_Color == team_color.blue)
         {
             return "Blue";
         }
@@ -720,7 +720,7 @@ public partial class SoccerTeam : MonoBehaviour {
         {
             MessageDispatcher.GetInstance().DispatchMsg(0, m_dSoccerTeamData.m_pPlayerStealing.ID(), MessageType.Msg_ReturnCommonState);
         }
-        if (m_dSoccerTeamData.m_Color == team_color.b)//蓝队
+        if (m_dSoccerTeamData.m_Color == team_color.blue)//蓝队
         {
             // On the blue side the opponent is handled through the pitch's controlled-player state
             // machine; on the red side it is handled by a message to the opponents' controlling

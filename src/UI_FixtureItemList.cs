@@ -52,9 +52,9 @@ public class UI_FixtureItemList : MonoBehaviour
 
         // A played count of 31 wraps to 0, which makes every row show dashes.
         int playedRoundNumber = GameData.ReadClubModePlayedSumNumber () % 31;
-        bool isMyTeamHome = GameData.ReadClubWeIsHomeField ();
-        int scoreMy = GameData.ReadClubWeScoreMy ();
-        int scoreOpp = GameData.ReadClubWeScoreOpp ();
+        GameData.ReadClubWeIsHomeField ();
+        GameData.ReadClubWeScoreMy ();
+        GameData.ReadClubWeScoreOpp ();
 
         for (int i=0; i<listItemPara.ItemNumber; i++) {
             //create and put it to the scene, so instantiate as GameObject

@@ -1,13 +1,4 @@
 using UnityEngine;
-/// <summary>
-/// Records which screen opened the options. This decides where Back returns and whether the cover
-/// textures are hidden.
-/// </summary>
-public enum WhichCallMe
-{
-    UI_GamePase,
-    UI_MainMenu,
-}
 public class UI_Options : MonoInstance<UI_Options>, UIBase
 {
     public static WhichCallMe whichCallMe;

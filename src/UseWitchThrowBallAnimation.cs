@@ -8,5 +8,6 @@ public enum UseWitchThrowBallAnimation
     /// </summary>
     ThrowBallLow,//使用抛球动画
     ThrowBallHigh,//使用扔球动作
-    ThrowBallKick//用脚扔球动作
+    ThrowBallKick,//用脚扔球动作
+    NONE
 }

@@ -106,6 +106,7 @@ public enum CommonGameCornerNotServeState
     NotifyAttackPlayerRun,
     NotifyDefendPlayerRun,
     AfterRun,
+    SPECIAL,
 }
 
 public enum BeStealState
@@ -233,6 +234,7 @@ public enum ChooseClubOrConutry
     ChooseClubOrCountry_ChooseCountry,
     SelectTeam_SelectLeft,
     SelectTeam_SelectRight,
+    NoExist,
 }
 
 public enum ChooseWhitchButton

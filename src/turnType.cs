@@ -6,4 +6,5 @@ public enum TurnType
     turnLeft,
     turnRight,
     turnBack,
+    GameStart,
 }

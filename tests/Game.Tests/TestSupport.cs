@@ -1,0 +1,26 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+// The engine stand-in and the game keep their state in statics, so tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>Each test starts from a fresh engine and an empty saved game.</summary>
+public abstract class GameTest : IDisposable
+{
+    protected GameTest()
+    {
+        EngineHost.Reset();
+        EngineHost.ResourcesPath = Path.Combine(AppContext.BaseDirectory, "Resources");
+        EngineHost.PlayerPrefsPath = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N") + ".txt");
+        UnityEngine.Random.seed = 12345;
+    }
+
+    public virtual void Dispose()
+    {
+        EngineHost.Reset();
+        if (File.Exists(EngineHost.PlayerPrefsPath))
+            File.Delete(EngineHost.PlayerPrefsPath);
+    }
+}
