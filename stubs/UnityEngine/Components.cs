@@ -1,6 +1,7 @@
 // Stand-in for Unity's engine components and assets (UnityEngine is not available here). Nothing
 // is drawn or heard: GUI elements, cameras, renderers and audio sources hold their settings, and
 // the legacy Animation keeps its clips' clocks, so code that reads them sees consistent values.
+// Rigidbodies and colliders hold the settings that Physics (Services.cs) steps with.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -174,6 +175,9 @@ namespace UnityEngine
         public Vector3 velocity;
         public Vector3 angularVelocity;
         public float mass = 1f;
+        public bool useGravity = true;
+        /// <summary>A kinematic body is not moved by the physics step: no gravity, velocity or contacts.</summary>
+        public bool isKinematic;
 
         public Rigidbody()
         {
@@ -187,8 +191,33 @@ namespace UnityEngine
         }
     }
 
+    /// <summary>Colliders are axis-aligned here: their transform's rotation is ignored.</summary>
     public class Collider : Component
     {
+        public PhysicMaterial material;
+
+        public Collider()
+        {
+            Physics.colliders.Add(this);
+        }
+    }
+
+    public sealed class SphereCollider : Collider
+    {
+        public float radius = 0.5f;
+        public Vector3 center;
+    }
+
+    public sealed class BoxCollider : Collider
+    {
+        public Vector3 size = Vector3.one;
+        public Vector3 center;
+    }
+
+    public class PhysicMaterial : Object
+    {
+        /// <summary>0 keeps none of the speed along the contact normal, 1 keeps all of it.</summary>
+        public float bounciness;
     }
 
     public sealed class CapsuleCollider : Collider

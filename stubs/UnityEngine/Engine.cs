@@ -636,7 +636,7 @@ namespace UnityEngine
             objects.Clear();
             behaviours.Clear();
             animations.Clear();
-            Physics.bodies.Clear();
+            Physics.Reset();
             coroutines.Clear();
             invokes.Clear();
             pendingLevel = null;

@@ -1,6 +1,7 @@
 // Stand-in for Unity's static services (UnityEngine is not available here): simulated time,
 // host-fed input, the screen, Application, Resources with blank placeholders, PlayerPrefs kept in a
-// file, Debug printing to the console, a seeded Random, and the yield instructions.
+// file, Debug printing to the console, a seeded Random, the yield instructions, and a small physics
+// step (gravity, velocity, spheres bouncing off axis-aligned boxes).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -365,18 +366,85 @@ namespace UnityEngine
         public bool isDone { get { return true; } }
     }
 
-    /// <summary>Moves rigidbodies by their velocity at each fixed step.</summary>
-    internal static class Physics
+    /// <summary>
+    /// The generic part of Unity's physics, each fixed step: a body that is not kinematic gains
+    /// gravity (if it uses it) and moves by its velocity; then a body with a sphere collider that has
+    /// entered a box collider of another object is pushed out and bounces off it.
+    /// </summary>
+    public static class Physics
     {
+        /// <summary>Unity's default bounce threshold: a slower contact does not bounce, it stops.</summary>
+        private const float BounceThreshold = 2f;
         internal static readonly List<Rigidbody> bodies = new List<Rigidbody>();
+        internal static readonly List<Collider> colliders = new List<Collider>();
+
+        public static Vector3 gravity = new Vector3(0f, -9.81f, 0f);
 
         internal static void Step(float dt)
         {
+            colliders.RemoveAll(c => c.destroyed);
             foreach (Rigidbody body in bodies.ToArray())
                 if (body.destroyed)
                     bodies.Remove(body);
-                else if (body.gameObject.activeInHierarchy)
+                else if (body.gameObject.activeInHierarchy && !body.isKinematic)
+                {
+                    if (body.useGravity)
+                        body.velocity += gravity * dt;
                     body.transform.position += body.velocity * dt;
+                    foreach (Component c in body.gameObject.components.ToArray())
+                        if (c is SphereCollider && !c.destroyed)
+                            foreach (Collider box in colliders.ToArray())
+                                if (box is BoxCollider && box.gameObject != body.gameObject && box.gameObject.activeInHierarchy)
+                                    Collide(body, (SphereCollider)c, (BoxCollider)box);
+                }
+        }
+
+        /// <summary>
+        /// A sphere that overlaps the box is pushed out along the axis of least penetration; its
+        /// velocity into the box along that axis is reflected, scaled by the average of the two
+        /// materials' bounciness (none counts as 0), or zeroed below the bounce threshold.
+        /// Rotations are ignored: the box is axis-aligned and the sphere's radius is scaled by the
+        /// largest of its scale's components.
+        /// </summary>
+        private static void Collide(Rigidbody body, SphereCollider sphere, BoxCollider box)
+        {
+            Vector3 scale = sphere.transform.lossyScale, boxScale = box.transform.lossyScale;
+            float radius = sphere.radius * Mathf.Max(Mathf.Abs(scale.x), Mathf.Max(Mathf.Abs(scale.y), Mathf.Abs(scale.z)));
+            Vector3 d = sphere.transform.position + Vector3.Scale(sphere.center, scale)
+                - box.transform.position - Vector3.Scale(box.center, boxScale);
+            Vector3 half = Vector3.Scale(box.size, boxScale) * 0.5f;
+            float[] offset = { d.x, d.y, d.z }, extent = { Mathf.Abs(half.x), Mathf.Abs(half.y), Mathf.Abs(half.z) };
+            float outside = 0f, depth = float.MaxValue;
+            int axis = 0;
+            for (int i = 0; i < 3; i++)
+            {
+                float gap = Mathf.Abs(offset[i]) - extent[i];
+                if (gap > 0f)
+                    outside += gap * gap;
+                if (radius - gap < depth)
+                {
+                    depth = radius - gap;
+                    axis = i;
+                }
+            }
+            if (outside >= radius * radius)
+                return;
+            float sign = offset[axis] < 0f ? -1f : 1f;
+            Vector3 normal = new Vector3(axis == 0 ? sign : 0f, axis == 1 ? sign : 0f, axis == 2 ? sign : 0f);
+            body.transform.position += normal * depth;
+            float speed = Vector3.Dot(body.velocity, normal);
+            if (speed >= 0f)
+                return;
+            float bounciness = ((sphere.material != null ? sphere.material.bounciness : 0f)
+                + (box.material != null ? box.material.bounciness : 0f)) * 0.5f;
+            body.velocity += normal * ((speed <= -BounceThreshold ? -speed * bounciness : 0f) - speed);
+        }
+
+        internal static void Reset()
+        {
+            bodies.Clear();
+            colliders.Clear();
+            gravity = new Vector3(0f, -9.81f, 0f);
         }
     }
 
