@@ -189,7 +189,7 @@ public class MyPlayerBaseData
 
     //for serve general state machine
     public ServeState ServeStateCurrentState = ServeState.initServe;
-    public animation_type aniType = animation_type.Idle;
+    public animation_type aniType = animation_type.Run_idle;
 
     //for indirectFreeKick Player state machine
     public GameIndirectFreeKickStates indirectFreeKickCurrentState = GameIndirectFreeKickStates.InitState;

@@ -447,18 +447,22 @@ namespace UnityEngine
             return found;
         }
 
-        /// <summary>A blank prefab held by Resources: named after the path's last part, with the script of that name.</summary>
+        /// <summary>
+        /// A blank prefab held by Resources, named after the path's last part and carrying the
+        /// game's script of that name; null where the game has no such script.
+        /// </summary>
         internal static GameObject MakeBlankPrefab(string name)
         {
+            Type script = FindScript(name);
+            if (script == null)
+                return null;
             makingAsset = true;
             suspendAwake++;
             try
             {
                 GameObject prefab = new GameObject(name);
                 prefab.isBlank = true;
-                Type script = FindScript(name);
-                if (script != null)
-                    prefab.AddComponent(script);
+                prefab.AddComponent(script);
                 return prefab;
             }
             finally

@@ -206,9 +206,9 @@ namespace UnityEngine
     }
 
     /// <summary>
-    /// Loads from the Resources folder (EngineHost.ResourcesPath): a file there is a TextAsset; anything
-    /// else is a blank prefab named after the path's last part, carrying the game's script of that
-    /// name where one exists.
+    /// Loads from the Resources folder (EngineHost.ResourcesPath): a file there is a TextAsset; else a
+    /// blank prefab named after the path's last part, carrying the game's script of that name. Any
+    /// other asset (the art) is missing, so it loads as null.
     /// </summary>
     public static class Resources
     {
@@ -223,7 +223,8 @@ namespace UnityEngine
             string dir = Path.Combine(EngineHost.ResourcesPath, Path.GetDirectoryName(path) ?? "");
             string[] files = Directory.Exists(dir) ? Directory.GetFiles(dir, name + ".*") : new string[0];
             asset = files.Length > 0 ? new TextAsset(name, File.ReadAllText(files[0])) : (Object)Engine.MakeBlankPrefab(name);
-            loaded[path] = asset;
+            if (asset != null)
+                loaded[path] = asset;
             return asset;
         }
 

@@ -1,0 +1,42 @@
+using UnityEngine;
+
+namespace MyControlPlayerStates
+{
+    /// <summary>
+    /// The human has passed and now controls the receiver, who runs to meet the ball (or goes
+    /// where the stick says) until it reaches his feet or the other side takes it.
+    /// </summary>
+    public class RunToReceiveBall : State<MyControlPlayer>
+    {
+        private static RunToReceiveBall instance;
+
+        public static RunToReceiveBall GetInstance()
+        {
+            if (instance == null)
+                instance = new RunToReceiveBall();
+            return instance;
+        }
+
+        public override void Execute(MyControlPlayer human)
+        {
+            Player body = human.m_dMyControlePlayerData.controlPlayer;
+            MyPlayerBase me = body.m_player;
+            if (SoccerPitchData.pitchCurrentState != pitch_state.GamePlaying || me.m_dMyPlayerBaseData.m_pSubMathchine.GetCurrentState() != null)
+                return;
+            if (me.Team().GetControllingPlayer() != me || body.CanPassBall())
+            {
+                human.GetFSM().ChangeState(RunWithoutBall.GetInstance());
+                return;
+            }
+            if (PlayerData.rockPara.isRocking)
+            {
+                body.SetCurrentRunMode(run_mode.RockControl, Vector3.zero);
+                body.SetRotation(PlayerData.rockPara.angle);
+            }
+            else
+            {
+                CommonPlayerStates.PlayerPlay.Receive(me);
+            }
+        }
+    }
+}

@@ -1,0 +1,117 @@
+using UnityEngine;
+
+namespace MyControlPlayerStates
+{
+    /// <summary>
+    /// The human's usual state, with or without the ball. The stick runs the player (and with the
+    /// ball, pushes it along the stick); A passes, or without the ball switches to the teammate
+    /// best placed; B shoots, or without the ball slides in when the opponents have it. With the
+    /// stick left alone the player goes for the ball himself.
+    /// </summary>
+    public class RunWithoutBall : State<MyControlPlayer>
+    {
+        private static RunWithoutBall instance;
+
+        public static RunWithoutBall GetInstance()
+        {
+            if (instance == null)
+                instance = new RunWithoutBall();
+            return instance;
+        }
+
+        public override void Execute(MyControlPlayer human)
+        {
+            Player body = human.m_dMyControlePlayerData.controlPlayer;
+            MyPlayerBase me = body.m_player;
+            if (SoccerPitchData.pitchCurrentState != pitch_state.GamePlaying || me.m_dMyPlayerBaseData.m_pSubMathchine.GetCurrentState() != null)
+                return;
+            SoccerTeam team = me.Team();
+            bool hasBall = team.GetControllingPlayer() == me;
+            if (PlayerData.rockPara.isRocking)
+            {
+                body.SetCurrentRunMode(run_mode.RockControl, Vector3.zero);
+                if (!hasBall)
+                    body.SetRotation(PlayerData.rockPara.angle);
+                else if (body.IsReadyToKick())
+                    CommonPlayerStates.PlayerPlay.Dribble(me, PlayerData.rockPara.rockOut, body.RockHeading());
+            }
+            else if (hasBall)
+            {
+                if (body.CanPassBall())
+                    body.SetCurrentRunMode(run_mode.IdleTowardsBall, Vector3.zero);
+                else
+                    CommonPlayerStates.PlayerPlay.Receive(me);
+            }
+            else if (team.InControl())
+            {
+                CommonPlayerStates.PlayerPlay.MoveTo(me, CommonPlayerStates.PlayerPlay.StandPosition(me));
+            }
+            else
+            {
+                body.SetCurrentRunMode(run_mode.PursuitBall, Vector3.zero);
+            }
+
+            // Close enough to the carrier, the player tries a tackle about once a second.
+            MyPlayerBase carrier = team.GetOpponents().GetControllingPlayer();
+            if (carrier != null && me.CanStealBall(SoccerBall.Pos()) && me.m_dMyPlayerBaseData.updateTimeCommonState.IsTimeEnd())
+            {
+                me.m_dMyPlayerBaseData.updateTimeCommonState.ResetPeriodTime(1f);
+                if (team.CanStealBallSuccess(me, carrier))
+                    StealBallSubStates.StealBall.WinBall(me, carrier);
+            }
+        }
+
+        public override bool OnMessage(MyControlPlayer human, Telegram telegram)
+        {
+            Player body = human.m_dMyControlePlayerData.controlPlayer;
+            MyPlayerBase me = body.m_player;
+            SoccerTeam team = me.Team();
+            bool hasBall = team.GetControllingPlayer() == me;
+            switch (telegram.Msg)
+            {
+                case MessageType.Msg_ButtonAFirstTouched:
+                    MyControlPlayer.progress = 0f;
+                    human.m_dMyControlePlayerData.playingControl.ShowPlayerPass(body);
+                    return true;
+                case MessageType.Msg_ButtonAContinuedTouched:
+                    MyControlPlayer.progress = Mathf.Clamp01((float)telegram.ExtraInfo / GlobalDefine.buttonATouchedMaxTime);
+                    human.m_dMyControlePlayerData.playingControl.SetShowPassProgress(MyControlPlayer.progress);
+                    return true;
+                case MessageType.Msg_ClickedA:
+                case MessageType.Msg_ButtonAEndedTouched:
+                    if (telegram.ExtraInfo is float)
+                        MyControlPlayer.progress = Mathf.Clamp01((float)telegram.ExtraInfo / GlobalDefine.buttonATouchedMaxTime);
+                    if (hasBall)
+                        human.GetFSM().ChangeState(ReadyToPass.GetInstance(MyControlPlayer.progress));
+                    else
+                        SwitchPlayer(human, me);
+                    return true;
+                case MessageType.Msg_ClickedB:
+                    if (hasBall)
+                    {
+                        Vector3 direction = PlayerData.rockPara.isRocking ? body.RockHeading() : body.Heading();
+                        float angle = PlayerData.rockPara.isRocking ? PlayerData.rockPara.angle : body.Angle();
+                        team.GetShootDir(me, ref direction, ref angle);
+                        CommonPlayerStates.PlayerPlay.Shoot(me, team.MyTeamGetShootSpeed(me, direction));
+                    }
+                    else if (team.GetOpponents().InControl())
+                    {
+                        me.m_dMyPlayerBaseData.m_pSubMathchine.ChangeState(StealBallSubStates.SlidingBall.GetInstance());
+                    }
+                    else
+                    {
+                        SwitchPlayer(human, me);
+                    }
+                    return true;
+            }
+            return false;
+        }
+
+        private static void SwitchPlayer(MyControlPlayer human, MyPlayerBase current)
+        {
+            MyPlayerBase next = current.Team().GetNextControlPlayer(current);
+            if (next != null)
+                human.SetControlPlayer(next.m_dMyPlayerBaseData.m_pPlayer, GetInstance());
+        }
+    }
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>Walk run mode: walk to a target.</summary>
+public class RunModePara_Walk
+{
+    public Vector3 target;
+}
