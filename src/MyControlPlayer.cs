@@ -38,6 +38,7 @@ public class MyControlPlayer : MyBaseGameEntity
     {
         if (m_dMyControlePlayerData.controlPlayer == null)
             return false;
+        m_dMyControlePlayerData.lastInputTime = SoccerPitchData.LogicTime;
         return m_pStateMachine.HandleMessage(msg);
     }
 
@@ -74,6 +75,7 @@ public class MyControlPlayer : MyBaseGameEntity
     public void MoveTouchTheRock(float angle, Vector2 realDistance, bool rockOut, bool rockSentive)
     {
         float yaw = (angle + PlayerRotatePara.fixRotation) % 360f;
+        m_dMyControlePlayerData.lastInputTime = SoccerPitchData.LogicTime;
         PlayerData.rockPara = new RockMovePara(rockSentive, yaw, realDistance, rockOut, rockSentive);
         if (rockSentive)
             m_dMyControlePlayerData.playingControl.MoveTheRock(yaw, rockOut);

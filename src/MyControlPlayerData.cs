@@ -12,6 +12,9 @@ public class MyControlPlayerData
     public SoccerBall ball;
     public MyPlayerBase receiver;
 
+    /// <summary>When the human last touched the stick or a button, in logic time.</summary>
+    public float lastInputTime;
+
     public ShootStates currentShootStates = ShootStates.InitState;
     public ShootType shootType;
     public animation_type aniType;

@@ -13,6 +13,8 @@ namespace CommonPlayerStates
         private const float DecisionTime = 0.6f;
         /// <summary>How far ahead of the dribbler a touch sends the ball, in seconds of running.</summary>
         private const float TouchLead = 0.35f;
+        /// <summary>How far (squared) from the keeper's hands a ball can be caught or pushed.</summary>
+        private const float KeeperReachSqr = 2f;
 
         public static bool IsHumanControlled(MyPlayerBase player)
         {
@@ -272,7 +274,7 @@ namespace CommonPlayerStates
             // pushes it out.
             Vector3 toHands = ballPos - body.Pos();
             toHands.y = Mathf.Max(0f, toHands.y - 1f);
-            if (team.GetControllingPlayer() == null && ballPos.y < GameRegion.goalYEdge && PlayerCapacitySteeringClass.GetGoalKeeperCanGetBall(data.m_pPlayerProperty.GK, ball.GetVelocity(), toHands.sqrMagnitude))
+            if (team.GetControllingPlayer() == null && ballPos.y < GameRegion.goalYEdge && toHands.sqrMagnitude < KeeperReachSqr && PlayerCapacitySteeringClass.GetGoalKeeperCanGetBall(data.m_pPlayerProperty.GK, ball.GetVelocity(), toHands.sqrMagnitude))
             {
                 if (MyRange.GetRandomFloat((int)System.DateTime.Now.Ticks, 0f, 1f) < data.m_pPlayerCapacity.GKPushBallProbability)
                 {

@@ -21,7 +21,8 @@ namespace MyControlPlayerStates
         {
             Player body = human.m_dMyControlePlayerData.controlPlayer;
             MyPlayerBase me = body.m_player;
-            if (SoccerPitchData.pitchCurrentState != pitch_state.GamePlaying || me.m_dMyPlayerBaseData.m_pSubMathchine.GetCurrentState() != null)
+            // The keeper plays by himself; a dead ball or a sub-state holds the player.
+            if (SoccerPitchData.pitchCurrentState != pitch_state.GamePlaying || me is GoalKeeper || me.m_dMyPlayerBaseData.m_pSubMathchine.GetCurrentState() != null)
                 return;
             if (me.Team().GetControllingPlayer() != me || body.CanPassBall())
             {

@@ -6,10 +6,14 @@ namespace MyControlPlayerStates
     /// The human's usual state, with or without the ball. The stick runs the player (and with the
     /// ball, pushes it along the stick); A passes, or without the ball switches to the teammate
     /// best placed; B shoots, or without the ball slides in when the opponents have it. With the
-    /// stick left alone the player goes for the ball himself.
+    /// stick left alone the player goes for the ball himself; once the human has been idle for a
+    /// while he plays and defends as his teammates would.
     /// </summary>
     public class RunWithoutBall : State<MyControlPlayer>
     {
+        /// <summary>Seconds without stick or buttons before the player plays by himself.</summary>
+        private const float IdleAssistTime = 2f;
+
         private static RunWithoutBall instance;
 
         public static RunWithoutBall GetInstance()
@@ -23,7 +27,16 @@ namespace MyControlPlayerStates
         {
             Player body = human.m_dMyControlePlayerData.controlPlayer;
             MyPlayerBase me = body.m_player;
-            if (SoccerPitchData.pitchCurrentState != pitch_state.GamePlaying || me.m_dMyPlayerBaseData.m_pSubMathchine.GetCurrentState() != null)
+            // The keeper plays by himself; a dead ball holds the player.
+            if (SoccerPitchData.pitchCurrentState != pitch_state.GamePlaying || me is GoalKeeper)
+                return;
+            StateMachine<MyPlayerBase> sub = me.m_dMyPlayerBaseData.m_pSubMathchine;
+            bool idle = SoccerPitchData.LogicTime - human.m_dMyControlePlayerData.lastInputTime > IdleAssistTime;
+            // Defending done for an idle human stops as soon as he plays again.
+            if (!idle && sub.GetCurrentState() != null && sub.GetCurrentState() != StealBallSubStates.SlidingBall.GetInstance()
+                && sub.GetCurrentState() != CommonBeStealed.GetInstance())
+                sub.ChangeState(null);
+            if (sub.GetCurrentState() != null)
                 return;
             SoccerTeam team = me.Team();
             bool hasBall = team.GetControllingPlayer() == me;
@@ -37,7 +50,9 @@ namespace MyControlPlayerStates
             }
             else if (hasBall)
             {
-                if (body.CanPassBall())
+                if (idle)
+                    CommonPlayerStates.PlayerPlay.Attack(me);
+                else if (body.CanPassBall())
                     body.SetCurrentRunMode(run_mode.IdleTowardsBall, Vector3.zero);
                 else
                     CommonPlayerStates.PlayerPlay.Receive(me);
@@ -46,18 +61,13 @@ namespace MyControlPlayerStates
             {
                 CommonPlayerStates.PlayerPlay.MoveTo(me, CommonPlayerStates.PlayerPlay.StandPosition(me));
             }
+            else if (idle && team.GetOpponents().InControl())
+            {
+                sub.ChangeState(StealBallSubStates.StealBallStartState.GetInstance());
+            }
             else
             {
                 body.SetCurrentRunMode(run_mode.PursuitBall, Vector3.zero);
-            }
-
-            // Close enough to the carrier, the player tries a tackle about once a second.
-            MyPlayerBase carrier = team.GetOpponents().GetControllingPlayer();
-            if (carrier != null && me.CanStealBall(SoccerBall.Pos()) && me.m_dMyPlayerBaseData.updateTimeCommonState.IsTimeEnd())
-            {
-                me.m_dMyPlayerBaseData.updateTimeCommonState.ResetPeriodTime(1f);
-                if (team.CanStealBallSuccess(me, carrier))
-                    StealBallSubStates.StealBall.WinBall(me, carrier);
             }
         }
 

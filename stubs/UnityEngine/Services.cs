@@ -295,10 +295,6 @@ namespace UnityEngine
         public static void SetInt(string key, int value) { Values()[key] = value; }
         public static void SetString(string key, string value) { Values()[key] = value ?? ""; }
 
-        public static bool HasKey(string key) { return Values().ContainsKey(key); }
-
-        public static void DeleteAll() { Values().Clear(); }
-
         public static void Save()
         {
             if (!opened)
@@ -364,7 +360,6 @@ namespace UnityEngine
 
     public class AsyncOperation : YieldInstruction
     {
-        public bool isDone { get { return true; } }
     }
 
     /// <summary>

@@ -62,18 +62,10 @@ namespace UnityEngine
             set { localRotation = parentTransform == null ? value : Quaternion.Inverse(parentTransform.rotation) * value; }
         }
 
-        public Vector3 eulerAngles
-        {
-            get { return rotation.eulerAngles; }
-            set { rotation = Quaternion.Euler(value); }
-        }
-
         public Vector3 lossyScale
         {
             get { return parentTransform == null ? localScale : Vector3.Scale(parentTransform.lossyScale, localScale); }
         }
-
-        public Vector3 forward { get { return rotation * Vector3.forward; } }
 
         public Vector3 TransformPoint(Vector3 p)
         {
@@ -102,7 +94,7 @@ namespace UnityEngine
 
         public void Rotate(Vector3 eulerAngles, Space relativeTo)
         {
-            Quaternion r = Quaternion.Euler(eulerAngles);
+            Quaternion r = Quaternion.Euler(eulerAngles.x, eulerAngles.y, eulerAngles.z);
             if (relativeTo == Space.World)
                 rotation = r * rotation;
             else
@@ -119,8 +111,6 @@ namespace UnityEngine
         {
             return children.Count;
         }
-
-        public int childCount { get { return children.Count; } }
 
         public Transform GetChild(int index)
         {
