@@ -17,14 +17,18 @@ namespace UnityEngine
 
         /// <summary>
         /// The screen rectangle in pixels: centred on the viewport position, sized by the scale as a
-        /// fraction of the screen, then moved and grown by the pixel inset.
+        /// fraction of the viewport, then moved and grown by the pixel inset. The viewport is the
+        /// camera's (its normalized rect on the screen), or the whole screen without one.
         /// </summary>
-        public Rect GetScreenRect()
+        public Rect GetScreenRect(Camera camera = null)
         {
+            Rect view = camera != null ? camera.rect : new Rect(0f, 0f, 1f, 1f);
+            float vx = view.x * Screen.width, vy = view.y * Screen.height;
+            float vw = view.width * Screen.width, vh = view.height * Screen.height;
             Vector3 p = transform.position;
             Vector3 s = transform.lossyScale;
-            float w = s.x * Screen.width, h = s.y * Screen.height;
-            return new Rect(p.x * Screen.width - w * 0.5f + pixelInset.x, p.y * Screen.height - h * 0.5f + pixelInset.y,
+            float w = s.x * vw, h = s.y * vh;
+            return new Rect(vx + p.x * vw - w * 0.5f + pixelInset.x, vy + p.y * vh - h * 0.5f + pixelInset.y,
                 w + pixelInset.width, h + pixelInset.height);
         }
     }
