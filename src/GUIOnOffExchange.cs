@@ -72,7 +72,7 @@ public class GUIOnOffExchange : MonoBehaviour
 	public bool ExchangeOnOff()
 	{
 		// Only the menu scene animates the slide; elsewhere the switch flips at once.
-		if(GameLoadingControl.loadingWhichScene==LoadingScene.MenuScene)
+		if(GameLoadingControl.loadingWhichScene==LoadGameScene.Loading_UI)
 		{
 			if(currentOnOff)
 			{

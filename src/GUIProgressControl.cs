@@ -45,7 +45,7 @@ public class GUIProgressControl : MonoBehaviour
 		
 		// The live music volume changes only in the menu scene; other scenes just store the
 		// setting.
-		if(GameLoadingControl.loadingWhichScene==LoadingScene.MenuScene)
+		if(GameLoadingControl.loadingWhichScene==LoadGameScene.Loading_UI)
 		{
 			UISceneAudioControl.GetInstance().SetMusicVolume(musicVolume);	
 		}

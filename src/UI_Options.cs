@@ -132,7 +132,7 @@ public class UI_Options : MonoInstance<UI_Options>, UIBase
             bt_HalfLenthLeft.isClick = false;
             // Half length, tutorials, defaults and the resets act only in the menu scene. In a
             // match the click is consumed but nothing changes. SFX and radar apply anywhere.
-            if (GameLoadingControl.loadingWhichScene == GameLoadingControl.LoadingWhichScene.MyMenu)
+            if (GameLoadingControl.loadingWhichScene == LoadGameScene.Loading_UI)
             {
                 GameData.SaveSettingSystemHalfLength(halfLength.ChangeLeft());
             }
@@ -140,7 +140,7 @@ public class UI_Options : MonoInstance<UI_Options>, UIBase
         if (bt_HalfLenthRight.isClick)
         {
             bt_HalfLenthRight.isClick = false;
-            if (GameLoadingControl.loadingWhichScene == GameLoadingControl.LoadingWhichScene.MyMenu)
+            if (GameLoadingControl.loadingWhichScene == LoadGameScene.Loading_UI)
             {
                 GameData.SaveSettingSystemHalfLength(halfLength.ChangeRight());
             }
@@ -149,7 +149,7 @@ public class UI_Options : MonoInstance<UI_Options>, UIBase
         if (bt_Tutorials.isClick)
         {
             bt_Tutorials.isClick = false;
-            if (GameLoadingControl.loadingWhichScene == GameLoadingControl.LoadingWhichScene.MyMenu)
+            if (GameLoadingControl.loadingWhichScene == LoadGameScene.Loading_UI)
             {
                 GameData.SaveSettingTutorials(tutorials.ExchangeOnOff());
             }
@@ -246,12 +246,12 @@ public class UI_Options : MonoInstance<UI_Options>, UIBase
         {
             bt_Default.isClick = false;
 
-            if (GameLoadingControl.loadingWhichScene == GameLoadingControl.LoadingWhichScene.MyMenu)
+            if (GameLoadingControl.loadingWhichScene == LoadGameScene.Loading_UI)
             {
                 GameData.ResetSettings();
                 // Show re-reads the reset values into the widgets.
                 Show(uiParent);
-                if (GameLoadingControl.loadingWhichScene == GameLoadingControl.LoadingWhichScene.MyMenu)
+                if (GameLoadingControl.loadingWhichScene == LoadGameScene.Loading_UI)
                 {
                     // InitItems only updates the widget, so the reset music volume is pushed to
                     // the audio control separately.
@@ -263,7 +263,7 @@ public class UI_Options : MonoInstance<UI_Options>, UIBase
         if (btResetLeague.isClick)
         {
             btResetLeague.isClick = false;
-            if (GameLoadingControl.loadingWhichScene == GameLoadingControl.LoadingWhichScene.MyMenu)
+            if (GameLoadingControl.loadingWhichScene == LoadGameScene.Loading_UI)
             {
                 // All options input stays off until EnableButtons is called.
                 DisableButtons();
@@ -277,7 +277,7 @@ public class UI_Options : MonoInstance<UI_Options>, UIBase
         if (btResetCup.isClick)
         {
             btResetCup.isClick = false;
-            if (GameLoadingControl.loadingWhichScene == GameLoadingControl.LoadingWhichScene.MyMenu)
+            if (GameLoadingControl.loadingWhichScene == LoadGameScene.Loading_UI)
             {
                 DisableButtons();
                 UI_GameWindow.gameWindowType = GameWindowType.Delete_Country;
