@@ -1,0 +1,56 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>A quick-play match on the imported data, built as the playing scene builds it.</summary>
+public abstract class MatchTest : GameTest
+{
+    protected readonly List<string> errors = new List<string>();
+    protected readonly List<string> logs = new List<string>();
+
+    protected MatchTest()
+    {
+        Application.RegisterLogCallback((condition, stackTrace, type) =>
+        {
+            logs.Add(condition);
+            if (type == LogType.Exception || type == LogType.Error)
+                errors.Add(condition + "\n" + stackTrace);
+        });
+        ReadConfigure reader = new ReadConfigure();
+        reader.ReadConfigureText();
+        reader.InitPlayerAddData();
+        GameData.SaveCurrentSelectWhichGameMode(GameMode.GM_QuickPlay);
+        GameData.SaveQuickPlayMyTeamNumber(3);
+        ReadTeamAndPlayerData.SetTeamQuickPlayCurrentData(ReadTeamAndPlayerData.GetTeamClubInitialData(3));
+        GameData.SaveQucikPlayeOppsTeamNumber(7);
+        GameData.SaveQuickPlayGameTime(0);
+        EngineHost.Scenes.Clear();
+        EngineHost.Scenes["PlayingScene"] = () =>
+        {
+            new GameObject("UI_Manage", typeof(UI_Manage));
+            new GameObject("SoccerPitch", typeof(SoccerPitch));
+        };
+        Application.LoadLevel("PlayingScene");
+        EngineHost.RunFrames(2);
+    }
+
+    public override void Dispose()
+    {
+        Application.RegisterLogCallback(null);
+        EngineHost.Scenes.Clear();
+        base.Dispose();
+    }
+
+    protected static SoccerPitch Pitch { get { return SoccerPitch.GetInstance(); } }
+
+    /// <summary>Runs frames until the condition holds, at most the given number.</summary>
+    protected static bool RunUntil(System.Func<bool> condition, int maxFrames)
+    {
+        for (int i = 0; i < maxFrames; i++)
+        {
+            if (condition())
+                return true;
+            EngineHost.RunFrames(1);
+        }
+        return condition();
+    }
+}

@@ -1,0 +1,89 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// <summary>The match: a whole match, the human's pass, and goals.</summary>
+public class MatchTests : MatchTest
+{
+    [Fact]
+    public void AMatchPlaysToFullTimeWithTheBallMovingBetweenPlayers()
+    {
+        HashSet<MyPlayerBase> carriers = new HashSet<MyPlayerBase>();
+        int possessionChanges = 0;
+        team_color? lastTeam = null;
+        bool over = RunUntil(() =>
+        {
+            MyPlayerBase carrier = Pitch.GetBlueTeam().GetControllingPlayer() ?? Pitch.GetRedTeam().GetControllingPlayer();
+            if (carrier != null)
+            {
+                carriers.Add(carrier);
+                if (lastTeam != null && lastTeam != carrier.Team().Color())
+                    possessionChanges++;
+                lastTeam = carrier.Team().Color();
+            }
+            return SoccerPitchData.pitchCurrentState == pitch_state.GameOver;
+        }, 40000);
+
+        Assert.True(over);
+        Assert.Empty(errors);
+        GoalScoresController score = Pitch.m_dSoccerPitchData.m_pScoreController;
+        Assert.Equal(CurrentGameTimeStage.second_half_over, Pitch.m_dSoccerPitchData.gameTimeControl.currentGameTimeStage);
+        Assert.Equal(90, Pitch.m_dSoccerPitchData.gameTimeControl.FinshedTime);
+        Assert.True(carriers.Count >= 5, "carriers: " + carriers.Count);
+        Assert.True(possessionChanges >= 4, "possession changes: " + possessionChanges);
+        Assert.Equal(score.BlueTeamScores + score.RedTeamSocers, logs.Count(l => l.StartsWith("Goal for")));
+        Assert.Contains(logs, l => l == "Full time: " + score.BlueTeamName + " " + score.BlueTeamScores + "-" + score.RedTeamSocers + " " + score.RedTeamName);
+    }
+
+    [Fact]
+    public void TheHumanPassesWithTheStickAndTheAButton()
+    {
+        MyControlPlayer human = Pitch.m_dSoccerPitchData.m_pControlledPlayer;
+        Assert.True(RunUntil(() => SoccerPitchData.pitchCurrentState == pitch_state.GamePlaying
+            && Pitch.GetBlueTeam().GetControllingPlayer() != null
+            && human.m_dMyControlePlayerData.controlPlayer.m_player == Pitch.GetBlueTeam().GetControllingPlayer()
+            && human.m_dMyControlePlayerData.controlPlayer.CanPassBall(), 600));
+        Player passer = human.m_dMyControlePlayerData.controlPlayer;
+
+        // The stick, held right of its centre: towards the red goal.
+        Vector2 stick = new Vector2((UI_DoubleTouch.RockStartPosition.x + 0.08f) * Screen.width, UI_DoubleTouch.RockStartPosition.y * Screen.height);
+        EngineHost.AddTouch(TouchPhase.Began, stick, Vector2.zero);
+        EngineHost.RunFrames(1);
+        for (int i = 0; i < 3; i++)
+        {
+            EngineHost.AddTouch(TouchPhase.Stationary, stick, Vector2.zero);
+            EngineHost.RunFrames(1);
+        }
+        MonoInstance<UI_DoubleTouch>.instance.AButtonOnClicked(0.4f);
+
+        Assert.True(RunUntil(() => human.m_dMyControlePlayerData.controlPlayer != passer, 90));
+        Assert.Empty(errors);
+        Assert.Equal(team_color.blue, human.m_dMyControlePlayerData.controlPlayer.m_player.Team().Color());
+        Assert.Same(human.m_dMyControlePlayerData.controlPlayer.m_player, Pitch.GetBlueTeam().GetControllingPlayer());
+        Assert.True(Pitch.Ball().GetVelocity().z > 1f);
+    }
+
+    [Fact]
+    public void AGoalCountsForTheSideThatScoredAndTheOtherSideKicksOff()
+    {
+        Assert.True(RunUntil(() => SoccerPitchData.pitchCurrentState == pitch_state.GamePlaying, 300));
+        GoalScoresController score = Pitch.m_dSoccerPitchData.m_pScoreController;
+
+        // Into the right goal, which red defends in the first half.
+        Pitch.Ball().SetPosition(new Vector3(2.5f, 0.5f, 52f));
+        Pitch.Ball().Kick(new Vector3(0f, 0f, 20f));
+        Assert.True(RunUntil(() => SoccerPitchData.pitchCurrentState == pitch_state.GameMiddleReserve, 10));
+        Assert.Equal(1, score.BlueTeamScores);
+        Assert.Equal(0, score.RedTeamSocers);
+        Assert.Same(Pitch.GetRedTeam(), Pitch.m_dSoccerPitchData.m_pServeTeam);
+
+        Assert.True(RunUntil(() => SoccerPitchData.pitchCurrentState == pitch_state.GamePlaying, 300));
+        Pitch.Ball().SetPosition(new Vector3(-2.5f, 0.5f, -52f));
+        Pitch.Ball().Kick(new Vector3(0f, 0f, -20f));
+        Assert.True(RunUntil(() => SoccerPitchData.pitchCurrentState == pitch_state.GameMiddleReserve, 10));
+        Assert.Equal(1, score.RedTeamSocers);
+        Assert.Same(Pitch.GetBlueTeam(), Pitch.m_dSoccerPitchData.m_pServeTeam);
+        Assert.Empty(errors);
+    }
+}
