@@ -1,0 +1,115 @@
+// The host's part: it fills the engine stand-in's scene table with each scene's root scripts,
+// loads GameLoading and runs frames; the game prints what it logs. Options give the input a person
+// would give the screens where they cannot be operated on blank placeholders, written through the
+// game's own GameData calls.
+using System;
+using System.IO;
+using UnityEngine;
+
+public static class Program
+{
+    private const string Usage =
+        "usage: Example [--prefs FILE] [--frames N] [--match MYCLUB OPPCLUB [--half 0-6] [--stick ANGLE] [--pass-every SECONDS]]";
+
+    public static int Main(string[] args)
+    {
+        string prefs = Path.Combine(AppContext.BaseDirectory, "PlayerPrefs.txt");
+        int frames = 300;
+        int myClub = -1, oppClub = -1, half = 0;
+        float stickAngle = -1f, passEvery = 0f;
+        try
+        {
+            for (int i = 0; i < args.Length; i++)
+            {
+                switch (args[i])
+                {
+                    case "--prefs": prefs = args[++i]; break;
+                    case "--frames": frames = int.Parse(args[++i]); break;
+                    case "--match": myClub = int.Parse(args[++i]); oppClub = int.Parse(args[++i]); break;
+                    case "--half": half = int.Parse(args[++i]); break;
+                    case "--stick": stickAngle = float.Parse(args[++i]); break;
+                    case "--pass-every": passEvery = float.Parse(args[++i]); break;
+                    default: throw new ArgumentException(args[i]);
+                }
+            }
+        }
+        catch (Exception)
+        {
+            Console.Error.WriteLine(Usage);
+            return 2;
+        }
+
+        EngineHost.PlayerPrefsPath = prefs;
+        Console.WriteLine("Saved game: " + prefs + (File.Exists(prefs) ? " (found)" : " (new)"));
+        EngineHost.Scenes["GameLoading"] = () => new GameObject("GameLoading", typeof(GameLoadingControl));
+        EngineHost.Scenes["MenuScene"] = () =>
+        {
+            new GameObject("UI_Manage", typeof(UI_Manage));
+            new GameObject("UISceneControl", typeof(UISceneControl));
+            new GameObject("UISceneAudioControl", typeof(UISceneAudioControl));
+            new GameObject("InputJoystickManager", typeof(InputJoystickManager));
+            new GameObject("CameraLayer2", typeof(Camera)).tag = "CameraLayer2";
+        };
+        EngineHost.Scenes["PlayingScene"] = () => new GameObject("SoccerPitch", typeof(SoccerPitch));
+
+        Application.LoadLevel("GameLoading");
+        EngineHost.RunFrames(10);
+        if (myClub < 0)
+        {
+            EngineHost.RunFrames(frames);
+            Console.WriteLine(MonoInstance<UI_MainMenu>.instance != null ? "Main menu shown" : "Main menu not shown");
+            PlayerPrefs.Save();
+            return 0;
+        }
+        return PlayQuickMatch(myClub, oppClub, half, stickAngle, passEvery);
+    }
+
+    /// <summary>
+    /// What the main menu, the team and kit screens and the squad screen's Next would save for a
+    /// quick-play match; then the match is loaded as the squad screen loads it and played to the end.
+    /// </summary>
+    private static int PlayQuickMatch(int myClub, int oppClub, int half, float stickAngle, float passEvery)
+    {
+        GameData.SaveCurrentSelectWhichGameMode(GameMode.GM_QuickPlay);
+        GameData.SaveQuickPlayMyTeamNumber(myClub);
+        ReadTeamAndPlayerData.SetTeamQuickPlayCurrentData(ReadTeamAndPlayerData.GetTeamClubInitialData(myClub));
+        GameData.SaveQucikPlayeOppsTeamNumber(oppClub);
+        GameData.SaveQuickPlayGameTime(half);
+        GameData.SaveQuick_PlayerMyTeamClothesNumber(1);
+        GameData.SaveQuick_PlayerOppsTeamClothesNumber(2);
+        Console.WriteLine("Quick play: " + ResourcesName.ClubFlagString[myClub] + " v " + ResourcesName.ClubFlagString[oppClub]);
+        int coinsBefore = GameData.ReadMySumCoins();
+
+        GameLoadingControl.loadingWhichScene = LoadGameScene.Loading_Playing;
+        UI_Manage.GetInstance().HandleMessage(UI_Manage_Message.UMM_NULL, UI_Manage_Message.UMM_Loading_GameLoadingScene);
+        EngineHost.RunFrames(10);
+
+        float nextPass = passEvery;
+        int playingFrames = 0;
+        while (SoccerPitchData.pitchCurrentState != pitch_state.GameOver && !EngineHost.QuitRequested)
+        {
+            playingFrames = SoccerPitchData.pitchCurrentState == pitch_state.GamePlaying ? playingFrames + 1 : 0;
+            if (stickAngle >= 0f && playingFrames > 0)
+            {
+                // The stick held at this screen angle (0 up, 90 right) from its centre, put down
+                // again whenever play restarts.
+                Vector2 centre = UI_DoubleTouch.RockStartPosition;
+                float rad = stickAngle * Mathf.Deg2Rad;
+                EngineHost.AddTouch(playingFrames == 1 ? TouchPhase.Began : TouchPhase.Stationary,
+                    new Vector2((centre.x + 0.08f * Mathf.Sin(rad)) * Screen.width, (centre.y + 0.08f * Mathf.Cos(rad)) * Screen.height), Vector2.zero);
+            }
+            // The pass button, once the match has been in play for a moment.
+            if (passEvery > 0f && Time.time >= nextPass && playingFrames > 10)
+            {
+                MonoInstance<UI_DoubleTouch>.instance.AButtonOnClicked(0.5f);
+                nextPass = Time.time + passEvery;
+            }
+            EngineHost.RunFrames(1);
+        }
+        EngineHost.RunFrames(60);
+        Console.WriteLine(MonoInstance<UI_GameOver>.instance != null ? "Game-over screen shown" : "Game-over screen not shown");
+        Console.WriteLine("Coins: " + coinsBefore + " -> " + GameData.ReadMySumCoins());
+        PlayerPrefs.Save();
+        return 0;
+    }
+}
