@@ -41,16 +41,7 @@ public static class Program
 
         EngineHost.PlayerPrefsPath = prefs;
         Console.WriteLine("Saved game: " + prefs + (File.Exists(prefs) ? " (found)" : " (new)"));
-        EngineHost.Scenes["GameLoading"] = () => new GameObject("GameLoading", typeof(GameLoadingControl));
-        EngineHost.Scenes["MenuScene"] = () =>
-        {
-            new GameObject("UI_Manage", typeof(UI_Manage));
-            new GameObject("UISceneControl", typeof(UISceneControl));
-            new GameObject("UISceneAudioControl", typeof(UISceneAudioControl));
-            new GameObject("InputJoystickManager", typeof(InputJoystickManager));
-            new GameObject("CameraLayer2", typeof(Camera)).tag = "CameraLayer2";
-        };
-        EngineHost.Scenes["PlayingScene"] = () => new GameObject("SoccerPitch", typeof(SoccerPitch));
+        FillSceneTable();
 
         Application.LoadLevel("GameLoading");
         EngineHost.RunFrames(10);
@@ -62,6 +53,21 @@ public static class Program
             return 0;
         }
         return PlayQuickMatch(myClub, oppClub, half, stickAngle, passEvery);
+    }
+
+    /// <summary>Each scene's root scripts, as the scenes hold them.</summary>
+    public static void FillSceneTable()
+    {
+        EngineHost.Scenes["GameLoading"] = () => new GameObject("GameLoading", typeof(GameLoadingControl));
+        EngineHost.Scenes["MenuScene"] = () =>
+        {
+            new GameObject("UI_Manage", typeof(UI_Manage));
+            new GameObject("UISceneControl", typeof(UISceneControl));
+            new GameObject("UISceneAudioControl", typeof(UISceneAudioControl));
+            new GameObject("InputJoystickManager", typeof(InputJoystickManager));
+            new GameObject("CameraLayer2", typeof(Camera)).tag = "CameraLayer2";
+        };
+        EngineHost.Scenes["PlayingScene"] = () => new GameObject("SoccerPitch", typeof(SoccerPitch));
     }
 
     /// <summary>

@@ -1,0 +1,53 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// The menu scene on a saved game that the first start has imported, started through GameLoading
+/// with the program's own scene table; screens are then driven through UI_Manage and their buttons.
+/// </summary>
+public abstract class MenuTest : GameTest
+{
+    protected readonly List<string> errors = new List<string>();
+
+    protected MenuTest()
+    {
+        Application.RegisterLogCallback((condition, stackTrace, type) =>
+        {
+            if (type == LogType.Exception || type == LogType.Error)
+                errors.Add(condition + "\n" + stackTrace);
+        });
+        // Today's award collected and the offer closed, so no pop-up covers the menu.
+        GameData.SaveAwardLastLoginTime(DateTime.Now.Date.Ticks);
+        GameData.SaveIsFirstTimeStartGameForEveryDayLogin(false);
+        GameData.SaveLimitedTimeHasCancel(true);
+        GameLoadingControl.loadingWhichScene = LoadGameScene.Loading_UI;
+        EngineHost.Scenes.Clear();
+        Program.FillSceneTable();
+        Application.LoadLevel("GameLoading");
+        EngineHost.RunFrames(10);
+    }
+
+    public override void Dispose()
+    {
+        Application.RegisterLogCallback(null);
+        EngineHost.Scenes.Clear();
+        base.Dispose();
+    }
+
+    protected static UI_Manage Manage { get { return UI_Manage.GetInstance(); } }
+
+    /// <summary>Shows a screen as the screens themselves do, and lets its transition finish.</summary>
+    protected static void Navigate(UI_Manage_Message hide, UI_Manage_Message show)
+    {
+        Manage.HandleMessage(hide, show);
+        EngineHost.RunFrames(60);
+    }
+
+    /// <summary>A click on the button, as MyButton reports a touch that began and ended on it.</summary>
+    protected static void Click(MyButton button)
+    {
+        button.isClick = true;
+        EngineHost.RunFrames(60);
+    }
+}
