@@ -117,6 +117,14 @@ namespace CommonPlayerStates
                 return;
             }
             MyPlayerBaseData data = player.m_dMyPlayerBaseData;
+            // The way to goal is planned again from time to time (the red team also plans it when
+            // it wins the ball); without one the carrier only passes.
+            SoccerTeamData teamData = player.Team().m_dSoccerTeamData;
+            if (teamData.m_pFigureFindWayUpdateTime.IsTimeEnd())
+            {
+                player.Team().FindBestWayToAttack(player.Pos());
+                teamData.m_pFigureFindWayUpdateTime.ReEnableRegulator();
+            }
             if (data.timeRegulatorCommonStates.IsTimeEnd())
             {
                 data.m_dPlayerDribblePara.CurrentDribbleState = player.GetPlayerDribbleState();
@@ -146,11 +154,6 @@ namespace CommonPlayerStates
         public static Vector3 DribbleDirection(MyPlayerBase player)
         {
             SoccerTeamData teamData = player.Team().m_dSoccerTeamData;
-            if (teamData.m_pFigureFindWayUpdateTime.IsTimeEnd())
-            {
-                player.Team().FindBestWayToAttack(player.Pos());
-                teamData.m_pFigureFindWayUpdateTime.ReEnableRegulator();
-            }
             Vector3 target = player.Team().OpponentsGoal().Center();
             Vector3 node = Vector3.zero;
             if (teamData.m_pFigureFindWayPathFollowing.GetCurrentNode(ref node))

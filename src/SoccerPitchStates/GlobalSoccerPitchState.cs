@@ -213,7 +213,7 @@ namespace SoccerPitchStates
                 {
                     Player body = player.m_dMyPlayerBaseData.m_pPlayer;
                     if (!body.CanStealball() || SoccerPitchData.LogicTime - body.lastKickTime < Player.KickRecoverTime
-                        || player.m_dMyPlayerBaseData.m_pSubMathchine.GetCurrentState() != null)
+                        || player.m_dMyPlayerBaseData.m_pSubMathchine.GetCurrentState() == CommonBeStealed.GetInstance())
                         continue;
                     Vector3 toBall = ball.GetPositionYzero() - body.Pos();
                     if (toBall.sqrMagnitude < bestDistance)
