@@ -198,7 +198,7 @@ namespace SoccerPitchStates
         /// <summary>
         /// A ball that its carrier no longer has at his feet is taken by the first player within
         /// reach of it: the team's own carrier first, then the player nearest it. A player who has
-        /// just kicked it cannot take it straight back.
+        /// just kicked it cannot take it straight back, nor one who has just been robbed of it.
         /// </summary>
         private static void TakeFreeBall(SoccerPitch pitch)
         {
