@@ -1,0 +1,112 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The career: choosing a club draws the league, which the fixtures and standings screens show.
+/// </summary>
+public class CareerMenuTests : MenuTest
+{
+    // A transition fades the loading screen in (2 s) and out (1.7 s); MenuTest's 60 frames cover the first.
+    private static void Press(MyButton button) { Click(button); EngineHost.RunFrames(60); }
+    private static void Go(UI_Manage_Message hide, UI_Manage_Message show) { Navigate(hide, show); EngineHost.RunFrames(60); }
+
+    // The career hub's five-row standings extract is a prefab's fixed rows
+    // (UI_CareerStandingList.uiStandingItems, new UI_StandingItem[5], filled only by the prefab).
+    private void AssertOnlyTheHubFailed()
+    {
+        Assert.All(errors, e => Assert.Contains("at UI_CareerStandingList.Show()", e));
+    }
+
+    private static void SetUpLeague(int myClub)
+    {
+        GameData.SaveCurrentSelectWhichGameMode(GameMode.GM_Club);
+        GameData.SaveSettingTutorials(false);
+        GameData.SaveMyClubTeamNumber(myClub);
+        GameData.ClearClubAllScoreAndResplitGroup();
+        ReadTeamAndPlayerData.SetTeamClubCurrentData(ReadTeamAndPlayerData.GetTeamClubInitialData(myClub));
+    }
+
+    [Fact]
+    public void ChoosingAClubDrawsTheLeagueAndOpensTheCareer()
+    {
+        UI_Manage.uiUsingUILevel = UsingUILevel.Low;
+        Press(UI_MainMenu.instance.bt_Career);
+        UI_ChooseClubOrCountry chooser = MonoInstance<UI_ChooseClubOrCountry>.instance;
+        Press(chooser.bt_Right);
+        Press(chooser.bt_Next);
+
+        Assert.Equal(1, GameData.ReadMyClubTeamNumber());
+        Assert.False(GameData.ReadIsFirstTimeChooseLeague());
+        Assert.Equal(0, GameData.ReadClubModePlayedSumNumber());
+        GameData.ReadClubTeamGroup();
+        Assert.Equal(1, GameData.Club_Team_Group[0]);
+        Assert.Equal(Enumerable.Range(0, 32), GameData.Club_Team_Group.Take(32).OrderBy(t => t));
+        Assert.Equal(GameData.Club_Team_Group[1], GameData.GetClubNextTeamNumber());
+        Assert.Equal(ReadTeamAndPlayerData.GetTeamClubInitialData(1).teammatesStarting, ReadTeamAndPlayerData.GetTeamClubCurrentData().teammatesStarting);
+        Assert.False(Manage.uiChooseClubOrCountryCreator.IsShowing());
+        Assert.True(Manage.uiCareerCreator.IsShowing());
+        AssertOnlyTheHubFailed();
+    }
+
+    [Fact]
+    public void TheFixturesShowTheDrawnRoundsWithThePlayedResultFromTheHomeSide()
+    {
+        SetUpLeague(4);
+        // Round 1 played 1-3, as the game-over screen records it.
+        GameData.Club_We_Score_My[1] = 1;
+        GameData.Club_We_Score_Opp[1] = 3;
+        GameData.SaveClubWeScoreMy();
+        GameData.SaveClubWeScoreOpp();
+        GameData.SaveClubModePlayedSumNumber(1);
+
+        Go(UI_Manage_Message.UMM_Hide_UIMainMenu, UI_Manage_Message.UMM_Show_Fixtures);
+
+        UI_FixtureItem[] rows = MonoInstance<UI_Fixture>.instance.uiFixtureList.uiFixtureItemList;
+        Assert.Equal(31, rows.Length);
+        GameData.ReadClubWeIsHomeField();
+        for (int i = 0; i < 31; i++)
+        {
+            string me = ResourcesName.ClubFlagString[4], opp = ResourcesName.ClubFlagString[GameData.Club_Team_Group[i + 1]];
+            bool home = GameData.Club_We_Is_Home_Field[i + 1];
+            Assert.Equal(home ? new[] { me, opp } : new[] { opp, me }, new[] { rows[i].guiTextName1.text, rows[i].guiTextName2.text });
+            string[] score = i == 0 ? (home ? new[] { "1", "3" } : new[] { "3", "1" }) : new[] { "-", "-" };
+            Assert.Equal(score, new[] { rows[i].guiTextScore1.text, rows[i].guiTextScore2.text });
+        }
+        Assert.Empty(errors);
+
+        Press(MonoInstance<UI_Fixture>.instance.bt_Back);
+        Assert.False(Manage.uiFixtureCreator.IsShowing());
+        AssertOnlyTheHubFailed();
+    }
+
+    [Fact]
+    public void TheStandingsListTheTableInRankingOrderAndMarkMyClub()
+    {
+        SetUpLeague(9);
+        // My club won its first match 2-0 and the table was sorted.
+        GameData.club_mode_Score[9] = 3;
+        GameData.club_mode_W[9] = 1;
+        GameData.club_mode_GF[9] = 2;
+        GameData.SaveClubModeScore();
+        GameData.SaveClubModeW();
+        GameData.SaveClubModeGF();
+        GameData.SortCurrentClubScore();
+
+        Go(UI_Manage_Message.UMM_Hide_UIMainMenu, UI_Manage_Message.UMM_Show_UIStanding);
+
+        UI_StandingItem[] rows = MonoInstance<UI_Standing>.instance.uiStandingItemList.uiStandingItemList;
+        GameData.ReadClubModeCurrentRanking();
+        GameData.ReadClubModeScore();
+        for (int i = 0; i < 32; i++)
+        {
+            int team = GameData.club_mode_current_ranking[i];
+            Assert.Equal(ResourcesName.ClubFlagString[team], rows[i].textTeamName.text);
+            Assert.Equal(GameData.club_mode_Score[team].ToString(), rows[i].textPoints.text);
+            Assert.Equal(team == 9, rows[i].ShowMyTeamBack);
+        }
+        Assert.True(rows[0].ShowMyTeamBack);
+        Assert.Equal("3", rows[0].textPoints.text);
+        Assert.Empty(errors);
+    }
+}

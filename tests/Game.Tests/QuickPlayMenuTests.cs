@@ -1,0 +1,40 @@
+using UnityEngine;
+using Xunit;
+
+/// <summary>Quick play: the two teams, then the kits, saved for the match.</summary>
+public class QuickPlayMenuTests : MenuTest
+{
+    [Fact]
+    public void TheChosenTeamsAndKitsAreSavedAndNextOpensTheSquad()
+    {
+        Click(UI_MainMenu.instance.bt_QuickPlay);
+        EngineHost.RunFrames(60);
+        UI_SelectTeams teams = MonoInstance<UI_SelectTeams>.instance;
+        int left = teams.uiLeftTeamList.listItemPara.currentShowNumber, right = teams.uiRightTeamList.listItemPara.currentShowNumber;
+        Click(teams.bt_ChooseRightTeamRight);
+        Click(teams.bt_Next);
+        EngineHost.RunFrames(60);
+
+        Assert.Equal(left, GameData.ReadQuickPlayMyTeamNumber());
+        Assert.Equal((right + 1) % 32, GameData.ReadQuickPlayOppsTeamNumber());
+        Assert.Equal(ReadTeamAndPlayerData.GetTeamClubInitialData(left).teammatesStarting, ReadTeamAndPlayerData.GetTeamQuickPlayCurrentData().teammatesStarting);
+        Assert.True(Manage.uiChooseKits.IsShowing());
+
+        // The home side is drawn and shown on the left; "previous kit" on its first kit is ignored.
+        UI_ChooseKits kits = MonoInstance<UI_ChooseKits>.instance;
+        Click(kits.bt_LeftLeft);
+        Click(kits.bt_RightRight);
+        Click(kits.bt_Next);
+        EngineHost.RunFrames(60);
+
+        bool home = GameData.ReadIsMyTeamServe();
+        Assert.Equal(home ? 1 : 2, GameData.ReadQuick_PlayerMyTeamClothesNumber());
+        Assert.Equal(home ? 2 : 1, GameData.ReadQuick_PlayerOppsTeamClothesNumber());
+        Assert.Equal(WhichCallMe.UI_ChooseKits, UI_MySquad.whichCallMe);
+        Assert.True(Manage.uiMySquadCreator.IsShowing());
+        Assert.False(Manage.uiChooseKits.IsShowing());
+        // The half-length picker's images (ChooseTimeGUITexture.guiTextureArray) are the prefab's;
+        // the squad screen's starting rows are the prefab's too.
+        Assert.All(errors, e => Assert.True(e.StartsWith("The index is out of array length!") || e.Contains("at UI_MySquad_StartingList.EnableButtons()"), e));
+    }
+}
