@@ -1,0 +1,93 @@
+using UnityEngine;
+using Xunit;
+
+/// <summary>The options screen, opened from the main menu, and what each of its buttons saves.</summary>
+public class OptionsMenuTests : MenuTest
+{
+    // The half-length selector's images come only with the prefab (see the report): its Show logs
+    // this error on blank placeholders each time the screen is shown.
+    private const string HalfLengthImagesMissing = "The index is out of array length!";
+
+    private static UI_Options OpenOptions()
+    {
+        Click(UI_MainMenu.instance.bt_Options);
+        EngineHost.RunFrames(60);
+        return UI_Options.instance;
+    }
+
+    [Fact]
+    public void TheMusicAndSwitchesAreSavedDefaultsRestoreThemAndBackReturnsToTheMenu()
+    {
+        GameData.SaveSettingMenuMusic(85);
+        UI_Options options = OpenOptions();
+        Assert.True(Manage.uiOptionsCreator.IsShowing());
+
+        Click(options.bt_MusicRight);
+        Assert.Equal(95, GameData.ReadSettingMenuMusic());
+        Click(options.bt_MusicRight);
+        Assert.Equal(100, GameData.ReadSettingMenuMusic()); // no louder than full
+        Click(options.bt_MusicLeft);
+        Assert.Equal(90, GameData.ReadSettingMenuMusic());
+        Click(options.bt_Tutorials);
+        Click(options.bt_SFX);
+        Click(options.bt_RADAR);
+        Assert.False(GameData.ReadSettingTutorials());
+        Assert.False(GameData.ReadSettingSFX());
+        Assert.False(GameData.ReadSettingRADAR());
+
+        Click(options.bt_Default);
+        Assert.Equal(50, GameData.ReadSettingMenuMusic());
+        Assert.True(GameData.ReadSettingTutorials() && GameData.ReadSettingSFX() && GameData.ReadSettingRADAR());
+
+        Click(options.bt_Back);
+        EngineHost.RunFrames(60);
+        Assert.False(Manage.uiOptionsCreator.IsShowing());
+        Assert.True(Manage.uiMainMenuCreator.IsShowing());
+        Assert.All(errors, e => Assert.StartsWith(HalfLengthImagesMissing, e));
+    }
+
+    [Fact]
+    public void ResettingTheLeagueAsksFirstThenForgetsTheClubAndItsTraining()
+    {
+        GameData.SaveIsFirstTimeChooseLeague(false);
+        ReadTeamAndPlayerData.SetTeamClubCurrentData(ReadTeamAndPlayerData.GetTeamClubInitialData(5));
+        int player = ReadTeamAndPlayerData.GetTeamClubCurrentData().teammatesStarting[0];
+        ReadTeamAndPlayerData.SetClubPlayerAddData(new PlayerAddProperties { ID = player, speed = 4 });
+        GameData.SaveClubModeBuyPlayerNumber(2);
+        UI_Options options = OpenOptions();
+
+        Click(options.btResetLeague);
+        Assert.Equal(GameWindowType.Delete_Club, UI_GameWindow.gameWindowType);
+        Assert.Equal(ButtonState.Disable, options.bt_SFX.buttonState); // the options wait behind the question
+        Click(Manage.uiGameWindow.bt_No);
+        Assert.False(GameData.ReadIsFirstTimeChooseLeague());
+
+        Click(options.btResetLeague);
+        Click(Manage.uiGameWindow.bt_Yes);
+        Assert.True(GameData.ReadIsFirstTimeChooseLeague());
+        Assert.Equal(0, ReadTeamAndPlayerData.GetClubPlayerAddData(player).speed);
+        Assert.Equal(0, GameData.ReadClubModeBuyPlayerNumber());
+        Assert.True(Manage.uiOptionsCreator.IsShowing());
+        Assert.Equal(ButtonState.Normal, options.bt_SFX.buttonState);
+        Assert.All(errors, e => Assert.StartsWith(HalfLengthImagesMissing, e));
+    }
+
+    [Fact]
+    public void ResettingTheCupForgetsTheCountryAndItsAddedCapacity()
+    {
+        GameData.SaveIsFirstTimeChooseWorldCup(false);
+        GameData.SaveWorldCupAddCapacity(7);
+        GameData.SaveShouldShowHintsAtChooseChountry(true);
+        UI_Options options = OpenOptions();
+
+        Click(options.btResetCup);
+        Assert.Equal(GameWindowType.Delete_Country, UI_GameWindow.gameWindowType);
+        Click(Manage.uiGameWindow.bt_Yes);
+
+        Assert.True(GameData.ReadIsFirstTimeChooseWorldCup());
+        Assert.Equal(0, GameData.ReadWorldCupAddCapacity());
+        Assert.False(GameData.ReadShouldShowHintsAtChooseChountry());
+        Assert.True(Manage.uiOptionsCreator.IsShowing());
+        Assert.All(errors, e => Assert.StartsWith(HalfLengthImagesMissing, e));
+    }
+}
