@@ -82,6 +82,29 @@ public class GameScreensTests : MenuTest
     }
 
     [Fact]
+    public void OptionsFromThePauseMenuChangeOnlyInMatchSettingsAndBackReturnsToIt()
+    {
+        Assert.True(RunUntil(() => SoccerPitchData.pitchCurrentState == pitch_state.GamePlaying, 3000));
+        Click(UI_PlayingUI.instance.bt_pause);
+        Click(UI_GamePause.instance.bt_Options);
+        UI_Options options = UI_Options.instance;
+        Assert.True(Manage.uiOptionsCreator.IsShowing());
+
+        Click(options.bt_SFX);
+        Click(options.bt_Tutorials); // the menu's settings wait for the menu
+        Click(options.bt_Default);
+        Assert.False(GameData.ReadSettingSFX());
+        Assert.True(GameData.ReadSettingTutorials());
+
+        Click(options.bt_Back);
+        Assert.False(Manage.uiOptionsCreator.IsShowing());
+        Assert.True(Manage.uiGamePauseCreator.IsShowing());
+        Assert.Equal(0f, Time.timeScale);
+        // The options screen's half-length images come with its prefab only (see OptionsMenuTests).
+        Assert.All(errors, e => Assert.StartsWith("The index is out of array length!", e));
+    }
+
+    [Fact]
     public void AtFullTimeNextShowsTheCoinsSavedDoubledAndContinueReturnsToTheMenu()
     {
         int coins = GameData.ReadMySumCoins();
