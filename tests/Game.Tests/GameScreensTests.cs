@@ -22,7 +22,9 @@ public class GameScreensTests : MenuTest
 
     public override void Dispose()
     {
-        // Continue picks the menu's first screen in a static; the next test starts at the main menu.
+        // The scene to load and the menu's first screen are statics; the next test starts as the
+        // program does, at the main menu.
+        GameLoadingControl.loadingWhichScene = LoadGameScene.Loading_UI;
         UISceneControl.uiFirstShow = UISceneFirstShow.UI_MainMenu;
         base.Dispose();
     }
