@@ -29,13 +29,6 @@ public class GameScreensTests : MenuTest
         base.Dispose();
     }
 
-    private static bool RunUntil(System.Func<bool> condition, int maxFrames)
-    {
-        for (int i = 0; i < maxFrames && !condition(); i++)
-            EngineHost.RunFrames(1);
-        return condition();
-    }
-
     // Continue on the coins screen goes back to the menu scene, at quick play's team choice.
     private static void ContinueToTheMenu()
     {

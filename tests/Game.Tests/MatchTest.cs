@@ -41,16 +41,4 @@ public abstract class MatchTest : GameTest
     }
 
     protected static SoccerPitch Pitch { get { return SoccerPitch.GetInstance(); } }
-
-    /// <summary>Runs frames until the condition holds, at most the given number.</summary>
-    protected static bool RunUntil(System.Func<bool> condition, int maxFrames)
-    {
-        for (int i = 0; i < maxFrames; i++)
-        {
-            if (condition())
-                return true;
-            EngineHost.RunFrames(1);
-        }
-        return condition();
-    }
 }

@@ -23,4 +23,16 @@ public abstract class GameTest : IDisposable
         if (File.Exists(EngineHost.PlayerPrefsPath))
             File.Delete(EngineHost.PlayerPrefsPath);
     }
+
+    /// <summary>Runs frames until the condition holds, at most the given number.</summary>
+    protected static bool RunUntil(System.Func<bool> condition, int maxFrames)
+    {
+        for (int i = 0; i < maxFrames; i++)
+        {
+            if (condition())
+                return true;
+            EngineHost.RunFrames(1);
+        }
+        return condition();
+    }
 }
