@@ -109,4 +109,19 @@ public class CareerMenuTests : MenuTest
         Assert.Equal("3", rows[0].textPoints.text);
         Assert.Empty(errors);
     }
+
+    [Fact]
+    public void TheHintToTrainShowsOverTheMenuAndCancelGoesOnToTheCareer()
+    {
+        SetUpLeague(2);
+        // As the menu scene opens after a run of matches without a win (UISceneControl.uiFirstShow).
+        Go(UI_Manage_Message.UMM_Hide_UIMainMenu, UI_Manage_Message.UMM_Show_Club_HintsShouldTraning);
+        Assert.True(Manage.uiClubHintsShouldTraningCreator.IsShowing());
+        Assert.Empty(errors);
+
+        Press(MonoInstance<UI_Club_HintsShouldTraning>.instance.bt_Cancel);
+        Assert.False(Manage.uiClubHintsShouldTraningCreator.IsShowing());
+        Assert.True(Manage.uiCareerCreator.IsShowing());
+        AssertOnlyTheHubFailed();
+    }
 }
