@@ -7,10 +7,6 @@ using Xunit;
 /// </summary>
 public class CareerMenuTests : MenuTest
 {
-    // A transition fades the loading screen in (2 s) and out (1.7 s); MenuTest's 60 frames cover the first.
-    private static void Press(MyButton button) { Click(button); EngineHost.RunFrames(60); }
-    private static void Go(UI_Manage_Message hide, UI_Manage_Message show) { Navigate(hide, show); EngineHost.RunFrames(60); }
-
     // The career hub's five-row standings extract is a prefab's fixed rows
     // (UI_CareerStandingList.uiStandingItems, new UI_StandingItem[5], filled only by the prefab).
     private void AssertOnlyTheHubFailed()
@@ -31,10 +27,10 @@ public class CareerMenuTests : MenuTest
     public void ChoosingAClubDrawsTheLeagueAndOpensTheCareer()
     {
         UI_Manage.uiUsingUILevel = UsingUILevel.Low;
-        Press(UI_MainMenu.instance.bt_Career);
+        Click(UI_MainMenu.instance.bt_Career);
         UI_ChooseClubOrCountry chooser = MonoInstance<UI_ChooseClubOrCountry>.instance;
-        Press(chooser.bt_Right);
-        Press(chooser.bt_Next);
+        Click(chooser.bt_Right);
+        Click(chooser.bt_Next);
 
         Assert.Equal(1, GameData.ReadMyClubTeamNumber());
         Assert.False(GameData.ReadIsFirstTimeChooseLeague());
@@ -60,7 +56,7 @@ public class CareerMenuTests : MenuTest
         GameData.SaveClubWeScoreOpp();
         GameData.SaveClubModePlayedSumNumber(1);
 
-        Go(UI_Manage_Message.UMM_Hide_UIMainMenu, UI_Manage_Message.UMM_Show_Fixtures);
+        Navigate(UI_Manage_Message.UMM_Hide_UIMainMenu, UI_Manage_Message.UMM_Show_Fixtures);
 
         UI_FixtureItem[] rows = MonoInstance<UI_Fixture>.instance.uiFixtureList.uiFixtureItemList;
         Assert.Equal(31, rows.Length);
@@ -75,7 +71,7 @@ public class CareerMenuTests : MenuTest
         }
         Assert.Empty(errors);
 
-        Press(MonoInstance<UI_Fixture>.instance.bt_Back);
+        Click(MonoInstance<UI_Fixture>.instance.bt_Back);
         Assert.False(Manage.uiFixtureCreator.IsShowing());
         AssertOnlyTheHubFailed();
     }
@@ -93,7 +89,7 @@ public class CareerMenuTests : MenuTest
         GameData.SaveClubModeGF();
         GameData.SortCurrentClubScore();
 
-        Go(UI_Manage_Message.UMM_Hide_UIMainMenu, UI_Manage_Message.UMM_Show_UIStanding);
+        Navigate(UI_Manage_Message.UMM_Hide_UIMainMenu, UI_Manage_Message.UMM_Show_UIStanding);
 
         UI_StandingItem[] rows = MonoInstance<UI_Standing>.instance.uiStandingItemList.uiStandingItemList;
         GameData.ReadClubModeCurrentRanking();
@@ -115,11 +111,11 @@ public class CareerMenuTests : MenuTest
     {
         SetUpLeague(2);
         // As the menu scene opens after a run of matches without a win (UISceneControl.uiFirstShow).
-        Go(UI_Manage_Message.UMM_Hide_UIMainMenu, UI_Manage_Message.UMM_Show_Club_HintsShouldTraning);
+        Navigate(UI_Manage_Message.UMM_Hide_UIMainMenu, UI_Manage_Message.UMM_Show_Club_HintsShouldTraning);
         Assert.True(Manage.uiClubHintsShouldTraningCreator.IsShowing());
         Assert.Empty(errors);
 
-        Press(MonoInstance<UI_Club_HintsShouldTraning>.instance.bt_Cancel);
+        Click(MonoInstance<UI_Club_HintsShouldTraning>.instance.bt_Cancel);
         Assert.False(Manage.uiClubHintsShouldTraningCreator.IsShowing());
         Assert.True(Manage.uiCareerCreator.IsShowing());
         AssertOnlyTheHubFailed();

@@ -33,7 +33,6 @@ public class GameScreensTests : MenuTest
     private static void ContinueToTheMenu()
     {
         Click(UI_GameOver_ShowCoins.instance.bt_Continue);
-        EngineHost.RunFrames(60);
         Assert.Equal(LoadGameScene.Loading_UI, GameLoadingControl.loadingWhichScene);
         Assert.True(SoccerPitch.GetInstance() == null); // the match scene is gone
         Assert.True(Manage.uiSelectTeamCreator.IsShowing());

@@ -8,12 +8,10 @@ public class HelpAndTutorialTests : MenuTest
     public void HelpOpensFromTheMenuAndBackReturnsThere()
     {
         Click(UI_MainMenu.instance.bt_Help);
-        EngineHost.RunFrames(60);
         Assert.True(Manage.uiHelpCreator.IsShowing());
         Assert.False(Manage.uiMainMenuCreator.IsShowing());
 
         Click(UI_Help.instance.bt_Back);
-        EngineHost.RunFrames(60);
         Assert.False(Manage.uiHelpCreator.IsShowing());
         Assert.True(Manage.uiMainMenuCreator.IsShowing());
         Assert.Equal(ButtonState.Normal, UI_MainMenu.instance.bt_Career.buttonState);

@@ -35,19 +35,22 @@ public abstract class MenuTest : GameTest
         base.Dispose();
     }
 
+    /// <summary>A screen change: the loading screen fades in (2 s), the new screen is built, and it fades out.</summary>
+    private const int TransitionFrames = 120;
+
     protected static UI_Manage Manage { get { return UI_Manage.GetInstance(); } }
 
     /// <summary>Shows a screen as the screens themselves do, and lets its transition finish.</summary>
     protected static void Navigate(UI_Manage_Message hide, UI_Manage_Message show)
     {
         Manage.HandleMessage(hide, show);
-        EngineHost.RunFrames(60);
+        EngineHost.RunFrames(TransitionFrames);
     }
 
     /// <summary>A click on the button, as MyButton reports a touch that began and ended on it.</summary>
     protected static void Click(MyButton button)
     {
         button.isClick = true;
-        EngineHost.RunFrames(60);
+        EngineHost.RunFrames(TransitionFrames);
     }
 }

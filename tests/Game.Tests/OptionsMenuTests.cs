@@ -11,7 +11,6 @@ public class OptionsMenuTests : MenuTest
     private static UI_Options OpenOptions()
     {
         Click(UI_MainMenu.instance.bt_Options);
-        EngineHost.RunFrames(60);
         return UI_Options.instance;
     }
 
@@ -40,7 +39,6 @@ public class OptionsMenuTests : MenuTest
         Assert.True(GameData.ReadSettingTutorials() && GameData.ReadSettingSFX() && GameData.ReadSettingRADAR());
 
         Click(options.bt_Back);
-        EngineHost.RunFrames(60);
         Assert.False(Manage.uiOptionsCreator.IsShowing());
         Assert.True(Manage.uiMainMenuCreator.IsShowing());
         Assert.All(errors, e => Assert.StartsWith(HalfLengthImagesMissing, e));

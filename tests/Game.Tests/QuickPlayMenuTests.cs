@@ -8,12 +8,10 @@ public class QuickPlayMenuTests : MenuTest
     public void TheChosenTeamsAndKitsAreSavedAndNextOpensTheSquad()
     {
         Click(UI_MainMenu.instance.bt_QuickPlay);
-        EngineHost.RunFrames(60);
         UI_SelectTeams teams = MonoInstance<UI_SelectTeams>.instance;
         int left = teams.uiLeftTeamList.listItemPara.currentShowNumber, right = teams.uiRightTeamList.listItemPara.currentShowNumber;
         Click(teams.bt_ChooseRightTeamRight);
         Click(teams.bt_Next);
-        EngineHost.RunFrames(60);
 
         Assert.Equal(left, GameData.ReadQuickPlayMyTeamNumber());
         Assert.Equal((right + 1) % 32, GameData.ReadQuickPlayOppsTeamNumber());
@@ -25,7 +23,6 @@ public class QuickPlayMenuTests : MenuTest
         Click(kits.bt_LeftLeft);
         Click(kits.bt_RightRight);
         Click(kits.bt_Next);
-        EngineHost.RunFrames(60);
 
         bool home = GameData.ReadIsMyTeamServe();
         Assert.Equal(home ? 1 : 2, GameData.ReadQuick_PlayerMyTeamClothesNumber());

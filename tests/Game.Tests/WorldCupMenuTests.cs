@@ -10,11 +10,9 @@ public class WorldCupMenuTests : MenuTest
     {
         UI_Manage.uiUsingUILevel = UsingUILevel.Low;
         Click(UI_MainMenu.instance.bt_WorldCup);
-        EngineHost.RunFrames(60);
         UI_ChooseClubOrCountry chooser = MonoInstance<UI_ChooseClubOrCountry>.instance;
         Click(chooser.bt_Right);
         Click(chooser.bt_Next);
-        EngineHost.RunFrames(60);
 
         Assert.Equal(1, GameData.ReadMyCountryTeamNumber());
         Assert.False(GameData.ReadIsFirstTimeChooseWorldCup());
@@ -28,7 +26,6 @@ public class WorldCupMenuTests : MenuTest
         // indexes the prefab's group-letter textures (groupA_H) by group, and UI_GroupStageAll's
         // flag slots (groupstage16Flag...) are filled only by the prefab.
         Navigate(UI_Manage_Message.UMM_Hide_GroupStage, UI_Manage_Message.UMM_Show_GroupStageAll);
-        EngineHost.RunFrames(60);
         Assert.All(errors, e => Assert.True(e.Contains("at UI_GroupStage.Show(") || e.Contains("at UI_GroupStageAll.HideStage16()"), e));
     }
 }
