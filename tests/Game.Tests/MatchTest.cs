@@ -1,20 +1,10 @@
-using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>A quick-play match on the imported data, built as the playing scene builds it.</summary>
 public abstract class MatchTest : GameTest
 {
-    protected readonly List<string> errors = new List<string>();
-    protected readonly List<string> logs = new List<string>();
-
     protected MatchTest()
     {
-        Application.RegisterLogCallback((condition, stackTrace, type) =>
-        {
-            logs.Add(condition);
-            if (type == LogType.Exception || type == LogType.Error)
-                errors.Add(condition + "\n" + stackTrace);
-        });
         ReadConfigure reader = new ReadConfigure();
         reader.ReadConfigureText();
         reader.InitPlayerAddData();
@@ -35,7 +25,6 @@ public abstract class MatchTest : GameTest
 
     public override void Dispose()
     {
-        Application.RegisterLogCallback(null);
         EngineHost.Scenes.Clear();
         base.Dispose();
     }

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -8,15 +7,8 @@ using UnityEngine;
 /// </summary>
 public abstract class MenuTest : GameTest
 {
-    protected readonly List<string> errors = new List<string>();
-
     protected MenuTest()
     {
-        Application.RegisterLogCallback((condition, stackTrace, type) =>
-        {
-            if (type == LogType.Exception || type == LogType.Error)
-                errors.Add(condition + "\n" + stackTrace);
-        });
         // Today's award collected and the offer closed, so no pop-up covers the menu.
         GameData.SaveAwardLastLoginTime(DateTime.Now.Date.Ticks);
         GameData.SaveIsFirstTimeStartGameForEveryDayLogin(false);
@@ -30,7 +22,6 @@ public abstract class MenuTest : GameTest
 
     public override void Dispose()
     {
-        Application.RegisterLogCallback(null);
         EngineHost.Scenes.Clear();
         base.Dispose();
     }

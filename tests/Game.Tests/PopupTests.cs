@@ -5,8 +5,6 @@ using Xunit;
 /// <summary>The pop-ups over the main menu: the daily login award, the limited-time offer, the exit dialog.</summary>
 public class PopupTests : MenuTest
 {
-    private readonly System.Collections.Generic.List<string> logs = new System.Collections.Generic.List<string>();
-
     // The menu shown again, as coming back to it does: it checks for its pop-ups once enabled.
     private static void ShowMainMenu()
     {
@@ -39,12 +37,6 @@ public class PopupTests : MenuTest
     [Fact]
     public void TheOfferGoesToBillingWhichCreditsNothingAndOnceClosedDoesNotPopUpAgain()
     {
-        Application.RegisterLogCallback((condition, stackTrace, type) =>
-        {
-            logs.Add(condition);
-            if (type == LogType.Exception || type == LogType.Error)
-                errors.Add(condition);
-        });
         GameData.SaveLimitedTimeHasCancel(false);
         int coins = GameData.ReadMySumCoins();
         ShowMainMenu();

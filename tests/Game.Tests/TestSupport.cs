@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -6,19 +7,29 @@ using Xunit;
 // The engine stand-in and the game keep their state in statics, so tests run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>Each test starts from a fresh engine and an empty saved game.</summary>
+/// <summary>Each test starts from a fresh engine and an empty saved game, and sees what the game logs.</summary>
 public abstract class GameTest : IDisposable
 {
+    protected readonly List<string> errors = new List<string>();
+    protected readonly List<string> logs = new List<string>();
+
     protected GameTest()
     {
         EngineHost.Reset();
         EngineHost.ResourcesPath = Path.Combine(AppContext.BaseDirectory, "Resources");
         EngineHost.PlayerPrefsPath = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N") + ".txt");
         UnityEngine.Random.seed = 12345;
+        Application.RegisterLogCallback((condition, stackTrace, type) =>
+        {
+            logs.Add(condition);
+            if (type == LogType.Exception || type == LogType.Error)
+                errors.Add(condition + "\n" + stackTrace);
+        });
     }
 
     public virtual void Dispose()
     {
+        Application.RegisterLogCallback(null);
         EngineHost.Reset();
         if (File.Exists(EngineHost.PlayerPrefsPath))
             File.Delete(EngineHost.PlayerPrefsPath);
