@@ -72,9 +72,9 @@ public static class Program
 
     /// <summary>
     /// What the main menu, the team and kit screens and the squad screen's Next would save for a
-    /// quick-play match; then the match is loaded as the squad screen loads it and played to the end.
+    /// quick-play match; then the match is loaded as the squad screen loads it.
     /// </summary>
-    private static int PlayQuickMatch(int myClub, int oppClub, int half, float stickAngle, float passEvery)
+    public static void StartQuickMatch(int myClub, int oppClub, int half)
     {
         GameData.SaveCurrentSelectWhichGameMode(GameMode.GM_QuickPlay);
         GameData.SaveQuickPlayMyTeamNumber(myClub);
@@ -83,12 +83,18 @@ public static class Program
         GameData.SaveQuickPlayGameTime(half);
         GameData.SaveQuick_PlayerMyTeamClothesNumber(1);
         GameData.SaveQuick_PlayerOppsTeamClothesNumber(2);
-        Console.WriteLine("Quick play: " + ResourcesName.ClubFlagString[myClub] + " v " + ResourcesName.ClubFlagString[oppClub]);
-        int coinsBefore = GameData.ReadMySumCoins();
 
         GameLoadingControl.loadingWhichScene = LoadGameScene.Loading_Playing;
         UI_Manage.GetInstance().HandleMessage(UI_Manage_Message.UMM_NULL, UI_Manage_Message.UMM_Loading_GameLoadingScene);
         EngineHost.RunFrames(10);
+    }
+
+    /// <summary>A quick-play match, started as the menus start it and played to the end.</summary>
+    private static int PlayQuickMatch(int myClub, int oppClub, int half, float stickAngle, float passEvery)
+    {
+        Console.WriteLine("Quick play: " + ResourcesName.ClubFlagString[myClub] + " v " + ResourcesName.ClubFlagString[oppClub]);
+        int coinsBefore = GameData.ReadMySumCoins();
+        StartQuickMatch(myClub, oppClub, half);
 
         float nextPass = passEvery;
         int playingFrames = 0;

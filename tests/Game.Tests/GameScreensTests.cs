@@ -9,15 +9,7 @@ public class GameScreensTests : MenuTest
 {
     public GameScreensTests()
     {
-        // What the team, kit and squad screens save for a quick match, as example/Program.cs does.
-        GameData.SaveCurrentSelectWhichGameMode(GameMode.GM_QuickPlay);
-        GameData.SaveQuickPlayMyTeamNumber(3);
-        ReadTeamAndPlayerData.SetTeamQuickPlayCurrentData(ReadTeamAndPlayerData.GetTeamClubInitialData(3));
-        GameData.SaveQucikPlayeOppsTeamNumber(7);
-        GameData.SaveQuickPlayGameTime(0);
-        GameLoadingControl.loadingWhichScene = LoadGameScene.Loading_Playing;
-        Manage.HandleMessage(UI_Manage_Message.UMM_NULL, UI_Manage_Message.UMM_Loading_GameLoadingScene);
-        EngineHost.RunFrames(10);
+        Program.StartQuickMatch(3, 7, 0);
     }
 
     public override void Dispose()
