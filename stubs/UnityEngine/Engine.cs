@@ -449,12 +449,16 @@ namespace UnityEngine
 
         /// <summary>
         /// A blank prefab held by Resources, named after the path's last part and carrying the
-        /// game's script of that name; null where the game has no such script.
+        /// scripts its view names, else the game's script of that name; null where the game has no
+        /// such script.
         /// </summary>
-        internal static GameObject MakeBlankPrefab(string name)
+        internal static GameObject MakeBlankPrefab(string name, View view)
         {
-            Type script = FindScript(name);
-            if (script == null)
+            List<Type> scripts = new List<Type>();
+            foreach (string script in view != null && view.scripts.Count > 0 ? view.scripts : new List<string> { name })
+                if (FindScript(script) != null)
+                    scripts.Add(FindScript(script));
+            if (scripts.Count == 0)
                 return null;
             makingAsset = true;
             suspendAwake++;
@@ -462,7 +466,9 @@ namespace UnityEngine
             {
                 GameObject prefab = new GameObject(name);
                 prefab.isBlank = true;
-                prefab.AddComponent(script);
+                prefab.view = view;
+                foreach (Type script in scripts)
+                    prefab.AddComponent(script);
                 return prefab;
             }
             finally
@@ -504,6 +510,7 @@ namespace UnityEngine
             copy.tag = source.tag;
             copy.layer = source.layer;
             copy.isBlank = source.isBlank;
+            copy.view = source.view;
             copy.SetActive(source.activeSelf);
             copy.transform.localPosition = source.transform.localPosition;
             copy.transform.localRotation = source.transform.localRotation;
@@ -574,28 +581,50 @@ namespace UnityEngine
         /// <summary>
         /// Gives every unset serialized field of the scripts in this tree what Unity's serializer and
         /// the missing scene would: an empty array for an array, and for a GameObject or component a
-        /// blank child named after the field, carrying that component. A component of the same type
-        /// further up the hierarchy is reused instead, so references do not recurse without end.
+        /// blank child named after the field, carrying that component; so does a null element of an
+        /// array of them. A component of the same type further up the hierarchy is reused for a
+        /// field, so references do not recurse without end. The tree's view, if any, gives arrays
+        /// their lengths, fields their shared objects, and values.
         /// </summary>
         private static void FillPlaceholders(GameObject root)
         {
-            foreach (Component c in root.components.ToArray())
-                if (c is MonoBehaviour)
-                    FillFields((MonoBehaviour)c);
-            foreach (Transform child in root.transform.children.ToArray())
-                FillPlaceholders(child.gameObject);
+            FillPlaceholders(root, root.view);
         }
 
-        private static void FillFields(MonoBehaviour mb)
+        private static void FillPlaceholders(GameObject go, View view)
         {
+            foreach (Component c in go.components.ToArray())
+                if (c is MonoBehaviour)
+                    FillFields((MonoBehaviour)c, view);
+            foreach (Transform child in go.transform.children.ToArray())
+                FillPlaceholders(child.gameObject, view);
+        }
+
+        private static void FillFields(MonoBehaviour mb, View view)
+        {
+            List<FieldInfo> sameAs = new List<FieldInfo>();
             foreach (FieldInfo f in SerializedFields(mb.GetType()))
             {
                 Type type = f.FieldType;
                 object value = f.GetValue(mb);
-                if (type.IsArray)
+                if (view != null && typeof(Object).IsAssignableFrom(type) && view.SameAs(mb, f.Name) != null)
+                    sameAs.Add(f);
+                else if (type.IsArray)
                 {
-                    if (value == null)
-                        f.SetValue(mb, Array.CreateInstance(type.GetElementType(), 0));
+                    Type element = type.GetElementType();
+                    Array array = (Array)value ?? Array.CreateInstance(element, 0);
+                    int length = view != null ? view.ArrayLength(mb, f.Name) : -1;
+                    if (length >= 0 && length != array.Length)
+                    {
+                        Array sized = Array.CreateInstance(element, length);
+                        Array.Copy(array, sized, Math.Min(length, array.Length));
+                        array = sized;
+                    }
+                    bool isObject = element == typeof(GameObject) || typeof(Component).IsAssignableFrom(element) && !element.IsAbstract;
+                    for (int i = 0; i < array.Length && isObject; i++)
+                        if (!Object.IsAlive((Object)array.GetValue(i)))
+                            array.SetValue(BlankOf(element, mb.gameObject, f.Name, view), i);
+                    f.SetValue(mb, array);
                 }
                 else if (type == typeof(GameObject))
                 {
@@ -612,15 +641,27 @@ namespace UnityEngine
                                 found = c;
                                 break;
                             }
-                    if (found == null)
-                    {
-                        found = BlankChild(mb.gameObject, f.Name).AddComponent(type);
-                        if (found is MonoBehaviour)
-                            FillFields((MonoBehaviour)found);
-                    }
-                    f.SetValue(mb, found);
+                    f.SetValue(mb, found ?? BlankOf(type, mb.gameObject, f.Name, view));
                 }
             }
+            foreach (FieldInfo f in sameAs)
+                f.SetValue(mb, mb.GetType().GetField(view.SameAs(mb, f.Name)).GetValue(mb));
+            if (view != null)
+                view.SetValues(mb);
+        }
+
+        /// <summary>A blank child: the GameObject, or the component of that type it carries, filled in turn.</summary>
+        private static Object BlankOf(Type type, GameObject parent, string name, View view)
+        {
+            GameObject child = BlankChild(parent, name);
+            if (type == typeof(GameObject))
+                return child;
+            if (type == typeof(Transform))
+                return child.transform;
+            Component c = child.AddComponent(type);
+            if (c is MonoBehaviour)
+                FillFields((MonoBehaviour)c, view);
+            return c;
         }
 
         private static GameObject BlankChild(GameObject parent, string name)

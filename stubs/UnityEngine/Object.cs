@@ -88,6 +88,8 @@ namespace UnityEngine
         internal bool isAsset;
         /// <summary>True for objects the stand-in made in place of missing scenes and prefabs.</summary>
         internal bool isBlank;
+        /// <summary>The view a prefab file gives its tree (Resources.Load), carried to its copies.</summary>
+        internal View view;
 
         public string tag = "Untagged";
         public int layer;

@@ -206,9 +206,9 @@ namespace UnityEngine
     }
 
     /// <summary>
-    /// Loads from the Resources folder (EngineHost.ResourcesPath): a file there is a TextAsset; else a
-    /// blank prefab named after the path's last part, carrying the game's script of that name. Any
-    /// other asset (the art) is missing, so it loads as null.
+    /// Loads from the Resources folder (EngineHost.ResourcesPath): a file there is a TextAsset, but a
+    /// .prefab file is a view (see View); else a blank prefab named after the path's last part,
+    /// carrying the game's script of that name. Any other asset (the art) is missing, so it loads as null.
     /// </summary>
     public static class Resources
     {
@@ -222,7 +222,10 @@ namespace UnityEngine
             string name = path.Substring(path.LastIndexOf('/') + 1);
             string dir = Path.Combine(EngineHost.ResourcesPath, Path.GetDirectoryName(path) ?? "");
             string[] files = Directory.Exists(dir) ? Directory.GetFiles(dir, name + ".*") : new string[0];
-            asset = files.Length > 0 ? new TextAsset(name, File.ReadAllText(files[0])) : (Object)Engine.MakeBlankPrefab(name);
+            if (files.Length == 0 || files[0].EndsWith(".prefab"))
+                asset = Engine.MakeBlankPrefab(name, files.Length > 0 ? new View(File.ReadAllLines(files[0])) : null);
+            else
+                asset = new TextAsset(name, File.ReadAllText(files[0]));
             if (asset != null)
                 loaded[path] = asset;
             return asset;

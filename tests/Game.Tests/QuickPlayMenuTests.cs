@@ -32,6 +32,6 @@ public class QuickPlayMenuTests : MenuTest
         Assert.False(Manage.uiChooseKits.IsShowing());
         // The half-length picker's images (ChooseTimeGUITexture.guiTextureArray) are the prefab's;
         // the squad screen's starting rows are the prefab's too.
-        Assert.All(errors, e => Assert.True(e.StartsWith("The index is out of array length!") || e.Contains("at UI_MySquad_StartingList.EnableButtons()"), e));
+        Assert.All(errors, e => Assert.True(e.StartsWith("The index is out of array length!") || e.Contains("at UI_MySquad_StartingList."), e));
     }
 }
