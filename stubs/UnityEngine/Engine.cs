@@ -645,7 +645,10 @@ namespace UnityEngine
                 }
             }
             foreach (FieldInfo f in sameAs)
-                f.SetValue(mb, mb.GetType().GetField(view.SameAs(mb, f.Name)).GetValue(mb));
+            {
+                object other = mb.GetType().GetField(view.SameAs(mb, f.Name)).GetValue(mb);
+                f.SetValue(mb, f.FieldType == typeof(GameObject) && other is Component ? ((Component)other).gameObject : other);
+            }
             if (view != null)
                 view.SetValues(mb);
         }

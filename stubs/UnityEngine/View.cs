@@ -5,7 +5,8 @@
 //                          carries the script named like the file)
 //   Type.field N           that array has N elements, on every instance of Type in the prefab's
 //                          tree, blank children included (a null element becomes a blank child)
-//   Type.field otherField  the field holds the same object as otherField
+//   Type.field otherField  the field holds the same object as otherField (a GameObject field
+//                          given a component's field: that component's GameObject)
 //   Type.path V...         sets what the path reaches from Type (fields and properties, with [i]
 //                          for an element): one number or word, or 2 to 4 numbers for a Vector2,
 //                          Vector3, Rect or Color; e.g. `Carousel.slots[1].transform.position 0.3 0.6 0`
