@@ -30,8 +30,8 @@ public class QuickPlayMenuTests : MenuTest
         Assert.Equal(WhichCallMe.UI_ChooseKits, UI_MySquad.whichCallMe);
         Assert.True(Manage.uiMySquadCreator.IsShowing());
         Assert.False(Manage.uiChooseKits.IsShowing());
-        // The half-length picker's images (ChooseTimeGUITexture.guiTextureArray) are the prefab's;
-        // the squad screen's starting rows are the prefab's too.
-        Assert.All(errors, e => Assert.True(e.StartsWith("The index is out of array length!") || e.Contains("at UI_MySquad_StartingList."), e));
+        // Until the half-length picker's view is in (GUITextureGradualChange.guiTextureArray on
+        // UI_SelectTeams), it logs its missing image; this becomes Assert.Empty(errors).
+        Assert.All(errors, e => Assert.StartsWith("The index is out of array length!", e));
     }
 }
