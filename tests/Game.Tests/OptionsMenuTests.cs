@@ -4,10 +4,6 @@ using Xunit;
 /// <summary>The options screen, opened from the main menu, and what each of its buttons saves.</summary>
 public class OptionsMenuTests : MenuTest
 {
-    // The half-length selector's images come only with the prefab (see the report): its Show logs
-    // this error on blank placeholders each time the screen is shown.
-    private const string HalfLengthImagesMissing = "The index is out of array length!";
-
     private static UI_Options OpenOptions()
     {
         Click(UI_MainMenu.instance.bt_Options);
@@ -41,7 +37,24 @@ public class OptionsMenuTests : MenuTest
         Click(options.bt_Back);
         Assert.False(Manage.uiOptionsCreator.IsShowing());
         Assert.True(Manage.uiMainMenuCreator.IsShowing());
-        Assert.All(errors, e => Assert.StartsWith(HalfLengthImagesMissing, e));
+        Assert.Empty(errors);
+    }
+
+    [Fact]
+    public void TheHalfLengthArrowsChangeAndSaveTheSettingFromZeroToSix()
+    {
+        UI_Options options = OpenOptions();
+        Click(options.bt_HalfLenthLeft);
+        Assert.Equal(0, GameData.ReadSettingSystemHalfLength()); // no shorter than the first
+        for (int i = 1; i <= 7; i++)
+        {
+            Click(options.bt_HalfLenthRight);
+            Assert.Equal(System.Math.Min(i, 6), GameData.ReadSettingSystemHalfLength()); // no longer than the last
+        }
+        Click(options.bt_HalfLenthLeft);
+        Assert.Equal(5, GameData.ReadSettingSystemHalfLength());
+        Assert.Equal(16 * 60f, GameData.ReadSettingSystemGameTime());
+        Assert.Empty(errors);
     }
 
     [Fact]
@@ -67,7 +80,7 @@ public class OptionsMenuTests : MenuTest
         Assert.Equal(0, GameData.ReadClubModeBuyPlayerNumber());
         Assert.True(Manage.uiOptionsCreator.IsShowing());
         Assert.Equal(ButtonState.Normal, options.bt_SFX.buttonState);
-        Assert.All(errors, e => Assert.StartsWith(HalfLengthImagesMissing, e));
+        Assert.Empty(errors);
     }
 
     [Fact]
@@ -86,6 +99,6 @@ public class OptionsMenuTests : MenuTest
         Assert.Equal(0, GameData.ReadWorldCupAddCapacity());
         Assert.False(GameData.ReadShouldShowHintsAtChooseChountry());
         Assert.True(Manage.uiOptionsCreator.IsShowing());
-        Assert.All(errors, e => Assert.StartsWith(HalfLengthImagesMissing, e));
+        Assert.Empty(errors);
     }
 }
