@@ -58,8 +58,9 @@ public class WorldCupMenuTests : MenuTest
             for (int r = 0; r < 3; r++)
                 for (int i = 0; i < lines[r].Length; i++)
                     Assert.Equal(r < s && i % 2 == 1, lines[r][i].gameObject.active);
-            Assert.Equal(s == 3 ? ResourcesName.CountryNameShortening[rounds[3][0]] : null, s == 3 ? bracket.UpLeftTeamName.text : null);
-            Assert.Equal(s == 3, bracket.UpLeftTeamName.gameObject.active);
+            Assert.Equal(s == 3, bracket.UpLeftTeamName.gameObject.active); // the final's header
+            if (s == 3)
+                Assert.Equal(ResourcesName.CountryNameShortening[rounds[3][0]], bracket.UpLeftTeamName.text);
             Click(bracket.bt_Back);
             Assert.True(Manage.uiMainMenuCreator.IsShowing());
         }
