@@ -3,16 +3,13 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The career: choosing a club draws the league, which the fixtures and standings screens show.
+/// The career: choosing a club draws the league, which the hub, the fixtures and standings screens
+/// show; team management releases a reserve.
 /// </summary>
 public class CareerMenuTests : MenuTest
 {
-    // The career hub's five-row standings extract is a prefab's fixed rows
-    // (UI_CareerStandingList.uiStandingItems, new UI_StandingItem[5], filled only by the prefab).
-    private void AssertOnlyTheHubFailed()
-    {
-        Assert.All(errors, e => Assert.Contains("at UI_CareerStandingList.Show()", e));
-    }
+    // The hub is built anew each time it is shown.
+    private static UI_Career Hub { get { return MonoInstance<UI_Career>.instance; } }
 
     private static void SetUpLeague(int myClub)
     {
@@ -42,7 +39,7 @@ public class CareerMenuTests : MenuTest
         Assert.Equal(ReadTeamAndPlayerData.GetTeamClubInitialData(1).teammatesStarting, ReadTeamAndPlayerData.GetTeamClubCurrentData().teammatesStarting);
         Assert.False(Manage.uiChooseClubOrCountryCreator.IsShowing());
         Assert.True(Manage.uiCareerCreator.IsShowing());
-        AssertOnlyTheHubFailed();
+        Assert.Empty(errors);
     }
 
     [Fact]
@@ -73,7 +70,7 @@ public class CareerMenuTests : MenuTest
 
         Click(MonoInstance<UI_Fixture>.instance.bt_Back);
         Assert.False(Manage.uiFixtureCreator.IsShowing());
-        AssertOnlyTheHubFailed();
+        Assert.Empty(errors);
     }
 
     [Fact]
@@ -118,6 +115,67 @@ public class CareerMenuTests : MenuTest
         Click(MonoInstance<UI_Club_HintsShouldTraning>.instance.bt_Cancel);
         Assert.False(Manage.uiClubHintsShouldTraningCreator.IsShowing());
         Assert.True(Manage.uiCareerCreator.IsShowing());
-        AssertOnlyTheHubFailed();
+        Assert.Empty(errors);
+    }
+
+    [Fact]
+    public void TheHubShowsTheNextRoundAndItsButtonsOpenTheLeagueScreensAndTheKits()
+    {
+        SetUpLeague(5);
+        Navigate(UI_Manage_Message.UMM_Hide_UIMainMenu, UI_Manage_Message.UMM_Show_UICareer);
+
+        Assert.False(Manage.uiGameLoading.gameObject.active);
+        GameData.ReadClubTeamGroup();
+        GameData.ReadClubWeIsHomeField();
+        bool home = GameData.Club_We_Is_Home_Field[1];
+        string me = ResourcesName.ClubFlagString[5], opp = ResourcesName.ClubFlagString[GameData.Club_Team_Group[1]];
+        Assert.Equal("1", Hub.RoundNumber.text);
+        Assert.Equal(home ? new[] { me, opp } : new[] { opp, me }, new[] { Hub.TeamName1.text, Hub.TeamName2.text });
+        Assert.Single(Hub.uiCareerStandingList.uiStandingItems, r => r.ShowMyTeamBack && r.textTeamName.text == me);
+
+        Click(Hub.bt_Fixtures);
+        Assert.True(Manage.uiFixtureCreator.IsShowing());
+        Click(MonoInstance<UI_Fixture>.instance.bt_Back);
+        Click(Hub.bt_Standing);
+        Assert.True(Manage.uiStandingCreator.IsShowing());
+        Click(MonoInstance<UI_Standing>.instance.bt_Back);
+        Click(Hub.bt_TeamManagement);
+        UI_TeamManagementStarting11Item[] starters = MonoInstance<UI_TeamManagement>.instance.uiTeamManagementStarting11List.uiTeamManagementStarting11List;
+        Assert.Equal(ReadTeamAndPlayerData.GetTeamClubCurrentData().teammatesStarting, starters.Select(r => r.PlayerID));
+        Click(MonoInstance<UI_TeamManagement>.instance.bt_Back);
+
+        // Next goes to the kits for this round's match, whose opponent and side it saves.
+        Click(Hub.bt_Next);
+        Assert.True(Manage.uiChooseKits.IsShowing());
+        Assert.Equal(GameData.Club_Team_Group[1], GameData.ReadClubOppsTeamNumber());
+        Assert.Equal(home, GameData.ReadIsMyTeamServe());
+        Assert.Empty(errors);
+    }
+
+    [Fact]
+    public void ReleasingTheChosenReserveDropsHimFromTheClubAndClearsHisTraining()
+    {
+        SetUpLeague(5);
+        // Two players bought on the transfers screen wait in the reserves; the trained one rates higher.
+        CountryTeamProperties team = ReadTeamAndPlayerData.GetTeamClubCurrentData();
+        team.otherTeammates = new[] { 1153, 1152 };
+        team.otherTeammatesNumber = 2;
+        ReadTeamAndPlayerData.SetTeamClubCurrentData(team);
+        ReadTeamAndPlayerData.SetClubPlayerAddData(new PlayerAddProperties { ID = 1152, speed = 40, shoot = 40, defend = 40, pass = 40, power = 40, GK = 40 });
+        Navigate(UI_Manage_Message.UMM_Hide_UIMainMenu, UI_Manage_Message.UMM_Show_UITeamManagement);
+        UI_TeamManagementRemainList reserves = MonoInstance<UI_TeamManagement>.instance.uiTeamManagementRemainList;
+        Assert.Equal(1152, reserves.uiTeamManagementRemainList[reserves.ShowCurrentItem].PlayerID);
+
+        // The release control answers an aimed touch on the chosen row; the test opens its window as that touch does.
+        UI_GameWindow.gameWindowType = GameWindowType.Release_Player;
+        Manage.HandleMessage(UI_Manage_Message.UMM_NULL, UI_Manage_Message.UMM_Show_GameWindow);
+        Click(Manage.uiGameWindow.bt_Yes);
+
+        team = ReadTeamAndPlayerData.GetTeamClubCurrentData();
+        Assert.Equal(1, team.otherTeammatesNumber);
+        Assert.Equal(1153, team.otherTeammates[0]);
+        Assert.Equal(0, ReadTeamAndPlayerData.GetClubPlayerAddData(1152).speed);
+        Assert.Equal(1153, Assert.Single(reserves.uiTeamManagementRemainList).PlayerID);
+        Assert.Empty(errors);
     }
 }
