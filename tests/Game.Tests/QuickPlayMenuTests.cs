@@ -30,8 +30,6 @@ public class QuickPlayMenuTests : MenuTest
         Assert.Equal(WhichCallMe.UI_ChooseKits, UI_MySquad.whichCallMe);
         Assert.True(Manage.uiMySquadCreator.IsShowing());
         Assert.False(Manage.uiChooseKits.IsShowing());
-        // Until the half-length picker's view is in (GUITextureGradualChange.guiTextureArray on
-        // UI_SelectTeams), it logs its missing image; this becomes Assert.Empty(errors).
-        Assert.All(errors, e => Assert.StartsWith("The index is out of array length!", e));
+        Assert.Empty(errors);
     }
 }
