@@ -196,10 +196,11 @@ namespace CommonPlayerStates
                 team.Pitch().m_dSoccerPitchData.m_pControlledPlayer.SetControlPlayer(receiver.m_dMyPlayerBaseData.m_pPlayer, MyControlPlayerStates.RunToReceiveBall.GetInstance());
         }
 
-        /// <summary>Shoots; the ball is loose until someone takes it.</summary>
+        /// <summary>Shoots; the ball is loose until someone takes it, not the shooter at once.</summary>
         public static void Shoot(MyPlayerBase shooter, Vector3 velocity)
         {
             SoccerTeam team = shooter.Team();
+            shooter.m_dMyPlayerBaseData.m_pPlayer.HitBall(velocity);
             team.ShootBall(velocity, 0f, shooter.ID());
             team.LostControl();
             shooter.m_dMyPlayerBaseData.m_pPlayer.animationCtrl.PlayAnimation(animation_type.Shoot_Running);

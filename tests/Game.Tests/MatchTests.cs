@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The match: a whole match, the human's pass, and goals.</summary>
+/// <summary>The match: a whole match, the human's pass, a shot, and goals.</summary>
 public class MatchTests : MatchTest
 {
     [Fact]
@@ -62,6 +62,20 @@ public class MatchTests : MatchTest
         Assert.Equal(team_color.blue, human.m_dMyControlePlayerData.controlPlayer.m_player.Team().Color());
         Assert.Same(human.m_dMyControlePlayerData.controlPlayer.m_player, Pitch.GetBlueTeam().GetControllingPlayer());
         Assert.True(Pitch.Ball().GetVelocity().z > 1f);
+    }
+
+    [Fact]
+    public void AShooterDoesNotTakeTheBallBackToShootAgain()
+    {
+        Assert.True(RunUntil(() => SoccerPitchData.pitchCurrentState == pitch_state.GamePlaying, 300));
+        MyPlayerBase shooter = Pitch.GetRedTeam().GetMembers()[10];
+        Player body = shooter.m_dMyPlayerBaseData.m_pPlayer;
+        Pitch.Ball().SetPosition(body.Pos() + body.Heading() * 0.4f + new Vector3(0f, 0.11f, 0f));
+        Pitch.SetControlTeam(team_color.red, shooter);
+
+        CommonPlayerStates.PlayerPlay.Shoot(shooter, body.Heading() * 8f);
+        Assert.False(RunUntil(() => Pitch.GetRedTeam().GetControllingPlayer() == shooter, 6));
+        Assert.Empty(errors);
     }
 
     [Fact]
