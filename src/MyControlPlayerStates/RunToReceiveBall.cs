@@ -24,9 +24,11 @@ namespace MyControlPlayerStates
             // The keeper plays by himself; a dead ball or a sub-state holds the player.
             if (SoccerPitchData.pitchCurrentState != pitch_state.GamePlaying || me is GoalKeeper || me.m_dMyPlayerBaseData.m_pSubMathchine.GetCurrentState() != null)
                 return;
+            // With the ball at his feet (or lost) he plays on in this same step, as an AI receiver does.
             if (me.Team().GetControllingPlayer() != me || body.CanPassBall())
             {
                 human.GetFSM().ChangeState(RunWithoutBall.GetInstance());
+                RunWithoutBall.GetInstance().Execute(human);
                 return;
             }
             if (PlayerData.rockPara.isRocking)
