@@ -522,10 +522,10 @@ public partial class SoccerTeam : MonoBehaviour {
     }
     public void SetControllingPlayer(MyPlayerBase plyr)
     {
-        // Only the red team plans a new attack, and only when control really moves to another
-        // player that is not null; the timer is restarted so the plan is not at once worked out
-        // again.
-        if (m_dSoccerTeamData.m_Color == team_color.red)
+        // A side that plays by itself (red, or blue while the human is idle) plans a new attack,
+        // and only when control really moves to another player that is not null; the timer is
+        // restarted so the plan is not at once worked out again.
+        if (m_dSoccerTeamData.m_Color == team_color.red || MyControlPlayerStates.RunWithoutBall.IsIdle(Pitch().m_dSoccerPitchData.m_pControlledPlayer))
         {
             if (m_dSoccerTeamData.m_pControllingPlayer != plyr && plyr != null)
             {

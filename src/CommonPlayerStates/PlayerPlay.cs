@@ -117,8 +117,8 @@ namespace CommonPlayerStates
                 return;
             }
             MyPlayerBaseData data = player.m_dMyPlayerBaseData;
-            // The way to goal is planned again from time to time (the red team also plans it when
-            // it wins the ball); without one the carrier only passes.
+            // The way to goal is planned again from time to time (a side that plays by itself also
+            // plans it at each change of carrier); without one the carrier only passes.
             SoccerTeamData teamData = player.Team().m_dSoccerTeamData;
             if (teamData.m_pFigureFindWayUpdateTime.IsTimeEnd())
             {

@@ -23,6 +23,12 @@ namespace MyControlPlayerStates
             return instance;
         }
 
+        /// <summary>The human has not touched the stick or a button for IdleAssistTime: his side plays by itself.</summary>
+        public static bool IsIdle(MyControlPlayer human)
+        {
+            return SoccerPitchData.LogicTime - human.m_dMyControlePlayerData.lastInputTime > IdleAssistTime;
+        }
+
         public override void Execute(MyControlPlayer human)
         {
             Player body = human.m_dMyControlePlayerData.controlPlayer;
@@ -31,7 +37,7 @@ namespace MyControlPlayerStates
             if (SoccerPitchData.pitchCurrentState != pitch_state.GamePlaying || me is GoalKeeper)
                 return;
             StateMachine<MyPlayerBase> sub = me.m_dMyPlayerBaseData.m_pSubMathchine;
-            bool idle = SoccerPitchData.LogicTime - human.m_dMyControlePlayerData.lastInputTime > IdleAssistTime;
+            bool idle = IsIdle(human);
             // Defending done for an idle human stops as soon as he plays again.
             if (!idle && sub.GetCurrentState() != null && sub.GetCurrentState() != StealBallSubStates.SlidingBall.GetInstance()
                 && sub.GetCurrentState() != CommonBeStealed.GetInstance())
