@@ -244,10 +244,19 @@ public partial class SoccerTeam : MonoBehaviour
             }
             if (stealingChange)
             {
-                // Only the red team picks its chaser automatically; the other team uses the
-                // user-controlled player.
-                if (m_dSoccerTeamData.m_Color == team_color.red)
+                // A side that plays by itself picks its chaser automatically: red, and blue while
+                // the human is idle; else blue uses the user-controlled player.
+                MyControlPlayer human = SoccerPitch.GetInstance().m_dSoccerPitchData.m_pControlledPlayer;
+                if (m_dSoccerTeamData.m_Color == team_color.red || MyControlPlayerStates.RunWithoutBall.IsIdle(human))
                 {
+                    // Blue's chaser is the user-controlled player: control goes on to the new
+                    // chaser as A hands it on, and the outgoing one is sent back below.
+                    if (m_dSoccerTeamData.m_Color == team_color.blue)
+                    {
+                        m_dSoccerTeamData.m_pPlayerStealing = controlPlayer;
+                        human.SetControlPlayer(m_dSoccerTeamData.m_pPlayerClosestToBall.m_dMyPlayerBaseData.m_pPlayer, MyControlPlayerStates.RunWithoutBall.GetInstance());
+                        controlPlayer = m_dSoccerTeamData.m_pPlayerClosestToBall;
+                    }
                     // Frees the new chaser from any marking job so he is not both marker and
                     // chaser.
                     for (int index = 0; index < m_dSoccerTeamData.m_pPlayersDefendOppsInDangerousRegion.Count; index++)
