@@ -67,7 +67,11 @@ public static class Program
             new GameObject("InputJoystickManager", typeof(InputJoystickManager));
             new GameObject("CameraLayer2", typeof(Camera)).tag = "CameraLayer2";
         };
-        EngineHost.Scenes["PlayingScene"] = () => new GameObject("SoccerPitch", typeof(SoccerPitch));
+        EngineHost.Scenes["PlayingScene"] = () =>
+        {
+            new GameObject("SoccerPitch", typeof(SoccerPitch));
+            new GameObject("InputJoystickManager", typeof(InputJoystickManager));
+        };
     }
 
     /// <summary>

@@ -130,6 +130,10 @@ public class SoccerPitch : MonoBehaviour
         SoccerPitchData data = m_dSoccerPitchData;
         data.executionTime += Time.deltaTime;
         data.loops = 0;
+        // On a TV box InputEntity.Update reads no touches and leaves the input states alone; they
+        // read the remote here, once a frame, so that a press is not missed on a frame without a step.
+        if (AndroidUnityInteract.IsTVModeGame)
+            data.inputEntity.GetFSM().Update();
         while (SoccerPitchData.LogicTime + SoccerPitchData.updateTime <= data.executionTime && data.loops < SoccerPitchData.Max_Frame_Skip)
         {
             data.inputEntity.Update();

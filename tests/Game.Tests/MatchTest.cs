@@ -1,6 +1,6 @@
 using UnityEngine;
 
-/// <summary>A quick-play match on the imported data, built as the playing scene builds it.</summary>
+/// <summary>A quick-play match on the imported data, built as the program's playing scene builds it.</summary>
 public abstract class MatchTest : GameTest
 {
     protected MatchTest()
@@ -13,11 +13,13 @@ public abstract class MatchTest : GameTest
         ReadTeamAndPlayerData.SetTeamQuickPlayCurrentData(ReadTeamAndPlayerData.GetTeamClubInitialData(3));
         GameData.SaveQucikPlayeOppsTeamNumber(7);
         GameData.SaveQuickPlayGameTime(0);
-        EngineHost.Scenes.Clear();
+        // The program's match scene, with the UI_Manage that the menu scene would have kept.
+        Program.FillSceneTable();
+        System.Action playingScene = EngineHost.Scenes["PlayingScene"];
         EngineHost.Scenes["PlayingScene"] = () =>
         {
             new GameObject("UI_Manage", typeof(UI_Manage));
-            new GameObject("SoccerPitch", typeof(SoccerPitch));
+            playingScene();
         };
         Application.LoadLevel("PlayingScene");
         EngineHost.RunFrames(2);

@@ -30,6 +30,7 @@ public abstract class GameTest : IDisposable
     public virtual void Dispose()
     {
         Application.RegisterLogCallback(null);
+        AndroidUnityInteract.IsTVModeGame = false;
         EngineHost.Reset();
         if (File.Exists(EngineHost.PlayerPrefsPath))
             File.Delete(EngineHost.PlayerPrefsPath);

@@ -1,0 +1,41 @@
+using UnityEngine;
+using Xunit;
+
+/// <summary>The human's player on a TV box's remote, and the stick given back when play resumes.</summary>
+public class RemoteAndResumeTests : MatchTest
+{
+    private static void Press(KeyCode key)
+    {
+        EngineHost.SetKey(key, true);
+        EngineHost.RunFrames(1);
+        EngineHost.SetKey(key, false);
+        EngineHost.RunFrames(1);
+    }
+
+    [Fact]
+    public void OnATvBoxTheRemotesDirectionRunsTheHumansPlayerAndAPasses()
+    {
+        AndroidUnityInteract.IsTVModeGame = true;
+        MyControlPlayer human = Pitch.m_dSoccerPitchData.m_pControlledPlayer;
+        Assert.True(RunUntil(() => SoccerPitchData.pitchCurrentState == pitch_state.GamePlaying
+            && human.m_dMyControlePlayerData.controlPlayer.m_player == Pitch.GetBlueTeam().GetControllingPlayer()
+            && human.m_dMyControlePlayerData.controlPlayer.CanPassBall(), 600));
+        Player passer = human.m_dMyControlePlayerData.controlPlayer;
+        float z = passer.transform.position.z;
+
+        // The remote's stick pushed right: towards the red goal.
+        EngineHost.SetAxis("Horizontal", 1f);
+        EngineHost.RunFrames(20);
+        Assert.True(PlayerData.rockPara.isRocking);
+        Assert.True(passer.transform.position.z > z + 0.5f, "z " + z + " -> " + passer.transform.position.z);
+        Press(KeyCode.K);
+
+        Assert.True(RunUntil(() => human.m_dMyControlePlayerData.controlPlayer != passer, 90));
+        Assert.Same(MyControlPlayerStates.RunToReceiveBall.GetInstance(), human.GetFSM().GetCurrentState());
+        Assert.Equal(team_color.blue, human.m_dMyControlePlayerData.controlPlayer.m_player.Team().Color());
+        Assert.True(Pitch.Ball().GetVelocity().z > 1f);
+        // The menus' blank game window and exit dialog read the remote too, and stop at their
+        // empty focus lists (README).
+        Assert.All(errors, e => Assert.Contains("InputJoystickButtonContainerList.cs:line 61", e));
+    }
+}
