@@ -89,6 +89,10 @@ namespace MyControlPlayerStates
                     return true;
                 case MessageType.Msg_ClickedA:
                 case MessageType.Msg_ButtonAEndedTouched:
+                    // The remote's release sends Ended and then Clicked with the hold time; only the
+                    // Clicked acts, or one press would switch away and back.
+                    if (telegram.Msg == MessageType.Msg_ButtonAEndedTouched && AndroidUnityInteract.IsTVModeGame)
+                        return true;
                     if (telegram.ExtraInfo is float)
                         MyControlPlayer.progress = Mathf.Clamp01((float)telegram.ExtraInfo / GlobalDefine.buttonATouchedMaxTime);
                     if (hasBall)

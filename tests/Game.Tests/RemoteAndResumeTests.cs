@@ -38,4 +38,23 @@ public class RemoteAndResumeTests : MatchTest
         // empty focus lists (README).
         Assert.All(errors, e => Assert.Contains("InputJoystickButtonContainerList.cs:line 61", e));
     }
+
+    [Fact]
+    public void OnATvBoxOnePressOfAWithoutTheBallSwitchesPlayerOnce()
+    {
+        AndroidUnityInteract.IsTVModeGame = true;
+        MyControlPlayer human = Pitch.m_dSoccerPitchData.m_pControlledPlayer;
+        // Far enough from the ball not to win it meanwhile.
+        Assert.True(RunUntil(() => SoccerPitchData.pitchCurrentState == pitch_state.GamePlaying && Pitch.GetRedTeam().InControl()
+            && human.GetFSM().GetCurrentState() == MyControlPlayerStates.RunWithoutBall.GetInstance()
+            && (human.m_dMyControlePlayerData.controlPlayer.m_player.Pos() - SoccerBall.Pos()).magnitude > 10f, 3000));
+        MyPlayerBase current = human.m_dMyControlePlayerData.controlPlayer.m_player;
+
+        // The teammate that one switch gives, as the players stand when the press is read.
+        MyPlayerBase next = null;
+        Press(KeyCode.K);
+        Assert.True(RunUntil(() => human.m_dMyControlePlayerData.controlPlayer.m_player != current
+            || (next = current.Team().GetNextControlPlayer(current)) == null, 5));
+        Assert.Same(next, human.m_dMyControlePlayerData.controlPlayer.m_player);
+    }
 }
