@@ -76,8 +76,9 @@ public class UI_GamePause : MonoInstance<UI_GamePause>, UIBase
 	}
 	
 	/// <summary>
-	/// The reverse of the pause in UI_PlayingUI: the clock runs again, the input reads the
-	/// player again (the penalty input during penalties) and the playing overlay comes back.
+	/// The reverse of the pause in UI_PlayingUI: the clock runs again, the input reads the stick
+	/// and buttons again in open play, as the kick-off gives them (the penalty input during
+	/// penalties), and the playing overlay comes back.
 	/// </summary>
 	private void Resume()
 	{
@@ -85,6 +86,10 @@ public class UI_GamePause : MonoInstance<UI_GamePause>, UIBase
 		if (SoccerPitchData.pitchCurrentState == pitch_state.GamePenalties || SoccerPitchData.pitchCurrentState == pitch_state.GamePenaltyShootout)
 		{
 			SoccerPitch.GetInstance().m_dSoccerPitchData.inputEntity.ChangeStatesFSM(InputEntityStates.PenaltyState.GetInstance());
+		}
+		else if (SoccerPitchData.pitchCurrentState == pitch_state.GamePlaying)
+		{
+			SoccerPitch.GetInstance().m_dSoccerPitchData.inputEntity.ChangeStatesFSM(InputEntityStates.DoubleTouchState.GetInstance());
 		}
 		else
 		{

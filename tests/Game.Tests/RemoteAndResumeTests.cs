@@ -57,4 +57,25 @@ public class RemoteAndResumeTests : MatchTest
             || (next = current.Team().GetNextControlPlayer(current)) == null, 5));
         Assert.Same(next, human.m_dMyControlePlayerData.controlPlayer.m_player);
     }
+
+    [Fact]
+    public void ResumingOpenPlayFromThePauseGivesTheStickBack()
+    {
+        Assert.True(RunUntil(() => SoccerPitchData.pitchCurrentState == pitch_state.GamePlaying, 300));
+        Press(KeyCode.Escape);
+        Assert.Equal(0f, Time.timeScale);
+        Press(KeyCode.Escape);
+        Assert.Equal(1f, Time.timeScale);
+
+        Assert.True(MonoInstance<UI_DoubleTouch>.instance.IsShowing());
+        Vector2 stick = new Vector2((UI_DoubleTouch.RockStartPosition.x + 0.08f) * Screen.width, UI_DoubleTouch.RockStartPosition.y * Screen.height);
+        // Each phase for two frames, as a frame may pass without a logic step to read it.
+        foreach (TouchPhase phase in new[] { TouchPhase.Began, TouchPhase.Began, TouchPhase.Stationary, TouchPhase.Stationary })
+        {
+            EngineHost.AddTouch(phase, stick, Vector2.zero);
+            EngineHost.RunFrames(1);
+        }
+        Assert.True(PlayerData.rockPara.isRocking);
+        Assert.Empty(errors);
+    }
 }
