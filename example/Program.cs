@@ -9,7 +9,7 @@ using UnityEngine;
 public static class Program
 {
     private const string Usage =
-        "usage: Example [--prefs FILE] [--frames N] [--match MYCLUB OPPCLUB [--half 0-6] [--stick ANGLE] [--pass-every SECONDS]]";
+        "usage: Example [--prefs FILE] [--frames N] [--tv] [--match MYCLUB OPPCLUB [--half 0-6] [--stick ANGLE] [--pass-every SECONDS]]";
 
     public static int Main(string[] args)
     {
@@ -29,6 +29,7 @@ public static class Program
                     case "--half": half = int.Parse(args[++i]); break;
                     case "--stick": stickAngle = float.Parse(args[++i]); break;
                     case "--pass-every": passEvery = float.Parse(args[++i]); break;
+                    case "--tv": AndroidUnityInteract.IsTVModeGame = true; break;
                     default: throw new ArgumentException(args[i]);
                 }
             }
@@ -102,10 +103,17 @@ public static class Program
 
         float nextPass = passEvery;
         int playingFrames = 0;
+        if (stickAngle >= 0f && AndroidUnityInteract.IsTVModeGame)
+        {
+            // The remote's stick held at this angle; "Vertical" is down positive, as
+            // InputJoystickManager turns it round.
+            EngineHost.SetAxis("Horizontal", Mathf.Sin(stickAngle * Mathf.Deg2Rad));
+            EngineHost.SetAxis("Vertical", -Mathf.Cos(stickAngle * Mathf.Deg2Rad));
+        }
         while (SoccerPitchData.pitchCurrentState != pitch_state.GameOver && !EngineHost.QuitRequested)
         {
             playingFrames = SoccerPitchData.pitchCurrentState == pitch_state.GamePlaying ? playingFrames + 1 : 0;
-            if (stickAngle >= 0f && playingFrames > 0)
+            if (stickAngle >= 0f && playingFrames > 0 && !AndroidUnityInteract.IsTVModeGame)
             {
                 // The stick held at this screen angle (0 up, 90 right) from its centre, put down
                 // again whenever play restarts.
@@ -114,13 +122,18 @@ public static class Program
                 EngineHost.AddTouch(playingFrames == 1 ? TouchPhase.Began : TouchPhase.Stationary,
                     new Vector2((centre.x + 0.08f * Mathf.Sin(rad)) * Screen.width, (centre.y + 0.08f * Mathf.Cos(rad)) * Screen.height), Vector2.zero);
             }
-            // The pass button, once the match has been in play for a moment.
+            // The pass button (the remote's A, pressed for a frame), once the match has been in
+            // play for a moment.
             if (passEvery > 0f && Time.time >= nextPass && playingFrames > 10)
             {
-                MonoInstance<UI_DoubleTouch>.instance.AButtonOnClicked(0.5f);
+                if (AndroidUnityInteract.IsTVModeGame)
+                    EngineHost.SetKey(KeyCode.K, true);
+                else
+                    MonoInstance<UI_DoubleTouch>.instance.AButtonOnClicked(0.5f);
                 nextPass = Time.time + passEvery;
             }
             EngineHost.RunFrames(1);
+            EngineHost.SetKey(KeyCode.K, false);
         }
         EngineHost.RunFrames(60);
         Console.WriteLine(MonoInstance<UI_GameOver>.instance != null ? "Game-over screen shown" : "Game-over screen not shown");
