@@ -90,6 +90,9 @@ public static class Program
         GameData.SaveQuick_PlayerOppsTeamClothesNumber(2);
 
         GameLoadingControl.loadingWhichScene = LoadGameScene.Loading_Playing;
+        // The screens between have hidden the main menu, which would otherwise read Escape in the
+        // match.
+        UI_Manage.GetInstance().HandleMessage(UI_Manage_Message.UMM_Hide_UIMainMenu, UI_Manage_Message.UMM_NULL);
         UI_Manage.GetInstance().HandleMessage(UI_Manage_Message.UMM_NULL, UI_Manage_Message.UMM_Loading_GameLoadingScene);
         EngineHost.RunFrames(10);
     }
