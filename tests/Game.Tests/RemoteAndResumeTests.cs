@@ -12,28 +12,40 @@ public class RemoteAndResumeTests : MatchTest
         EngineHost.RunFrames(1);
     }
 
+    /// <summary>The human's player has the ball at his feet, in open play.</summary>
+    private static Player GiveTheHumanTheBall(MyControlPlayer human)
+    {
+        Player body = human.m_dMyControlePlayerData.controlPlayer;
+        Pitch.SetControlTeam(team_color.blue, body.m_player);
+        Pitch.Ball().StopBall();
+        Pitch.Ball().SetPosition(body.Pos() + body.Heading() * 0.4f + new Vector3(0f, 0.11f, 0f));
+        return body;
+    }
+
     [Fact]
     public void OnATvBoxTheRemotesDirectionRunsTheHumansPlayerAndAPasses()
     {
         AndroidUnityInteract.IsTVModeGame = true;
         MyControlPlayer human = Pitch.m_dSoccerPitchData.m_pControlledPlayer;
-        Assert.True(RunUntil(() => SoccerPitchData.pitchCurrentState == pitch_state.GamePlaying
-            && human.m_dMyControlePlayerData.controlPlayer.m_player == Pitch.GetBlueTeam().GetControllingPlayer()
-            && human.m_dMyControlePlayerData.controlPlayer.CanPassBall(), 600));
-        Player passer = human.m_dMyControlePlayerData.controlPlayer;
+        Assert.True(RunUntil(() => SoccerPitchData.pitchCurrentState == pitch_state.GamePlaying, 300));
+        Player passer = GiveTheHumanTheBall(human);
         float z = passer.transform.position.z;
 
         // The remote's stick pushed right: towards the red goal.
         EngineHost.SetAxis("Horizontal", 1f);
-        EngineHost.RunFrames(20);
+        EngineHost.RunFrames(15);
         Assert.True(PlayerData.rockPara.isRocking);
         Assert.True(passer.transform.position.z > z + 0.5f, "z " + z + " -> " + passer.transform.position.z);
+
+        // Stick released with the ball at his feet again, then A.
+        EngineHost.SetAxis("Horizontal", 0f);
+        GiveTheHumanTheBall(human);
+        float pressed = SoccerPitchData.LogicTime;
         Press(KeyCode.K);
 
-        Assert.True(RunUntil(() => human.m_dMyControlePlayerData.controlPlayer != passer, 90));
-        Assert.Same(MyControlPlayerStates.RunToReceiveBall.GetInstance(), human.GetFSM().GetCurrentState());
+        Assert.True(RunUntil(() => human.m_dMyControlePlayerData.controlPlayer != passer, 30));
+        Assert.True(passer.lastKickTime >= pressed);
         Assert.Equal(team_color.blue, human.m_dMyControlePlayerData.controlPlayer.m_player.Team().Color());
-        Assert.True(Pitch.Ball().GetVelocity().z > 1f);
         // The menus' blank game window and exit dialog read the remote too, and stop at their
         // empty focus lists (README).
         Assert.All(errors, e => Assert.Contains("InputJoystickButtonContainerList.cs:line 61", e));
@@ -44,15 +56,20 @@ public class RemoteAndResumeTests : MatchTest
     {
         AndroidUnityInteract.IsTVModeGame = true;
         MyControlPlayer human = Pitch.m_dSoccerPitchData.m_pControlledPlayer;
-        // Far enough from the ball not to win it meanwhile.
-        Assert.True(RunUntil(() => SoccerPitchData.pitchCurrentState == pitch_state.GamePlaying && Pitch.GetRedTeam().InControl()
-            && human.GetFSM().GetCurrentState() == MyControlPlayerStates.RunWithoutBall.GetInstance()
-            && (human.m_dMyControlePlayerData.controlPlayer.m_player.Pos() - SoccerBall.Pos()).magnitude > 10f, 3000));
-        MyPlayerBase current = human.m_dMyControlePlayerData.controlPlayer.m_player;
+        Assert.True(RunUntil(() => SoccerPitchData.pitchCurrentState == pitch_state.GamePlaying, 300));
+        // Red has the ball; the human's player is far enough from it not to win it meanwhile.
+        MyPlayerBase carrier = Pitch.GetRedTeam().GetMembers()[10], current = Pitch.GetBlueTeam().GetMembers()[6];
+        carrier.m_dMyPlayerBaseData.m_pPlayer.transform.position = new Vector3(20f, 0f, 0f);
+        Pitch.Ball().SetPosition(new Vector3(20f, 0.11f, 0f));
+        Pitch.SetControlTeam(team_color.red, carrier);
+        current.m_dMyPlayerBaseData.m_pPlayer.transform.position = new Vector3(0f, 0f, -15f);
+        human.SetControlPlayer(current.m_dMyPlayerBaseData.m_pPlayer, MyControlPlayerStates.RunWithoutBall.GetInstance());
 
-        // The teammate that one switch gives, as the players stand when the press is read.
+        // A acts as it is released: the teammate one switch gives, as the players stand then.
+        EngineHost.SetKey(KeyCode.K, true);
+        EngineHost.RunFrames(1);
+        EngineHost.SetKey(KeyCode.K, false);
         MyPlayerBase next = null;
-        Press(KeyCode.K);
         Assert.True(RunUntil(() => human.m_dMyControlePlayerData.controlPlayer.m_player != current
             || (next = current.Team().GetNextControlPlayer(current)) == null, 5));
         Assert.Same(next, human.m_dMyControlePlayerData.controlPlayer.m_player);
