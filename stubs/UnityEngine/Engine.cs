@@ -629,7 +629,7 @@ namespace UnityEngine
                 else if (type == typeof(GameObject))
                 {
                     if (!Object.IsAlive((Object)value))
-                        f.SetValue(mb, BlankChild(mb.gameObject, f.Name));
+                        f.SetValue(mb, BlankOf(type, mb.gameObject, f.Name, view));
                 }
                 else if (typeof(Component).IsAssignableFrom(type) && !type.IsAbstract && !Object.IsAlive((Object)value))
                 {

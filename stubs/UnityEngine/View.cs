@@ -140,7 +140,7 @@ namespace UnityEngine
         private static void Set(object target, string name, string[] words)
         {
             MemberInfo m = Member(target.GetType(), name);
-            Type type = m is FieldInfo ? ((FieldInfo)m).FieldType : ((PropertyInfo)m).PropertyType;
+            Type type = MemberType(target, name);
             float[] n = Array.ConvertAll(words, w => IsNumber(w) ? float.Parse(w, CultureInfo.InvariantCulture) : 0f);
             object value;
             if (type == typeof(Vector2))
