@@ -62,7 +62,9 @@ public static class Program
         EngineHost.Scenes["GameLoading"] = () => new GameObject("GameLoading", typeof(GameLoadingControl));
         EngineHost.Scenes["MenuScene"] = () =>
         {
-            new GameObject("UI_Manage", typeof(UI_Manage));
+            UI_Manage manage = new GameObject("UI_Manage", typeof(UI_Manage)).GetComponent<UI_Manage>();
+            manage.ui_ExitTheGame = HiddenWindow<UI_ExitTheGame>(manage);
+            manage.uiGameWindow = HiddenWindow<UI_GameWindow>(manage);
             new GameObject("UISceneControl", typeof(UISceneControl));
             new GameObject("UISceneAudioControl", typeof(UISceneAudioControl));
             new GameObject("InputJoystickManager", typeof(InputJoystickManager));
@@ -73,6 +75,15 @@ public static class Program
             new GameObject("SoccerPitch", typeof(SoccerPitch));
             new GameObject("InputJoystickManager", typeof(InputJoystickManager));
         };
+    }
+
+    /// <summary>The menu scene's own window under UI_Manage, hidden until the game shows it, as the scene holds it.</summary>
+    private static T HiddenWindow<T>(UI_Manage manage) where T : Component
+    {
+        GameObject window = new GameObject(typeof(T).Name, typeof(T));
+        window.transform.parent = manage.transform;
+        window.SetActive(false);
+        return window.GetComponent<T>();
     }
 
     /// <summary>
@@ -91,7 +102,9 @@ public static class Program
 
         GameLoadingControl.loadingWhichScene = LoadGameScene.Loading_Playing;
         // The screens between have hidden the main menu, which would otherwise read Escape in the
-        // match.
+        // match, and the first start's pop-ups over it, which would read the remote.
+        UI_Manage.GetInstance().HandleMessage(UI_Manage_Message.UMM_Hide_LoginAward, UI_Manage_Message.UMM_NULL);
+        UI_Manage.GetInstance().HandleMessage(UI_Manage_Message.UMM_Hide_LimitedTimeBuy, UI_Manage_Message.UMM_NULL);
         UI_Manage.GetInstance().HandleMessage(UI_Manage_Message.UMM_Hide_UIMainMenu, UI_Manage_Message.UMM_NULL);
         UI_Manage.GetInstance().HandleMessage(UI_Manage_Message.UMM_NULL, UI_Manage_Message.UMM_Loading_GameLoadingScene);
         EngineHost.RunFrames(10);

@@ -18,46 +18,45 @@ public class HelpAndTutorialTests : MenuTest
         Assert.Empty(errors);
     }
 
-    // The screens that page a tutorial (career, store, squad, training, transfers, team
-    // management) do not open on blank placeholders (see the report), so the overlay is paged
-    // here through UI_Manage as they page it: each page's parameters, then the show message.
-    private static void ShowPage(int textNumber, UITurialShowMode mode, bool finger)
+    // A touch that ends, as the hub waits for to turn a tutorial page.
+    private static void TouchEnded()
     {
-        UI_Tutorial.uiTutorialParameter.CurrentShowMode = mode;
-        UI_Tutorial.uiTutorialParameter.ShowingArea1LeftDownPosition = new Vector2(0.54f, 0.41f);
-        UI_Tutorial.uiTutorialParameter.ShowingArea1RightTopPosition = new Vector2(0.98f, 0.86f);
-        UI_Tutorial.uiTutorialParameter.textNumber = textNumber;
-        UI_Tutorial.uiTutorialParameter.FingerShow = finger;
-        UI_Tutorial.uiTutorialParameter.FingerPosition = new Vector2(0.73f, 0.5f);
-        Manage.HandleMessage(UI_Manage_Message.UMM_NULL, UI_Manage_Message.UMM_Show_Tutorial);
+        EngineHost.AddTouch(TouchPhase.Ended, new Vector2(400, 240), Vector2.zero);
         EngineHost.RunFrames(2);
     }
 
     [Fact]
-    public void TutorialPagesShowTheirTextAndAreasAndHidingGivesTheScreenUnderneathBack()
+    public void TheCareerHubsFirstVisitPagesItsTutorialByTouchAndThenGivesTheHubBack()
     {
-        ShowPage(0, UITurialShowMode.ShowOneArea, true);
+        GameData.SaveCurrentSelectWhichGameMode(GameMode.GM_Club);
+        GameData.SaveSettingTutorials(true);
+        GameData.SaveMyClubTeamNumber(4);
+        GameData.ClearClubAllScoreAndResplitGroup();
+        ReadTeamAndPlayerData.SetTeamClubCurrentData(ReadTeamAndPlayerData.GetTeamClubInitialData(4));
+        Navigate(UI_Manage_Message.UMM_Hide_UIMainMenu, UI_Manage_Message.UMM_Show_UICareer);
+
         UI_Tutorial tutorial = UI_Tutorial.instance;
         Assert.True(Manage.uiTutorialCreator.IsShowing());
         Assert.Equal(StringName.PromptTutorials[0, 0], tutorial.guiText1.text);
         // One bright area: the panel right of it starts at its right edge; the finger is on its spot.
-        Assert.Equal(0.98f, tutorial.guiTexture3.transform.position.x, 3);
+        Assert.Equal(0.977f, tutorial.guiTexture3.transform.position.x, 3);
         Assert.False(tutorial.guiTexture5.gameObject.active);
         Assert.Equal(0.73f, tutorial.objectFinger.transform.position.x, 3);
+        Assert.Equal(ButtonState.Disable, MonoInstance<UI_Career>.instance.bt_Back.buttonState);
 
-        ShowPage(1, UITurialShowMode.ShowNullArea, false);
+        TouchEnded();
         Assert.Equal(StringName.PromptTutorials[1, 0], tutorial.guiText1.text);
-        Assert.Equal(new Rect(0, 0, Screen.width, Screen.height), tutorial.guiTexture1.pixelInset);
-        Assert.False(tutorial.guiTexture2.gameObject.active);
-        Assert.False(tutorial.objectFinger.active);
+        Assert.Equal(0.17f, tutorial.objectFinger.transform.position.y, 3);
 
-        ShowPage(2, UITurialShowMode.ShowOneArea, true);
+        TouchEnded();
+        Assert.Equal(StringName.PromptTutorials[2, 0], tutorial.guiText1.text);
         Assert.True(tutorial.guiTexture2.gameObject.active && tutorial.objectFinger.active);
 
-        Manage.HandleMessage(UI_Manage_Message.UMM_Hide_Tutorial, UI_Manage_Message.UMM_NULL);
-        EngineHost.RunFrames(2);
+        TouchEnded();
         Assert.False(Manage.uiTutorialCreator.IsShowing());
-        Assert.True(Manage.uiMainMenuCreator.IsShowing());
+        Assert.True(Manage.uiCareerCreator.IsShowing());
+        Assert.True(GameData.ReadTutorialCareerHasShown());
+        Assert.Equal(ButtonState.Normal, MonoInstance<UI_Career>.instance.bt_Back.buttonState);
         Assert.Empty(errors);
     }
 }

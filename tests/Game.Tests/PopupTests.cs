@@ -75,4 +75,33 @@ public class PopupTests : MenuTest
         Assert.True(EngineHost.QuitRequested);
         Assert.Empty(errors);
     }
+
+    private static void PressBack()
+    {
+        EngineHost.SetKey(KeyCode.Escape, true);
+        EngineHost.RunFrames(1);
+        EngineHost.SetKey(KeyCode.Escape, false);
+        EngineHost.RunFrames(2);
+    }
+
+    [Fact]
+    public void TheBackKeyOnTheMainMenuAsksToExitAndASecondPressClosesFromTheStartAndAfterAReload()
+    {
+        for (int load = 0; load < 2; load++)
+        {
+            PressBack();
+            Assert.True(Manage.ui_ExitTheGame.gameObject.active);
+            Assert.Equal(ButtonState.Disable, UI_MainMenu.instance.bt_Career.buttonState);
+
+            PressBack();
+            Assert.False(Manage.ui_ExitTheGame.gameObject.active);
+            Assert.Equal(ButtonState.Normal, UI_MainMenu.instance.bt_Career.buttonState);
+
+            // The menu scene loaded again through GameLoading, as after a match.
+            Application.LoadLevel("GameLoading");
+            EngineHost.RunFrames(130);
+        }
+        Assert.False(EngineHost.QuitRequested);
+        Assert.Empty(errors);
+    }
 }
