@@ -610,22 +610,8 @@ namespace UnityEngine
                 if (view != null && typeof(Object).IsAssignableFrom(type) && view.SameAs(mb, f.Name) != null)
                     sameAs.Add(f);
                 else if (type.IsArray)
-                {
-                    Type element = type.GetElementType();
-                    Array array = (Array)value ?? Array.CreateInstance(element, 0);
-                    int length = view != null ? view.ArrayLength(mb, f.Name) : -1;
-                    if (length >= 0 && length != array.Length)
-                    {
-                        Array sized = Array.CreateInstance(element, length);
-                        Array.Copy(array, sized, Math.Min(length, array.Length));
-                        array = sized;
-                    }
-                    bool isObject = element == typeof(GameObject) || typeof(Component).IsAssignableFrom(element) && !element.IsAbstract;
-                    for (int i = 0; i < array.Length && isObject; i++)
-                        if (!Object.IsAlive((Object)array.GetValue(i)))
-                            array.SetValue(BlankOf(element, mb.gameObject, f.Name, view), i);
-                    f.SetValue(mb, array);
-                }
+                    f.SetValue(mb, Sized((Array)value ?? Array.CreateInstance(type.GetElementType(), 0),
+                        view != null ? view.ArrayLength(mb, f.Name) : -1, mb, f.Name, view));
                 else if (type == typeof(GameObject))
                 {
                     if (!Object.IsAlive((Object)value))
@@ -645,12 +631,35 @@ namespace UnityEngine
                 }
             }
             foreach (FieldInfo f in sameAs)
-            {
-                object other = mb.GetType().GetField(view.SameAs(mb, f.Name)).GetValue(mb);
-                f.SetValue(mb, f.FieldType == typeof(GameObject) && other is Component ? ((Component)other).gameObject : other);
-            }
+                f.SetValue(mb, AsFieldValue(f.FieldType, View.Resolve(mb, view.SameAs(mb, f.Name))));
             if (view != null)
                 view.SetValues(mb);
+        }
+
+        /// <summary>An object for a field of that type: a component's GameObject for a GameObject field.</summary>
+        internal static object AsFieldValue(Type type, object other)
+        {
+            return type == typeof(GameObject) && other is Component ? ((Component)other).gameObject : other;
+        }
+
+        /// <summary>
+        /// The array at that length (unchanged for -1), its empty elements of GameObjects or
+        /// components given blank children of the owner named after the field.
+        /// </summary>
+        internal static Array Sized(Array array, int length, MonoBehaviour owner, string name, View view)
+        {
+            Type element = array.GetType().GetElementType();
+            if (length >= 0 && length != array.Length)
+            {
+                Array sized = Array.CreateInstance(element, length);
+                Array.Copy(array, sized, Math.Min(length, array.Length));
+                array = sized;
+            }
+            bool isObject = element == typeof(GameObject) || typeof(Component).IsAssignableFrom(element) && !element.IsAbstract;
+            for (int i = 0; i < array.Length && isObject; i++)
+                if (!Object.IsAlive((Object)array.GetValue(i)))
+                    array.SetValue(BlankOf(element, owner.gameObject, name, view), i);
+            return array;
         }
 
         /// <summary>A blank child: the GameObject, or the component of that type it carries, filled in turn.</summary>

@@ -9,7 +9,11 @@
 //                          given a component's field: that component's GameObject)
 //   Type.path V...         sets what the path reaches from Type (fields and properties, with [i]
 //                          for an element): one number or word, or 2 to 4 numbers for a Vector2,
-//                          Vector3, Rect or Color; e.g. `Carousel.slots[1].transform.position 0.3 0.6 0`
+//                          Vector3, Rect or Color; e.g. `Carousel.slots[1].transform.position 0.3 0.6 0`;
+//                          an array of objects given a number gets that many elements, blank
+//                          children where empty; an object given a path (otherField above
+//                          included) gets what that path reaches from the same Type, e.g.
+//                          `Menu.focus.nodes[0].button bt_Start`. Rules apply in the file's order.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -90,15 +94,21 @@ namespace UnityEngine
         {
             foreach (Rule r in RulesFor(mb))
             {
-                // An array's length and an object field's other field are for the filling.
+                // A field's array length and other field are for the filling.
                 Type fieldType = r.path.Length == 1 ? MemberType(mb, r.path[0]) : null;
                 if (fieldType != null && (fieldType.IsArray || typeof(Object).IsAssignableFrom(fieldType)))
                     continue;
-                object target = mb;
-                for (int i = 0; i < r.path.Length - 1; i++)
-                    target = Get(target, r.path[i]);
-                Set(target, r.path[r.path.Length - 1], r.values);
+                object target = Resolve(mb, string.Join(".", r.path, 0, r.path.Length - 1));
+                Set(mb, target, r.path[r.path.Length - 1], r.values);
             }
+        }
+
+        /// <summary>What the path (members and [i], split by dots) reaches from the object.</summary>
+        internal static object Resolve(object from, string path)
+        {
+            foreach (string segment in path.Split('.', StringSplitOptions.RemoveEmptyEntries))
+                from = Get(from, segment);
+            return from;
         }
 
         private static bool IsNumber(string s)
@@ -137,13 +147,17 @@ namespace UnityEngine
             return value;
         }
 
-        private static void Set(object target, string name, string[] words)
+        private void Set(MonoBehaviour mb, object target, string name, string[] words)
         {
             MemberInfo m = Member(target.GetType(), name);
             Type type = MemberType(target, name);
             float[] n = Array.ConvertAll(words, w => IsNumber(w) ? float.Parse(w, CultureInfo.InvariantCulture) : 0f);
             object value;
-            if (type == typeof(Vector2))
+            if (type.IsArray && target is MonoBehaviour)
+                value = Engine.Sized((Array)Get(target, name), (int)n[0], (MonoBehaviour)target, name, this);
+            else if (typeof(Object).IsAssignableFrom(type))
+                value = Engine.AsFieldValue(type, Resolve(mb, words[0]));
+            else if (type == typeof(Vector2))
                 value = new Vector2(n[0], n[1]);
             else if (type == typeof(Vector3))
                 value = new Vector3(n[0], n[1], n[2]);
