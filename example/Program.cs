@@ -77,12 +77,16 @@ public static class Program
         };
     }
 
-    /// <summary>The menu scene's own window under UI_Manage, hidden until the game shows it, as the scene holds it.</summary>
+    /// <summary>
+    /// The menu scene's own window under UI_Manage, hidden until the game shows it, as the scene
+    /// holds it; its view (MenuScene/) gives its focus tree.
+    /// </summary>
     private static T HiddenWindow<T>(UI_Manage manage) where T : Component
     {
-        GameObject window = new GameObject(typeof(T).Name, typeof(T));
+        GameObject scenePart = (GameObject)Resources.Load("MenuScene/" + typeof(T).Name);
+        scenePart.SetActive(false);
+        GameObject window = (GameObject)UnityEngine.Object.Instantiate(scenePart);
         window.transform.parent = manage.transform;
-        window.SetActive(false);
         return window.GetComponent<T>();
     }
 
