@@ -62,9 +62,7 @@ public static class Program
         EngineHost.Scenes["GameLoading"] = () => new GameObject("GameLoading", typeof(GameLoadingControl));
         EngineHost.Scenes["MenuScene"] = () =>
         {
-            UI_Manage manage = new GameObject("UI_Manage", typeof(UI_Manage)).GetComponent<UI_Manage>();
-            manage.ui_ExitTheGame = HiddenWindow<UI_ExitTheGame>(manage);
-            manage.uiGameWindow = HiddenWindow<UI_GameWindow>(manage);
+            BuildUIManage();
             new GameObject("UISceneControl", typeof(UISceneControl));
             new GameObject("UISceneAudioControl", typeof(UISceneAudioControl));
             new GameObject("InputJoystickManager", typeof(InputJoystickManager));
@@ -75,6 +73,14 @@ public static class Program
             new GameObject("SoccerPitch", typeof(SoccerPitch));
             new GameObject("InputJoystickManager", typeof(InputJoystickManager));
         };
+    }
+
+    /// <summary>The menu scene's UI_Manage with the scene's own exit dialog and game window.</summary>
+    public static void BuildUIManage()
+    {
+        UI_Manage manage = new GameObject("UI_Manage", typeof(UI_Manage)).GetComponent<UI_Manage>();
+        manage.ui_ExitTheGame = HiddenWindow<UI_ExitTheGame>(manage);
+        manage.uiGameWindow = HiddenWindow<UI_GameWindow>(manage);
     }
 
     /// <summary>

@@ -18,7 +18,7 @@ public abstract class MatchTest : GameTest
         System.Action playingScene = EngineHost.Scenes["PlayingScene"];
         EngineHost.Scenes["PlayingScene"] = () =>
         {
-            new GameObject("UI_Manage", typeof(UI_Manage));
+            Program.BuildUIManage();
             playingScene();
         };
         Application.LoadLevel("PlayingScene");

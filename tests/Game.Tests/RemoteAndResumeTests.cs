@@ -46,9 +46,7 @@ public class RemoteAndResumeTests : MatchTest
         Assert.True(RunUntil(() => human.m_dMyControlePlayerData.controlPlayer != passer, 30));
         Assert.True(passer.lastKickTime >= pressed);
         Assert.Equal(team_color.blue, human.m_dMyControlePlayerData.controlPlayer.m_player.Team().Color());
-        // The menus' blank game window and exit dialog read the remote too, and stop at their
-        // empty focus lists (README).
-        Assert.All(errors, e => Assert.Contains("InputJoystickButtonContainerList.cs:line 61", e));
+        Assert.Empty(errors);
     }
 
     [Fact]
