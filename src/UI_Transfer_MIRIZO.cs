@@ -85,8 +85,8 @@ public class UI_Transfer_MIRIZO : MonoBehaviour {
 			SetCurrentListNodeIndex (nextNode);
 			SetPreviousButtonUnfocus(curretNode);
 			SetCurrentButtonFocus(nextNode);
-			// Sub-list 2 of container 0 is the player list. Focus elsewhere never scrolls.
-			if (IJBCL.currentFocusIndex == 0 && IJBCL.buttonLists[0].currentFocusIndex == 2) {
+			// List 2 is the player list. Focus elsewhere never scrolls.
+			if (IJBCL.currentFocusIndex == 2) {
 				SetCapacityCurrentRunMode(nextNode);
 			}
 		}
