@@ -642,6 +642,14 @@ namespace UnityEngine
             return type == typeof(GameObject) && other is Component ? ((Component)other).gameObject : other;
         }
 
+        /// <summary>Removes the blank child made for the owner's field, once a view has pointed the field elsewhere.</summary>
+        internal static void DropBlank(object value, Component owner, string field)
+        {
+            GameObject blank = value is Component ? ((Component)value).gameObject : value as GameObject;
+            if (owner != null && blank != null && blank.isBlank && blank.name == field && blank.transform.parent == owner.transform)
+                DestroyNow(blank);
+        }
+
         /// <summary>
         /// The array at that length (unchanged for -1), its empty elements of GameObjects or
         /// components given blank children of the owner named after the field.

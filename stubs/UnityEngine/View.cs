@@ -13,7 +13,9 @@
 //                          an array of objects given a number gets that many elements, blank
 //                          children where empty; an object given a path (otherField above
 //                          included) gets what that path reaches from the same Type, e.g.
-//                          `Menu.focus.nodes[0].button bt_Start`. Rules apply in the file's order.
+//                          `Menu.focus.nodes[0].button bt_Start`, and `null` leaves it empty, as
+//                          a prefab leaves a field that the code sets; no blank child is left for
+//                          it. Rules apply in the file's order.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -106,6 +108,8 @@ namespace UnityEngine
         /// <summary>What the path (members and [i], split by dots) reaches from the object.</summary>
         internal static object Resolve(object from, string path)
         {
+            if (path == "null")
+                return null;
             foreach (string segment in path.Split('.', StringSplitOptions.RemoveEmptyEntries))
                 from = Get(from, segment);
             return from;
@@ -156,7 +160,10 @@ namespace UnityEngine
             if (type.IsArray && target is MonoBehaviour)
                 value = Engine.Sized((Array)Get(target, name), (int)n[0], (MonoBehaviour)target, name, this);
             else if (typeof(Object).IsAssignableFrom(type))
+            {
+                Engine.DropBlank(Get(target, name), target as Component, name);
                 value = Engine.AsFieldValue(type, Resolve(mb, words[0]));
+            }
             else if (type == typeof(Vector2))
                 value = new Vector2(n[0], n[1]);
             else if (type == typeof(Vector3))

@@ -32,4 +32,27 @@ public class QuickPlayMenuTests : MenuTest
         Assert.False(Manage.uiChooseKits.IsShowing());
         Assert.Empty(errors);
     }
+
+    [Fact]
+    public void TheAllTeamsGridPicksTheLeftTeamAndTheBackKeyReturnsToThePicker()
+    {
+        Click(UI_MainMenu.instance.bt_QuickPlay);
+        UI_SelectTeams teams = MonoInstance<UI_SelectTeams>.instance;
+        Click(teams.bt_ChooseLeftTeam);
+        Assert.True(Manage.ui_ChooseClubOrCountryAll_Creator.IsShowing());
+
+        Click(MonoInstance<UI_ChooseClubOrCountryAll>.instance.uiClubOrCountryItemList.uiChooseClubOrCountryAllItemList[4].bt_Choose);
+        Assert.True(Manage.uiSelectTeamCreator.IsShowing());
+        teams = MonoInstance<UI_SelectTeams>.instance;
+        Assert.Equal(4, teams.uiLeftTeamList.listItemPara.currentShowNumber);
+
+        Click(teams.bt_ChooseRightTeam);
+        EngineHost.SetKey(KeyCode.Escape, true);
+        EngineHost.RunFrames(1);
+        EngineHost.SetKey(KeyCode.Escape, false);
+        EngineHost.RunFrames(120);
+        Assert.False(Manage.ui_ChooseClubOrCountryAll_Creator.IsShowing());
+        Assert.True(Manage.uiSelectTeamCreator.IsShowing());
+        Assert.Empty(errors);
+    }
 }
