@@ -19,6 +19,9 @@ public abstract class GameTest : IDisposable
         EngineHost.ResourcesPath = Path.Combine(AppContext.BaseDirectory, "Resources");
         EngineHost.PlayerPrefsPath = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N") + ".txt");
         UnityEngine.Random.seed = 12345;
+        // The choosers open on the first club, as at the program's start.
+        UI_ChooseClubOrCountryList.CurrentShowNumber = 0;
+        UI_ChooseClubOrCountryList_HighLevel.CurrentShowNumber = 0;
         Application.RegisterLogCallback((condition, stackTrace, type) =>
         {
             logs.Add(condition);
