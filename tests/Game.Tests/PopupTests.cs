@@ -76,24 +76,16 @@ public class PopupTests : MenuTest
         Assert.Empty(errors);
     }
 
-    private static void PressBack()
-    {
-        EngineHost.SetKey(KeyCode.Escape, true);
-        EngineHost.RunFrames(1);
-        EngineHost.SetKey(KeyCode.Escape, false);
-        EngineHost.RunFrames(2);
-    }
-
     [Fact]
     public void TheBackKeyOnTheMainMenuAsksToExitAndASecondPressClosesFromTheStartAndAfterAReload()
     {
         for (int load = 0; load < 2; load++)
         {
-            PressBack();
+            Press(KeyCode.Escape);
             Assert.True(Manage.ui_ExitTheGame.gameObject.active);
             Assert.Equal(ButtonState.Disable, UI_MainMenu.instance.bt_Career.buttonState);
 
-            PressBack();
+            Press(KeyCode.Escape);
             Assert.False(Manage.ui_ExitTheGame.gameObject.active);
             Assert.Equal(ButtonState.Normal, UI_MainMenu.instance.bt_Career.buttonState);
 

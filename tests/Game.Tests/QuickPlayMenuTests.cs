@@ -47,9 +47,7 @@ public class QuickPlayMenuTests : MenuTest
         Assert.Equal(4, teams.uiLeftTeamList.listItemPara.currentShowNumber);
 
         Click(teams.bt_ChooseRightTeam);
-        EngineHost.SetKey(KeyCode.Escape, true);
-        EngineHost.RunFrames(1);
-        EngineHost.SetKey(KeyCode.Escape, false);
+        Press(KeyCode.Escape);
         EngineHost.RunFrames(120);
         Assert.False(Manage.ui_ChooseClubOrCountryAll_Creator.IsShowing());
         Assert.True(Manage.uiSelectTeamCreator.IsShowing());

@@ -4,14 +4,6 @@ using Xunit;
 /// <summary>The human's player on a TV box's remote, and the stick given back when play resumes.</summary>
 public class RemoteAndResumeTests : MatchTest
 {
-    private static void Press(KeyCode key)
-    {
-        EngineHost.SetKey(key, true);
-        EngineHost.RunFrames(1);
-        EngineHost.SetKey(key, false);
-        EngineHost.RunFrames(1);
-    }
-
     /// <summary>The human's player has the ball at his feet, in open play.</summary>
     private static Player GiveTheHumanTheBall(MyControlPlayer human)
     {

@@ -39,6 +39,15 @@ public abstract class GameTest : IDisposable
             File.Delete(EngineHost.PlayerPrefsPath);
     }
 
+    /// <summary>A key pressed for a frame, as a key of the keyboard or the TV remote, then a frame to act on it.</summary>
+    protected static void Press(KeyCode key)
+    {
+        EngineHost.SetKey(key, true);
+        EngineHost.RunFrames(1);
+        EngineHost.SetKey(key, false);
+        EngineHost.RunFrames(1);
+    }
+
     /// <summary>Runs frames until the condition holds, at most the given number.</summary>
     protected static bool RunUntil(System.Func<bool> condition, int maxFrames)
     {

@@ -4,14 +4,6 @@ using Xunit;
 /// <summary>The menus on a TV box, moved through and pressed by the remote alone, rows that a controller builds included.</summary>
 public class TvRemoteTests : MenuTest
 {
-    private static void Press(KeyCode key)
-    {
-        EngineHost.SetKey(key, true);
-        EngineHost.RunFrames(1);
-        EngineHost.SetKey(key, false);
-        EngineHost.RunFrames(1);
-    }
-
     [Fact]
     public void TheRemoteMovesDownTheMainMenuOpensHelpAndBackReturns()
     {
