@@ -46,6 +46,7 @@ public class GameFoulPara
         hasFouled = myself.hasFouled;
         foulPlayer = myself.foulPlayer;
         beFouledPlayer = myself.beFouledPlayer;
+        fouledType = myself.fouledType;
         foulTeamColor = myself.foulTeamColor;
         hasOffside = myself.hasOffside;
         offsidePosition = myself.offsidePosition;
