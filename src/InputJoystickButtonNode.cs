@@ -44,6 +44,7 @@ public class InputJoystickButtonNode : MonoBehaviour
     private Color activeColor1 = new Color(0, 0, 0, 0);
     private Color minColor = new Color(0, 0, 0, 0);
     private Color maxColor = new Color(0, 0, 0, 0);
+    private bool colorPulsing = false;
 
 
     //按钮动画大小
@@ -203,9 +204,11 @@ public class InputJoystickButtonNode : MonoBehaviour
                     currentTime = Time.realtimeSinceStartup;
                     MainTexture.transform.localScale = activeScale;
 
-                    // The current colour is saved as normal before pulsing, so SetNormal can put
+                    // The current colour is saved as normal when a pulse starts, so SetNormal can put
                     // it back.
-                    normalColor = MainTexture.color;
+                    if (!colorPulsing)
+                        normalColor = MainTexture.color;
+                    colorPulsing = true;
 
                     normalColor1 = normalColor;
                     activeColor1 = activeColor;
@@ -265,6 +268,7 @@ public class InputJoystickButtonNode : MonoBehaviour
                 {
                     MainTexture.transform.localScale = normalScale;
                     MainTexture.color = normalColor;
+                    colorPulsing = false;
                 }
                 break;
         }
