@@ -238,11 +238,10 @@ public class MathCal
 	public static float GetPointToLineDisatnce(Vector2 line1 , Vector2 line2 , Vector2 point)
     {
 		float dHelper1=line1.x-line2.x;
-		// Lines closer to vertical than 0.01 use the difference in y, which is exact only for
-		// horizontal lines.
+		// Lines closer to vertical than 0.01 use the difference in x.
 		if(Mathf.Abs(dHelper1)<0.01f)
 		{
-			return Mathf.Abs(point.y - line1.y);
+			return Mathf.Abs(point.x - line1.x);
 		}
 		
 		float dHelper2=(line1.y - line2.y)/dHelper1;
