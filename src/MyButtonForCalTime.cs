@@ -94,6 +94,8 @@ public class MyButtonForCalTime : MonoBehaviour
     /// </summary>
     public void MyUpdate()
     {
+        if(buttonState == ButtonState.Disable)
+            return;
         // In TV mode the whole touch block is skipped, so touchTime does not advance and the
         // button state does not change.
         if(!AndroidUnityInteract.IsTVModeGame)

@@ -78,6 +78,8 @@ public class MyButtonLogicUpdate : MonoBehaviour
     /// </summary>
     public void MyUpdate()
     {
+        if(buttonState == ButtonState.Disable)
+            return;
         if(InputTouch.touchCount > 0) 
         {
             if(InputTouch.touchCount == 1)
