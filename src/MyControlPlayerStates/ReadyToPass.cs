@@ -285,7 +285,7 @@ namespace MyControlPlayerStates
                                     float sumTime = player.m_dMyControlePlayerData.animationMoveEndTime - player.m_dMyControlePlayerData.animationMoveBeginTime;
                                     player.m_dMyControlePlayerData.ballTempPos = player.m_dMyControlePlayerData.ball.GetBallFuturePosition(sumTime);
                                     Vector3 posOffset = Vector3.zero;
-                                    if (player.m_dMyControlePlayerData.turnAngle > turnAngleEdge)
+                                    if (Mathf.Abs(player.m_dMyControlePlayerData.turnAngle) > turnAngleEdge)
                                     {
                                         Vector3 offset = player.m_dMyControlePlayerData.ballTempPos + VectorCal.TurnVec3WithAngle(-player.m_dMyControlePlayerData.ballOffset, player.m_dMyControlePlayerData.desAngle, 2);
                                         posOffset = offset - player.m_dMyControlePlayerData.controlPlayer.Pos();
