@@ -15,7 +15,11 @@ public class MyRange
     public static int GetRandomInt(int seed, int min, int max)
     {
         int tmp = 0;
-        UnityEngine.Random.seed = seed;
+        // A seed of zero or less keeps the current sequence.
+        if (seed > 0)
+        {
+            UnityEngine.Random.seed = seed;
+        }
         if (SoccerPitch.isPlayingBack)
         {
             // Past the end of the recording, a fresh value is drawn and appended, and the index is
