@@ -369,7 +369,7 @@ public class MySteeringBehaviors
 			obstaclePos = ClosestIntersectingObstacle.Pos();
 			// The push shrinks with distance; at a quarter of the squared radius it is 0.75 of the
 			// max speed, and it is full when the players overlap.
-			CollisionAvoidanceForce = (1.0f-minLengthSqr/ParamLoader.ObstacleRadiusSqr)*m_dMySteeringBehaviorsData.m_dCurrentMaxSpeedRun;
+			CollisionAvoidanceForce = Mathf.Max(0f, 1.0f-minLengthSqr/ParamLoader.ObstacleRadiusSqr)*m_dMySteeringBehaviorsData.m_dCurrentMaxSpeedRun;
 			
 			headNormal = (playerCurrentPosition-obstaclePos).normalized;
 
