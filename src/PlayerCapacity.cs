@@ -366,9 +366,9 @@ public class PlayerCapacitySteeringClass {
 		float probility = (stealPlayer.m_dMyPlayerBaseData.m_pPlayerCapacity.StealProbability
 			+ (1 - beStealedPlayer.m_dMyPlayerBaseData.m_pPlayerCapacity.ControlPower)) / 2.0f;
 
-		// Note the comparison is >=: the roll succeeds when it lands at or above the computed
-		// value, so success probability is 1 minus that average.
-		return (MyRange.GetRandomFloat((int)System.DateTime.Now.Ticks, 0, 1.0f) >= probility) ? true: false;
+		// Note the comparison is <=: the roll succeeds when it lands at or below the computed
+		// value, so success probability is that average.
+		return (MyRange.GetRandomFloat((int)System.DateTime.Now.Ticks, 0, 1.0f) <= probility) ? true: false;
 	}
 
 	/// <summary>

@@ -100,4 +100,19 @@ public class MatchTests : MatchTest
         Assert.Same(Pitch.GetBlueTeam(), Pitch.m_dSoccerPitchData.m_pServeTeam);
         Assert.Empty(errors);
     }
+
+    [Fact]
+    public void ATackleWinsTheBallByTheTacklersDefendingAgainstTheCarriersPower()
+    {
+        MyPlayerBase tackler = Pitch.GetRedTeam().GetMembers()[5], carrier = Pitch.GetBlueTeam().GetMembers()[5];
+        // The capacities are values held by each player's data.
+        tackler.m_dMyPlayerBaseData.m_pPlayerCapacity.StealProbability = 1f;
+        carrier.m_dMyPlayerBaseData.m_pPlayerCapacity.ControlPower = 0f;
+        for (int i = 0; i < 10; i++)
+            Assert.True(PlayerCapacitySteeringClass.GetStealBallProbility(tackler, carrier));
+        tackler.m_dMyPlayerBaseData.m_pPlayerCapacity.StealProbability = 0f;
+        carrier.m_dMyPlayerBaseData.m_pPlayerCapacity.ControlPower = 1f;
+        for (int i = 0; i < 10; i++)
+            Assert.False(PlayerCapacitySteeringClass.GetStealBallProbility(tackler, carrier));
+    }
 }
