@@ -555,7 +555,7 @@ public class SoccerBall:MonoBehaviour
                 float C = -Mathf.Abs(dis);
 
                 float srt = Mathf.Sqrt(B * B - 4 * A * C);
-                time = (-B - srt) / (2 * A);
+                time = (-B + srt) / (2 * A);
                 float speedoutSide = 0;
                 predictPosition.x = GetPosition().x + ballSpeedX * time - drags * time * time * ballSpeedX / (2 * Mathf.Abs(ballSpeedX));
                 predictPosition.y = GetBallYPos(time, ref speedoutSide);
@@ -605,10 +605,11 @@ public class SoccerBall:MonoBehaviour
         float c = -currentPos.y;
         float tmpSqrt = Mathf.Sqrt(b * b - 4 * a * c);
         // Larger root is the landing time after any climb. Horizontal travel uses the drag formula
-        // without the stop-time cap.
+        // capped at the stop time.
         float jumpTime = (-b + tmpSqrt) / (2 * a);
         currentVel.y = 0;
         float maxDis = currentVel.magnitude;
+        jumpTime = Mathf.Min(jumpTime, maxDis / drags);
         landPosition = currentPos + currentVel.normalized * (maxDis * jumpTime - drags * jumpTime * jumpTime / 2);
 
 
