@@ -94,7 +94,7 @@ public partial class SoccerTeam : MonoBehaviour {
                 // headings were handled above, so the division cannot be by zero.
                 float b = passerHeading.z / passerHeading.x;//b为线的斜率
                 float m = ballPos.z - b * ballPos.x;
-                float k = ballPos.x + b * ballPos.z;
+                float k = receiver.Pos().x + b * receiver.Pos().z;
 
                 //得出传球点的坐标为（destPos.x,destPos.z）
                 desPos.x = (k - b * m) / (b * b + 1);
