@@ -32,7 +32,7 @@ public partial class SoccerTeam : MonoBehaviour {
        
         // Midpoint of the corner-to-corner span, used below to split wide shots between the two
         // outer zones.
-        float averageAngle = (AngleRightTop + diff / 2.0f) % 360.0f;
+        float averageAngle = (AngleLeftTop + diff / 2.0f) % 360.0f;
 
         // Half the goal mouth on one side; fromAngle reaches three such widths past the centre
         // line, so a near miss still counts as "just wide" of that post.
