@@ -548,6 +548,8 @@ public partial class SoccerTeam : MonoBehaviour
         {
             if (m_dSoccerTeamData.TeamInfo.teammatesStarting[m_index] != m_cTeamProperties.teammatesStarting[m_index])
             {
+                m_isExchange = false;
+                m_isDestination = false;
                 for (int i = 0; i < m_dSoccerTeamData.m_pPlayers.Count; i++)
                 {
                     // Finds the on-pitch player with the outgoing ID; if more than one matches,
@@ -563,7 +565,7 @@ public partial class SoccerTeam : MonoBehaviour
                 if (!m_isExchange)
                     return;
 
-                // m_isExchange and m_isDestination are never reset, so a later slot can reuse an
+                // m_isExchange and m_isDestination are reset for each slot, so no slot reuses an
                 // index from an earlier slot.
                 for (int i = 0; i < m_dSoccerTeamData.m_pPlayers.Count; i++)
                 {
@@ -642,9 +644,9 @@ public partial class SoccerTeam : MonoBehaviour
         deletePlayer.m_dMyPlayerBaseData.m_pPlayer.gameObject.SetActiveRecursively(false);
         m_dSoccerTeamData.m_pPlayers.Remove(deletePlayer);
         SoccerPitch m_pSoccerPitch = SoccerPitch.GetInstance();
-        // Control is released when the user was controlling the removed player; this reads
-        // controlPlayer without a null check.
-        if (m_pSoccerPitch.m_dSoccerPitchData.m_pControlledPlayer.m_dMyControlePlayerData.controlPlayer.m_player == deletePlayer)
+        // Control is released when the user was controlling the removed player.
+        if (m_pSoccerPitch.m_dSoccerPitchData.m_pControlledPlayer.m_dMyControlePlayerData.controlPlayer != null
+            && m_pSoccerPitch.m_dSoccerPitchData.m_pControlledPlayer.m_dMyControlePlayerData.controlPlayer.m_player == deletePlayer)
         {
             // reset control player
             m_pSoccerPitch.m_dSoccerPitchData.m_pControlledPlayer.SetUncontrolPlayer();
@@ -658,9 +660,14 @@ public partial class SoccerTeam : MonoBehaviour
         }
 
         m_dSoccerTeamData.m_pOppsPlayersInDangerousRegion.Remove(deletePlayer);
-        // List.Remove takes out only the first match and only from its own list, so an index pair
-        // can be left out of step.
-        m_dSoccerTeamData.m_pPlayersDefendOppsInDangerousRegion.Remove(deletePlayer);
+        // The marker and its paired opponent are removed at the same index so the pairs stay in
+        // step.
+        int defendIndex = m_dSoccerTeamData.m_pPlayersDefendOppsInDangerousRegion.IndexOf(deletePlayer);
+        if (defendIndex >= 0)
+        {
+            m_dSoccerTeamData.m_pPlayersDefendOppsInDangerousRegion.RemoveAt(defendIndex);
+            m_dSoccerTeamData.m_pOppsPlayersInDangerousRegion.RemoveAt(defendIndex);
+        }
 
         if (m_dSoccerTeamData.m_pPlayerStealing == deletePlayer)
             m_dSoccerTeamData.m_pPlayerStealing = null;

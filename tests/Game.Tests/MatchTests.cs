@@ -115,4 +115,27 @@ public class MatchTests : MatchTest
         for (int i = 0; i < 10; i++)
             Assert.False(PlayerCapacitySteeringClass.GetStealBallProbility(tackler, carrier));
     }
+
+    [Fact]
+    public void ASubstituteBroughtOnInThePauseTakesThePlaceOfTheOneHeReplacesWithNoOnesGoals()
+    {
+        SoccerTeam blue = Pitch.GetBlueTeam();
+        CountryTeamProperties team = ReadTeamAndPlayerData.GetTeamQuickPlayCurrentData();
+        int first = team.teammatesStarting[1], second = team.teammatesStarting[2];
+        int leavingId = team.teammatesStarting[5], substitute = team.teammatesSubstitutes[0];
+        MyPlayerBase leaving = blue.GetMembers().Find(p => p.m_dMyPlayerBaseData.m_PlayerInfo.playerID == leavingId);
+        blue.GetMembers().Find(p => p.m_dMyPlayerBaseData.m_PlayerInfo.playerID == second).m_dMyPlayerBaseData.m_dPlayerDataStatistics.goals = 2;
+
+        // My squad in the pause: two starters change places and the substitute comes on for a third.
+        team.teammatesStarting[1] = second;
+        team.teammatesStarting[2] = first;
+        team.teammatesStarting[5] = substitute;
+        team.teammatesSubstitutes[0] = leavingId;
+        ReadTeamAndPlayerData.SetTeamQuickPlayCurrentData(team);
+        blue.ExchangeTeamMate();
+
+        Assert.Equal(substitute, leaving.m_dMyPlayerBaseData.m_PlayerInfo.playerID);
+        Assert.Equal(0, leaving.m_dMyPlayerBaseData.m_dPlayerDataStatistics.goals);
+        Assert.Empty(errors);
+    }
 }
