@@ -266,7 +266,7 @@ public class TimeRegulatorUpdate {
     float m_dCurrentTime;
     public TimeRegulatorUpdate() {
         m_dWaitTime = 0;
-        m_dCurrentTime = 0;
+        m_dCurrentTime = SoccerPitchData.LogicTime;
         m_dStartTime = SoccerPitchData.LogicTime;
     }
 
