@@ -70,7 +70,7 @@ public class UI_ChooseKitsChangeClothes : MonoBehaviour
 
                 LeftClothes.color = desColor;
                 LeftClothes.pixelInset = desRect;
-                LeftClothes.gameObject.transform.position = new Vector3(MinXPos, RightClothes.gameObject.transform.position.y, RightClothes.gameObject.transform.position.z);
+                LeftClothes.gameObject.transform.position = new Vector3(MinXPos, LeftClothes.gameObject.transform.position.y, LeftClothes.gameObject.transform.position.z);
                 break;
         }
 
