@@ -158,10 +158,14 @@ public class UI_Options : MonoInstance<UI_Options>, UIBase
         #region 音乐音量
 
         //控制音量
+        if (!bt_MusicLeft.isTouchEnter && !bt_MusicRight.isTouchEnter)
+        {
+            startCalTime = false;
+        }
         if (bt_MusicLeft.isTouchEnter)
         {
-            // startCalTime is shared by both music buttons. It is cleared only when either button
-            // reports a click.
+            // startCalTime is shared by both music buttons. It is cleared when either button
+            // reports a click or when neither button is held.
             if (!startCalTime)
             {
                 startCalTime = true;

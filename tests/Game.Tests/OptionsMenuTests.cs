@@ -41,6 +41,24 @@ public class OptionsMenuTests : MenuTest
     }
 
     [Fact]
+    public void AMusicArrowHeldAfterAPressThatSlidOffStartsItsHoldAfresh()
+    {
+        GameData.SaveSettingMenuMusic(50);
+        UI_Options options = OpenOptions();
+
+        // A finger on Left that slides off and is lifted elsewhere: held, then let go with no click.
+        options.bt_MusicLeft.isTouchEnter = true;
+        EngineHost.RunFrames(5);
+        options.bt_MusicLeft.isTouchEnter = false;
+        EngineHost.RunFrames(180);
+        // Right held for a moment, shorter than a hold that moves the volume: nothing changes yet.
+        options.bt_MusicRight.isTouchEnter = true;
+        EngineHost.RunFrames(5);
+        Assert.Equal(50, GameData.ReadSettingMenuMusic());
+        Assert.Empty(errors);
+    }
+
+    [Fact]
     public void TheHalfLengthArrowsChangeAndSaveTheSettingFromZeroToSix()
     {
         UI_Options options = OpenOptions();
