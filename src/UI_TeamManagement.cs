@@ -48,7 +48,19 @@ public class UI_TeamManagement : MonoInstance<UI_TeamManagement>, UIBase
 	
 	public void Show(UI_TeamManagement_Creator _uiParent)
 	{
-		CountryTeamProperties thisMode = ReadTeamAndPlayerData.GetTeamClubCurrentData();
+		CountryTeamProperties thisMode = null;
+		switch(GameData.ReadCurrentSelectWhichGameMode())
+		{
+		case GameMode.GM_Club:
+			thisMode = ReadTeamAndPlayerData.GetTeamClubCurrentData();
+			break;
+		case GameMode.GM_Country:
+			thisMode = ReadTeamAndPlayerData.GetTeamCountryCurrentData();
+			break;
+		case GameMode.GM_QuickPlay:
+			thisMode = ReadTeamAndPlayerData.GetTeamQuickPlayCurrentData();
+			break;
+		}
 		
 		// The three floating drag copies stay hidden until a long press starts a drag.
 		objectStartingItem.gameObject.SetActiveRecursively(false);
