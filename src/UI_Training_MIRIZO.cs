@@ -25,10 +25,10 @@ public class UI_Training_MIRIZO : MonoBehaviour {
 	private float PlayerMoveSpeed = 2.0f;
 	private MoveMode currentPlayerMoveState = MoveMode.Stop;
 	/// <summary>
-	/// Both list scrolls share this target, so starting a scroll replaces the target of any scroll
-	/// still running.
+	/// Target y of the player list scroll. The capacity list keeps its own target.
 	/// </summary>
 	private float currentMoveYDes;
+	private float currentCapacityMoveYDes;
 	
 	/// <summary>
 	/// Real time of the last scroll step. Time.realtimeSinceStartup keeps scrolling going even when
@@ -94,9 +94,9 @@ public class UI_Training_MIRIZO : MonoBehaviour {
 			uiTraningCapacityList.transform.Translate(new Vector3(0,-CapacityMoveSpeed * 
 								(Time.realtimeSinceStartup - currentRealTime),0));
 			currentRealTime = Time.realtimeSinceStartup;
-			if (uiTraningCapacityList.transform.position.y <= currentMoveYDes) {
+			if (uiTraningCapacityList.transform.position.y <= currentCapacityMoveYDes) {
 				uiTraningCapacityList.transform.Translate(new Vector3(0,
-					currentMoveYDes - uiTraningCapacityList.transform.position.y,0));
+					currentCapacityMoveYDes - uiTraningCapacityList.transform.position.y,0));
 				currentCapacityMoveState = MoveMode.Stop;
 			}
 			break;
@@ -104,9 +104,9 @@ public class UI_Training_MIRIZO : MonoBehaviour {
 			uiTraningCapacityList.transform.Translate(new Vector3(0,CapacityMoveSpeed * 
 								(Time.realtimeSinceStartup - currentRealTime),0));
 			currentRealTime = Time.realtimeSinceStartup;
-			if (uiTraningCapacityList.transform.position.y >= currentMoveYDes) {
+			if (uiTraningCapacityList.transform.position.y >= currentCapacityMoveYDes) {
 				uiTraningCapacityList.transform.Translate(new Vector3(0,
-					currentMoveYDes - uiTraningCapacityList.transform.position.y,0));
+					currentCapacityMoveYDes - uiTraningCapacityList.transform.position.y,0));
 				currentCapacityMoveState = MoveMode.Stop;
 			}
 			break;
@@ -243,6 +243,7 @@ public class UI_Training_MIRIZO : MonoBehaviour {
 			SetCurrentListNodeIndex(startFocusNode);
 			SetCurrentButtonFocus(startFocusNode);
 		} else {
+			TraningCapacityList.Enable = true;
 			// Clamp to the last entry, e.g. focus on 5 with 3 entries left gives 2.
 			if (index>=TraningCapacityList.buttonNodes.Length) {
 				index = TraningCapacityList.buttonNodes.Length-1;
@@ -278,11 +279,11 @@ public class UI_Training_MIRIZO : MonoBehaviour {
 		// an entry at 1.0 gives 0.5 - (1.0 - 0.827) = 0.327.
 		if (temp1 < YCapacitySingleMin) {
 			currentCapacityMoveState = MoveMode.MoveTop;
-			currentMoveYDes = uiTraningCapacityList.transform.position.y +
+			currentCapacityMoveYDes = uiTraningCapacityList.transform.position.y +
 												YCapacitySingleMin - temp1;
 		} else if (temp1 > YCapacitySingleMax) {
 			currentCapacityMoveState = MoveMode.MoveDown;
-			currentMoveYDes = uiTraningCapacityList.transform.position.y -
+			currentCapacityMoveYDes = uiTraningCapacityList.transform.position.y -
 												(temp1 - YCapacitySingleMax);
 		}
 	}
