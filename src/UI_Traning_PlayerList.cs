@@ -260,6 +260,7 @@ public class UI_Traning_PlayerList : MonoBehaviour
 					
 					isTouchingPlayerItemButton = false;
 					
+					touchingIndex = -1;
 					for(int i=0;i<uiTraningPlayerList.Length;++i)
 					{
 						uiTraningPlayerList[i].bt_Choose.isClick = false;
