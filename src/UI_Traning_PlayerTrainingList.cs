@@ -247,7 +247,7 @@ void Update ()
 				touchMovePos = touchEndPosition-touchBeginPosition;				
 				touchMovePos.x/= Screen.width;
 				touchMovePos.y/=Screen.height;
-				if (Mathf.Abs(touchMovePos.x)>0.05f && Mathf.Abs(touchMovePos.y) > 0.05f) {
+				if (Mathf.Abs(touchMovePos.x)>0.05f || Mathf.Abs(touchMovePos.y) > 0.05f) {
 					isTouchingPlayerItemButton = false;
 				}
 			}

@@ -38,6 +38,20 @@ public abstract class MenuTest : GameTest
         EngineHost.RunFrames(TransitionFrames);
     }
 
+    /// <summary>A finger put down at one place, moved to another (if it differs), and lifted there.</summary>
+    protected static void Touch(Vector2 from, Vector2 to)
+    {
+        EngineHost.AddTouch(TouchPhase.Began, from, Vector2.zero);
+        EngineHost.RunFrames(1);
+        if ((to - from).sqrMagnitude > 0f)
+        {
+            EngineHost.AddTouch(TouchPhase.Moved, to, to - from);
+            EngineHost.RunFrames(1);
+        }
+        EngineHost.AddTouch(TouchPhase.Ended, to, Vector2.zero);
+        EngineHost.RunFrames(1);
+    }
+
     /// <summary>A click on the button, as MyButton reports a touch that began and ended on it.</summary>
     protected static void Click(MyButton button)
     {
