@@ -214,9 +214,9 @@ public class UI_Store_TrainingList : MonoBehaviour {
 				touchMovePos.x/=Screen.width;
 				touchMovePos.y/=Screen.height;
 				
-				// A pending buy is cancelled only when the finger moved more than 5% along both
-				// axes.
-				if (Mathf.Abs(touchMovePos.x)>0.05f&&Mathf.Abs(touchMovePos.y)>0.05f) {
+				// A pending buy is cancelled when the finger moved more than 5% along either
+				// axis.
+				if (Mathf.Abs(touchMovePos.x)>0.05f||Mathf.Abs(touchMovePos.y)>0.05f) {
 					isTouchingPlayerItemButton = false;					
 				}
 			}

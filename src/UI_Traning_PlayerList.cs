@@ -315,9 +315,9 @@ public class UI_Traning_PlayerList : MonoBehaviour
 				touchMovePos = touchEndPosition-touchBeginPosition;				
 				touchMovePos.x/= Screen.width;
 				touchMovePos.y/=Screen.height;
-				// A tap is cancelled only when the finger has moved more than 5% on both axes. A
-				// purely vertical drag still counts as a tap if it ends on the same button.
-				if (Mathf.Abs(touchMovePos.x)>0.05f && Mathf.Abs(touchMovePos.y) > 0.05f) {
+				// A tap is cancelled when the finger has moved more than 5% on either axis, so a
+				// drag that scrolls the list does not pick the row it ends on.
+				if (Mathf.Abs(touchMovePos.x)>0.05f || Mathf.Abs(touchMovePos.y) > 0.05f) {
 					isTouchingPlayerItemButton = false;
 				}
 			}

@@ -327,11 +327,11 @@ public class UI_Transfers_PlayersList : MonoBehaviour
                     }
 		    						//	move
                     touchMovePos = touchEndPosition - touchBeginPosition;
-                    // Moving more than 5% of the screen in both x and y cancels the tap; movement
-                    // along one axis alone does not.
+                    // Moving more than 5% of the screen in x or y cancels the tap, so a drag that
+                    // scrolls the list does not pick the row it ends on.
                     touchMovePos.x /= (float)Screen.width;
                     touchMovePos.y /= (float)Screen.height;
-                    if (Mathf.Abs(touchMovePos.x) > 0.05f && Mathf.Abs(touchMovePos.y) > 0.05f)
+                    if (Mathf.Abs(touchMovePos.x) > 0.05f || Mathf.Abs(touchMovePos.y) > 0.05f)
                     {
                         isTouchingPlayerItemButton = false;
                     }

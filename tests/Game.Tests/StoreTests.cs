@@ -1,4 +1,5 @@
 using System.Reflection;
+using UnityEngine;
 using Xunit;
 
 /// <summary>
@@ -30,6 +31,29 @@ public class StoreTests : MenuTest
         Assert.Equal(70, GameData.ReadMySumCoins());
         GameData.ReadMyBuyedCapicityCard();
         Assert.Equal(cards + 1, GameData.My_Buyed_Capicity_Card[0]);
+        Assert.Empty(errors);
+    }
+
+    [Fact]
+    public void ADragThatScrollsTheCardsBuysNothingAndATapBuys()
+    {
+        Click(store.bt_Training);
+        GameData.SaveMySumCoins(120);
+        // Card 0's button made to cover the list's viewport and the others to take no room (the
+        // views give no layout), so the finger stays on card 0 while the list scrolls under it.
+        foreach (UI_Store_TrainingItem card in store.uiStoreTrainingList.uiStoreTrainingList)
+            card.bt_Buy.transform.localScale = Vector3.zero;
+        MyButton buy = store.uiStoreTrainingList.uiStoreTrainingList[0].bt_Buy;
+        buy.transform.position = new Vector3(0.5f, 0.5f, 0f);
+        buy.transform.localScale = Vector3.one;
+        Rect view = buy.guiTexture.GetScreenRect(buy.renderCam);
+        float x = view.x + view.width / 2, y = view.y + view.height / 2;
+        Vector2 from = new Vector2(x, y - 30), to = new Vector2(x, y + 30);
+
+        Touch(from, to);
+        Assert.Equal(120, GameData.ReadMySumCoins());
+        Touch(to, to);
+        Assert.Equal(70, GameData.ReadMySumCoins());
         Assert.Empty(errors);
     }
 
