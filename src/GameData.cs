@@ -1341,7 +1341,7 @@ public class GameData
 				}
 			}
 
-			bool isLeftTeamShakeWound = false;
+			bool isInLeadingSlots = false;
 			// The group base is the slot rounded down to a multiple of 4, which matches the i*4 +
 			// j layout from ReSplitGroupWorldCup. The loop checks whether the team is among the
 			// first currentProgressSumSets + 1 slots of its group.
@@ -1349,14 +1349,14 @@ public class GameData
 			{
 				if(world_cup_group_32[i] == leftTeamNumber)
 				{
-					isLeftTeamShakeWound = true;
+					isInLeadingSlots = true;
 				}
 			}
 
 
 			// Example with currentProgressSumSets 1 and group base 4: a team at slot 5 is within
 			// 4..5 and meets slot 6. A team at slot 7 is not, so it meets slot 5.
-			if(isLeftTeamShakeWound)
+			if(isInLeadingSlots)
 			{
 				return world_cup_group_32[ currentProgressLeft / 4 * 4 + currentProgressSumSets + 1 ];
 			}

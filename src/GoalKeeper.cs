@@ -401,15 +401,15 @@ public class GoalKeeper : MyPlayerBase
                 {
                     // When both segments enter the box, the nearer meeting point to the keeper
                     // wins.
-                    Vector3 number3 = MathCal.GetPointAndLineSegmentIntersection(ball2FirstLinePos, ball2ElapseSecondPos, playerPos);
-                    Vector3 number4 = MathCal.GetPointAndLineSegmentIntersection(ball3FirstLinePos, ball3ElapseSecondPos, playerPos);
-                    if ((number3 - playerPos).sqrMagnitude < (number4 - playerPos).sqrMagnitude)
+                    Vector3 ball2MeetPoint = MathCal.GetPointAndLineSegmentIntersection(ball2FirstLinePos, ball2ElapseSecondPos, playerPos);
+                    Vector3 ball3MeetPoint = MathCal.GetPointAndLineSegmentIntersection(ball3FirstLinePos, ball3ElapseSecondPos, playerPos);
+                    if ((ball2MeetPoint - playerPos).sqrMagnitude < (ball3MeetPoint - playerPos).sqrMagnitude)
                     {
-                        destination = number3;
+                        destination = ball2MeetPoint;
                     }
                     else
                     {
-                        destination = number4;
+                        destination = ball3MeetPoint;
                     }
                 }
             }

@@ -407,34 +407,34 @@ public class InputEntity:MyBaseGameEntity
         // Starts at -1 so the first trail point is always taken. A two-point trail lies on the
         // line and gives no curl.
         float theMaxDis = -1f;
-        float theTorque = 0f;
+        float theDistance = 0f;
         Vector2 theMoreAngleTouch = Vector2.zero;
         for (int i = 0; i < m_dInputEntityData.theTrailTouchList.Count; i++)
         {
-            theTorque = MathCal.GetPointToLineDisatnce(startPosition, endPosition, m_dInputEntityData.theTrailTouchList[i]);
-            if (theTorque > theMaxDis)
+            theDistance = MathCal.GetPointToLineDisatnce(startPosition, endPosition, m_dInputEntityData.theTrailTouchList[i]);
+            if (theDistance > theMaxDis)
             {
-                theMaxDis = theTorque;
+                theMaxDis = theDistance;
                 theMoreAngleTouch = m_dInputEntityData.theTrailTouchList[i];
             }
         }
         theMaxDis = GlobalDefine.GetActualLength(theMaxDis);
 
         // Spin is 4000 times the largest bulge; a bulge of 0.05 gives 200.
-        float CarIMAGIN = 4000;
+        float spinPerBulge = 4000;
         // These form the line through start and end as a·x + b·y + c = 0. The sign at the farthest
         // point shows which side the swipe bowed to. A point on the line gives right spin.
-        float noForFoolish = endPosition.y - startPosition.y;
-        float onlyForYu = startPosition.x - endPosition.x;
-        float onlyForIn = endPosition.x * startPosition.y - startPosition.x * endPosition.y;
-        float sumWillCome = noForFoolish * theMoreAngleTouch.x + onlyForYu * theMoreAngleTouch.y + onlyForIn;
-        if (sumWillCome < 0f)
+        float lineA = endPosition.y - startPosition.y;
+        float lineB = startPosition.x - endPosition.x;
+        float lineC = endPosition.x * startPosition.y - startPosition.x * endPosition.y;
+        float sideOfLine = lineA * theMoreAngleTouch.x + lineB * theMoreAngleTouch.y + lineC;
+        if (sideOfLine < 0f)
         {
-            m_dInputEntityData.ball.AddVDirRotation(CarIMAGIN * theMaxDis, MagenvlisiType.MT_left);
+            m_dInputEntityData.ball.AddVDirRotation(spinPerBulge * theMaxDis, MagenvlisiType.MT_left);
         }
         else
         {
-            m_dInputEntityData.ball.AddVDirRotation(CarIMAGIN * theMaxDis, MagenvlisiType.MT_right);
+            m_dInputEntityData.ball.AddVDirRotation(spinPerBulge * theMaxDis, MagenvlisiType.MT_right);
         }
 
 

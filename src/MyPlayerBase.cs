@@ -2315,12 +2315,12 @@ public class MyPlayerBase : MyBaseGameEntity
                    VectorCal.LineInterCircle(bottomleft, topleft, dribblePos, DirbbleRadiusSqr))
         {
             // The card depends on how directly the slide points along the dribbler-to-ball line.
-            float mobukuAngle = Vector3.Angle(currentHeading, outballPosition - dribblePos);
-            if (mobukuAngle < RedCardDegree)
+            float slideAngle = Vector3.Angle(currentHeading, outballPosition - dribblePos);
+            if (slideAngle < RedCardDegree)
             {
                 return SlidingBallStates.FirstTouchPlayer_RedCard;
             }
-            else if (mobukuAngle < YellowCardDegree)
+            else if (slideAngle < YellowCardDegree)
             {
                 return SlidingBallStates.FirstTouchPlayer_YellowCard;
             }

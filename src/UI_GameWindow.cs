@@ -34,31 +34,31 @@ public class UI_GameWindow : MonoBehaviour {
 		// Show comes back before the unused group is turned off below.
 		gameObject.SetActiveRecursively(true);
 		
-		// kk indexes every StringName.Prompt* table, so each table needs an entry for every
+		// windowIndex indexes every StringName.Prompt* table, so each table needs an entry for every
 		// GameWindowType value, None included.
-		int kk = (int)gameWindowType;
-		textTitle.text = StringName.PromptTitle[kk];
-		textInfoLine1.text = StringName.PromptInfoLine1[kk];
-		textInfoLine2.text = StringName.PromptInfoLine2[kk];
-		textInfoMiddle.text = StringName.PromptInfoMiddle[kk];
+		int windowIndex = (int)gameWindowType;
+		textTitle.text = StringName.PromptTitle[windowIndex];
+		textInfoLine1.text = StringName.PromptInfoLine1[windowIndex];
+		textInfoLine2.text = StringName.PromptInfoLine2[windowIndex];
+		textInfoMiddle.text = StringName.PromptInfoMiddle[windowIndex];
 		
-		if (StringName.PromptButtonShowMiddle[kk])
+		if (StringName.PromptButtonShowMiddle[windowIndex])
 		{
 			objectButtonLeftAndRight.SetActiveRecursively(false);
-			textButtonMiddle.text = StringName.PromptButtonMiddle[kk];
+			textButtonMiddle.text = StringName.PromptButtonMiddle[windowIndex];
 		}
 		else
 		{
 			objectButtonMiddle.SetActiveRecursively(false);
-			textButtonYes.text = StringName.PromptButtonYes[kk];
-			textButtonNo.text = StringName.PromptButtonNo[kk];
+			textButtonYes.text = StringName.PromptButtonYes[windowIndex];
+			textButtonNo.text = StringName.PromptButtonNo[windowIndex];
 		}
 		
 		if (AndroidUnityInteract.IsTVModeGame)
 		{
 			// In TV mode the joystick navigation is built for the layout chosen above: the single
 			// middle button or the Yes/No pair.
-			uiGameWindowMIRIZO.CreateButtonRelative(StringName.PromptButtonShowMiddle[kk]);
+			uiGameWindowMIRIZO.CreateButtonRelative(StringName.PromptButtonShowMiddle[windowIndex]);
 		}
 		else
 		{
