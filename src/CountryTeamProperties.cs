@@ -172,7 +172,7 @@ public class CountryTeamProperties
 						gradesShow[i]=ReadTeamAndPlayerData.GetPlayerInitialData(noBuyPlayer[i]).grade;
 				}
 
-				int[] tempShowPlayer=new int[maxNumber];
+				int[] shownGrades=new int[maxNumber];
 
 
 				// Each pass removes one player from the pool, so the pool cannot run dry within
@@ -209,7 +209,7 @@ public class CountryTeamProperties
 						{
 								if(gradesShow[j]==show_grade)
 								{
-										tempShowPlayer[PlayerNumber]=gradesShow[j];
+										shownGrades[PlayerNumber]=gradesShow[j];
 										playerID[PlayerNumber]=noBuyPlayer[j];
 										PlayerNumber++;
 										isMatch=true;
@@ -223,7 +223,7 @@ public class CountryTeamProperties
 						// whatever its grade.
 						if(!isMatch)
 						{
-								tempShowPlayer[PlayerNumber]=gradesShow[arrayCount-1];
+								shownGrades[PlayerNumber]=gradesShow[arrayCount-1];
 								playerID[PlayerNumber]=noBuyPlayer[arrayCount-1];
 								PlayerNumber++;
 								arrayCount--;
@@ -235,11 +235,11 @@ public class CountryTeamProperties
 				{
 						for(int j=0;j< PlayerNumber-1 - i;j++)
 						{
-								if(tempShowPlayer[j]<tempShowPlayer[j+1])
+								if(shownGrades[j]<shownGrades[j+1])
 								{
-										int temp = tempShowPlayer[j+1];
-										tempShowPlayer[j+1]=tempShowPlayer[j];
-										tempShowPlayer[j]=temp; 
+										int temp = shownGrades[j+1];
+										shownGrades[j+1]=shownGrades[j];
+										shownGrades[j]=temp; 
 
 										temp = playerID[j+1];
 										playerID[j+1]=playerID[j];

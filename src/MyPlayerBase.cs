@@ -529,12 +529,12 @@ public class MyPlayerBase : MyBaseGameEntity
     //是否处于主攻手之前
     public bool isAheadOfAttacker()
     {
-        float DistToOppGoal = Team().OpponentsGoal().Center().z;
+        float oppGoalZ = Team().OpponentsGoal().Center().z;
         if (Team().GetControllingPlayer() != null)
         {
             // "Ahead" means closer to the opponents' goal line along z than the controlling
             // teammate. With no controller this returns false.
-            return Mathf.Abs(Pos().z - DistToOppGoal) < Mathf.Abs(Team().GetControllingPlayer().Pos().z - DistToOppGoal);
+            return Mathf.Abs(Pos().z - oppGoalZ) < Mathf.Abs(Team().GetControllingPlayer().Pos().z - oppGoalZ);
         }
         return false;
     }
@@ -1533,11 +1533,11 @@ public class MyPlayerBase : MyBaseGameEntity
                 Vector3 threatenPos = Vector3.zero;
                 if (isThreatened(ref threatenPos))
                 {
-                    Vector3 myGoalPos = Team().GetOpponents().HomeGoal().m_vCenter;
-                    myGoalPos.y = 0.0f;
+                    Vector3 oppGoalPos = Team().GetOpponents().HomeGoal().m_vCenter;
+                    oppGoalPos.y = 0.0f;
                     // A negative dot means we are already past the threat relative to the goal, so
                     // we pass.
-                    if (Vector3.Dot((Pos() - threatenPos), (myGoalPos - threatenPos)) < 0)
+                    if (Vector3.Dot((Pos() - threatenPos), (oppGoalPos - threatenPos)) < 0)
                     {
                         return DribbleStates.Pass;
                     }
@@ -2265,8 +2265,8 @@ public class MyPlayerBase : MyBaseGameEntity
     {
         Vector3 currentHeading = Heading();
         Vector3 currentPosition = Pos();
-        Vector3 ballPosition = BeStealedPlayer.Pos();
-        float ToSubjectHeadingAngle = Vector3.Angle(currentHeading, ballPosition - currentPosition);
+        Vector3 tackledPosition = BeStealedPlayer.Pos();
+        float ToSubjectHeadingAngle = Vector3.Angle(currentHeading, tackledPosition - currentPosition);
         // A slide aimed within 25 degrees of the opponent, or made from within 0.2 units, is
         // always a foul. Otherwise it is a foul when the roll exceeds 1.3 times StealProbability;
         // 0.5 gives a 35% foul chance.
@@ -2274,7 +2274,7 @@ public class MyPlayerBase : MyBaseGameEntity
         {
             return true;
         }
-        if ((ballPosition - currentPosition).sqrMagnitude < 0.2f * 0.2f)
+        if ((tackledPosition - currentPosition).sqrMagnitude < 0.2f * 0.2f)
         {
             return true;
         }
@@ -2292,11 +2292,11 @@ public class MyPlayerBase : MyBaseGameEntity
         outballPosition.y = 0.0f;
 
         Vector3 topleft = Vector3.zero, topright = Vector3.zero, bottomleft = Vector3.zero, bottomright = Vector3.zero;
-        Vector3 currentBallPostion = Pos();
+        Vector3 currentPosition = Pos();
         Vector3 currentHeading = Heading();
         // The slider's body is modelled as a 0.7 by 0.27 rectangle around the player, aligned to
         // the heading.
-        VectorCal.GetRectangleVertex(currentBallPostion, currentHeading, width, height, ref topleft, ref topright, ref bottomright, ref bottomleft);
+        VectorCal.GetRectangleVertex(currentPosition, currentHeading, width, height, ref topleft, ref topright, ref bottomright, ref bottomleft);
 
         // Ball contact is checked before player contact, so touching a low ball (y < 1.5) first is
         // never carded.

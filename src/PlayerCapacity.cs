@@ -207,7 +207,7 @@ public class PlayerCapacitySteeringClass {
 	/// <param name="HandToBallDisSqr">Hand to ball distance sqrt.</param>
 	public static bool GetGoalKeeperCanGetBall(float GKcapacity, Vector3 ballVelocity, float HandToBallDisSqr) {
 		ballVelocity.y = 0.0f;
-		float funcGetBall = ballVelocity.magnitude;	// 球速
+		float ballSpeed = ballVelocity.magnitude;	// 球速
 
 		// 公式为: a * gk + b * (k - x) / (k - m) + c * (n - y) / (n - p)
 		float a = 0.5f;			// 守门员的能力的所占的权重
@@ -219,19 +219,19 @@ public class PlayerCapacitySteeringClass {
 		float n = 2.0f;		// 距离平方的上限
 
 		// 防止力量超过上下限.
-		if(funcGetBall < 11 && HandToBallDisSqr < n){
+		if(ballSpeed < 11 && HandToBallDisSqr < n){
 			return true;		// 直接接住.
 		}
 
 		// Clamping keeps both terms of the formula within 0..1 of their weight. Example: gk 1,
 		// speed 8, distance squared 0 gives 0.5 + 0.6 + 0.1 = 1.2, always caught.
-		funcGetBall = Mathf.Clamp(funcGetBall, m, k);
+		ballSpeed = Mathf.Clamp(ballSpeed, m, k);
 		HandToBallDisSqr = Mathf.Clamp(HandToBallDisSqr, p, n);
 
 		// 算出来是可以接到球的概率.
 		float fCanGetBall = 0;
 		fCanGetBall += a * GKcapacity;
-		fCanGetBall += b * (k - funcGetBall) / (k - m);
+		fCanGetBall += b * (k - ballSpeed) / (k - m);
 		fCanGetBall += c * (n - HandToBallDisSqr) / (n - p);
 
 		// The probability can exceed 1 or approach 0.5 * GK only at the limits; values above 1

@@ -73,13 +73,13 @@ public class ReadConfigure
 		while(t_tempCountryStrArray[line]==string.Empty)	//跳过空行
 			line++;
 
-		int playersSumNumber=0;
-		if(!int.TryParse(t_tempCountryStrArray[line],out playersSumNumber))
+		int teamsSumNumber=0;
+		if(!int.TryParse(t_tempCountryStrArray[line],out teamsSumNumber))
 		{
 			Debug.LogError("Player number is invalid!");
 		}
 		
-		GameData.SaveTeamsCountrySumNumber(playersSumNumber);
+		GameData.SaveTeamsCountrySumNumber(teamsSumNumber);
         
 		line++;
 		while(t_tempCountryStrArray[line]==string.Empty)	//跳过空行
@@ -107,13 +107,13 @@ public class ReadConfigure
 		while(t_tempCountryStrArray[line]==string.Empty)	//跳过空行
 			line++;
 		
-		playersSumNumber=0;
-		if(!int.TryParse(t_tempCountryStrArray[line],out playersSumNumber))
+		teamsSumNumber=0;
+		if(!int.TryParse(t_tempCountryStrArray[line],out teamsSumNumber))
 		{
 			Debug.LogError("Player number is invalid!");
 		}
 		
-		GameData.SaveTeamsClubSumNumber(playersSumNumber);
+		GameData.SaveTeamsClubSumNumber(teamsSumNumber);
 		
 		line++;
 		while(t_tempCountryStrArray[line]==string.Empty)	//跳过空行
@@ -480,13 +480,13 @@ public class ReadConfigure
 		while(t_tempTeamStrArray[teamLine]==string.Empty)	//跳过空行
 			teamLine++;
 		
-		int playersSumNumber=0;
-		if(!int.TryParse(t_tempTeamStrArray[teamLine],out playersSumNumber))
+		int teamsSumNumber=0;
+		if(!int.TryParse(t_tempTeamStrArray[teamLine],out teamsSumNumber))
 		{
 			Debug.LogError("Player number is invalid!");
 		}
 		
-		GameData.SaveTeamsCountrySumNumber(playersSumNumber);
+		GameData.SaveTeamsCountrySumNumber(teamsSumNumber);
 		
 		teamLine++;
 		while(t_tempTeamStrArray[teamLine]==string.Empty)	//跳过空行

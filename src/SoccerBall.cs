@@ -544,9 +544,8 @@ public class SoccerBall:MonoBehaviour
                 float dis = playerPos.x - GetPosition().x;
                 if ((ballSpeedX < 0 && dis > 0) || (ballSpeedX > 0 && dis < 0))
                     return false;
-                // The name aside, this is the stopping distance along x, not a speed.
-                float destraySpeed = ballSpeedX * ballSpeedX / (2 * drags);
-                if (Mathf.Abs(destraySpeed) < Mathf.Abs(dis))    //drag不能使球停在该点
+                float stopDistanceX = ballSpeedX * ballSpeedX / (2 * drags);
+                if (Mathf.Abs(stopDistanceX) < Mathf.Abs(dis))    //drag不能使球停在该点
                 {
                     return false;
                 }
@@ -700,10 +699,9 @@ public class SoccerBall:MonoBehaviour
         Vector3 tmp = to - from;
         tmp.y = 0;
         float dist = tmp.magnitude;
-        float drag = XZspeed / drags;
-        // The name aside, this is the stopping distance, XZspeed squared over 2*drags.
-        float t = XZspeed * drag / 2;
-        if (t <= dist)   //说明发射出去，足球的X方向上的速度足以让其到达目的地
+        float time = XZspeed / drags;
+        float stopDistance = XZspeed * time / 2;
+        if (stopDistance <= dist)   //说明发射出去，足球的X方向上的速度足以让其到达目的地
         {
             return tgtMaxSpeed;
         }
@@ -713,9 +711,9 @@ public class SoccerBall:MonoBehaviour
             float b = -XZspeed;
             float c = dist;
             float sqrer = Mathf.Sqrt(b * b - 4 * a * c);
-            drag = (-b - sqrer) / (2 * a);
+            time = (-b - sqrer) / (2 * a);
 
-            GoalYspeed = (to.y - from.y + GlobalDefine.g * drag * drag / 2) / drag;
+            GoalYspeed = (to.y - from.y + GlobalDefine.g * time * time / 2) / time;
             // Result stays between 0 and the launch ceiling for this horizontal speed.
             GoalYspeed = Mathf.Clamp(GoalYspeed, 0, tgtMaxSpeed);
             return GoalYspeed;

@@ -387,7 +387,7 @@ public partial class SoccerTeam : MonoBehaviour {
         // currentPlayer exists.
         float bestScore = 0.0f;
         float result = 0.0f;
-        float distToGoal = 0.0f;
+        float distToBallSq = 0.0f;
         float angle = 0.0f;
 
         float distWeight = 18 * 18;//球员离球距离的上限
@@ -395,7 +395,7 @@ public partial class SoccerTeam : MonoBehaviour {
         float distToBallWeight = 0.7f;//球员离球的距离权值
         Vector3 ballPos = SoccerBall.Pos();
         Vector3 tempPos = Vector3.zero;
-        Vector3 goalPos = OpponentsGoal().Facing();//球门朝向
+        Vector3 goalFacing = OpponentsGoal().Facing();//球门朝向
 
         foreach (MyPlayerBase p in m_dSoccerTeamData.m_pPlayers)
         {
@@ -406,12 +406,12 @@ public partial class SoccerTeam : MonoBehaviour {
                 // The angle is measured to the opponents' goal facing, not to a point on the goal;
                 // 70% of the score comes from nearness to the ball within 18 units, the rest from
                 // this angle.
-                angle = Mathf.Clamp(Vector3.Angle(goalPos, tempPos - ballPos), 0.0f, 180.0f);
+                angle = Mathf.Clamp(Vector3.Angle(goalFacing, tempPos - ballPos), 0.0f, 180.0f);
 
 
-                distToGoal = Mathf.Clamp((tempPos - ballPos).sqrMagnitude, 0, distWeight);
+                distToBallSq = Mathf.Clamp((tempPos - ballPos).sqrMagnitude, 0, distWeight);
                 result += angleWeight * (180 - angle) / 180;
-                result += distToBallWeight * (distWeight - distToGoal) / distWeight;
+                result += distToBallWeight * (distWeight - distToBallSq) / distWeight;
 
                 if (bestScore < result)
                 {

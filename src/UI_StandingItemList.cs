@@ -199,9 +199,9 @@ public class UI_StandingItemList : MonoBehaviour {
 						}
 						// Speed in screen heights per second. For example, 400 px on 1000 px in
 						// 0.2 s gives 2.0, so the fling speed is 0.5 + 2.0 / 10 = 0.7.
-						float direct = (((float)Mathf.Abs (touchEndPosition.y - touchBeginPosition.y) / Screen.height) / touchTime);
-						if (direct > 1.0f) {
-							accSpeed.y = (touchEndPosition.y - touchBeginPosition.y) > 0 ? (0.5f + direct / 10f) : -(0.5f + direct / 10f);
+						float dragSpeed = (((float)Mathf.Abs (touchEndPosition.y - touchBeginPosition.y) / Screen.height) / touchTime);
+						if (dragSpeed > 1.0f) {
+							accSpeed.y = (touchEndPosition.y - touchBeginPosition.y) > 0 ? (0.5f + dragSpeed / 10f) : -(0.5f + dragSpeed / 10f);
 							if(accSpeed.y < 0) {
 								// Deceleration takes the opposite sign to the speed, so the speed
 								// reaches zero after accTime = |accSpeed / acc|.
@@ -281,14 +281,14 @@ public class UI_StandingItemList : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Camera rect and touch positions both start at the bottom-left. leftUp holds the minimum
-	/// pixel corner and rightDown the maximum; edges count as inside.
+	/// Camera rect and touch positions both start at the bottom-left. leftBottom holds the minimum
+	/// pixel corner and rightTop the maximum; edges count as inside.
 	/// </summary>
 	public bool JudgeIfTouchInCamera (Vector3 pos)
 	{
-		Vector2 leftUp = new Vector2 (listItemPara.renderCamera.rect.x * Screen.width, listItemPara.renderCamera.rect.y * Screen.height);
-		Vector2 rightDown = new Vector2 ((listItemPara.renderCamera.rect.x + listItemPara.renderCamera.rect.width) * Screen.width, (listItemPara.renderCamera.rect.y + listItemPara.renderCamera.rect.height) * Screen.height);
-		if (pos.x < leftUp.x || pos.x > rightDown.x || pos.y < leftUp.y || pos.y > rightDown.y) {
+		Vector2 leftBottom = new Vector2 (listItemPara.renderCamera.rect.x * Screen.width, listItemPara.renderCamera.rect.y * Screen.height);
+		Vector2 rightTop = new Vector2 ((listItemPara.renderCamera.rect.x + listItemPara.renderCamera.rect.width) * Screen.width, (listItemPara.renderCamera.rect.y + listItemPara.renderCamera.rect.height) * Screen.height);
+		if (pos.x < leftBottom.x || pos.x > rightTop.x || pos.y < leftBottom.y || pos.y > rightTop.y) {
 			return false;
 		}
 		return true;

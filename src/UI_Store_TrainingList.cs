@@ -247,11 +247,11 @@ public class UI_Store_TrainingList : MonoBehaviour {
 					// The floor avoids division by zero and huge speeds on very quick taps.
 					if (touchTime<0.1f) { touchTime = 0.1f;}
 	
-					float speedx = Mathf.Abs(touchEndPosition.y-touchBeginPosition.y)/Screen.height/touchTime;
-					if (speedx >1.0f) {
+					float speedY = Mathf.Abs(touchEndPosition.y-touchBeginPosition.y)/Screen.height/touchTime;
+					if (speedY >1.0f) {
 						// Example: 0.3 screen heights in 0.1 s gives speed 3 and a start speed of
 						// 0.8. Against a deceleration of 0.5 the flick lasts 1.6 s.
-						accSpeed.y = touchEndPosition.y-touchBeginPosition.y>0? 0.5f+speedx/10:-(0.5f+speedx/10);
+						accSpeed.y = touchEndPosition.y-touchBeginPosition.y>0? 0.5f+speedY/10:-(0.5f+speedY/10);
 						
 						// Acceleration always points against the velocity, so the flick slows to
 						// zero at accTime.
