@@ -2485,8 +2485,7 @@ public class GameData
 	////
 	public static string ReadLimitedTimeFirstTimeShowTime()
 	{
-		string temp = PlayerPrefs.GetString( Limited_Time_First_Time_Show_Time_Name, string.Empty );
-		return temp;
+		return PlayerPrefs.GetString( Limited_Time_First_Time_Show_Time_Name, string.Empty );
 	}
 	
 	public static void SaveLimitedTimeFirstTimeShowTime( string value )

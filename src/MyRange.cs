@@ -62,9 +62,7 @@ public class MyRange
             }
             else
             {
-                float var = randomFloat[randomFloatCurrentIndex];
-                randomFloatCurrentIndex++;
-                tmp = var;
+                tmp = randomFloat[randomFloatCurrentIndex++];
             }
         }
         else

@@ -236,9 +236,7 @@ public class PlayerCapacitySteeringClass {
 
 		// The probability can exceed 1 or approach 0.5 * GK only at the limits; values above 1
 		// make the catch certain.
-		bool canGetBall = MyRange.GetRandomFloat((int)System.DateTime.Now.Ticks, 0, 1.0f) <= fCanGetBall;
-
-		return canGetBall;
+		return MyRange.GetRandomFloat((int)System.DateTime.Now.Ticks, 0, 1.0f) <= fCanGetBall;
 	}
 
 

@@ -17,8 +17,7 @@ public class ReadAndSaveSystemTime
         
         // Milliseconds and Kind are dropped, so the value read back is local time truncated to
         // whole seconds.
-        System.DateTime dateTime = new System.DateTime(dateTimeStruct.year, dateTimeStruct.month, dateTimeStruct.day, dateTimeStruct.hour, dateTimeStruct.minute, dateTimeStruct.second);
-        return dateTime;
+        return new System.DateTime(dateTimeStruct.year, dateTimeStruct.month, dateTimeStruct.day, dateTimeStruct.hour, dateTimeStruct.minute, dateTimeStruct.second);
     }
 	
 	public static void SetSavedSystemTime( System.DateTime dateTime)

@@ -279,8 +279,7 @@ public partial class SoccerTeam : MonoBehaviour {
             t = (-b - Mathf.Sqrt(rac)) / (2 * a);
             // This solves dy = vy*t - g*t*t/2 for vy. For example, with t = 1 and equal heights,
             // vy = g/2.
-            float changeSpeed = (GlobalDefine.g * t * t / 2 + (destination.y - ballPos.y)) / t;
-            xzBallVel.y = changeSpeed;
+            xzBallVel.y = (GlobalDefine.g * t * t / 2 + (destination.y - ballPos.y)) / t;
         }
         return xzBallVel;
     }

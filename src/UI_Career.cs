@@ -177,9 +177,7 @@ public class UI_Career : MonoInstance<UI_Career>, UIBase
 	public bool IsShowing()
 	{
 		
-		bool b = true;
-		
-		return (gameObject.active == b);
+		return gameObject.active;
 	}
 	
 	/// <summary>

@@ -238,9 +238,7 @@ public class UI_ChooseClubOrCountry : MonoInstance<UI_ChooseClubOrCountry>, UIBa
     /// <returns>正在显示 true 否则  false</returns>
     public bool IsShowing()
     {
-		bool b = true;
-		
-		return (gameObject.active == b);
+		return gameObject.active;
     }
 	
 	private void ShowGameWindow()

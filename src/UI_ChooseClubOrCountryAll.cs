@@ -142,8 +142,6 @@ public class UI_ChooseClubOrCountryAll : MonoInstance<UI_ChooseClubOrCountryAll>
     public bool IsShowing()
     {
 		
-		bool b = true;
-		
-		return (gameObject.active == b);
+		return gameObject.active;
     }
 }

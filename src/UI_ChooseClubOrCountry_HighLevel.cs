@@ -183,8 +183,7 @@ public class UI_ChooseClubOrCountry_HighLevel : MonoInstance<UI_ChooseClubOrCoun
     }
 
     public bool IsShowing(){
-        bool flag=true;
-        return gameObject.active==flag;
+        return gameObject.active;
     }
 
     void ShowGameWindow(){

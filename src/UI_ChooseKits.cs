@@ -270,7 +270,6 @@ public class UI_ChooseKits : MonoInstance<UI_ChooseKits> ,UIBase{
     }
 
     public bool IsShowing(){
-        bool flag=true;
-        return gameObject.active==flag;
+        return gameObject.active;
     }
 }

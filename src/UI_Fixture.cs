@@ -87,7 +87,6 @@ public class UI_Fixture : MonoInstance<UI_Fixture>, UIBase
 
     public bool IsShowing()
     {
-        bool test = true;
-        return gameObject.active == test;
+        return gameObject.active;
     }
 }

@@ -100,8 +100,7 @@ public class UI_GameOver : MonoInstance<UI_GameOver>, UIBase
 	
 	public bool IsShowing()
 	{
-		bool b = true;
-		return (gameObject.active == b);
+		return gameObject.active;
 	}
 	
 	/// <summary>

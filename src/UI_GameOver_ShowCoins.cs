@@ -180,7 +180,6 @@ public class UI_GameOver_ShowCoins : MonoInstance<UI_GameOver_ShowCoins>, UIBase
 	
 	public bool IsShowing()
 	{
-		bool b = true;
-		return (gameObject.active == b);
+		return gameObject.active;
 	}
 }

@@ -134,7 +134,6 @@ public class UI_GamePause : MonoInstance<UI_GamePause>, UIBase
 	
 	public bool IsShowing()
 	{
-		bool b = true;
-		return (gameObject.active == b);
+		return gameObject.active;
 	}
 }

@@ -60,7 +60,6 @@ public class UI_GameStart : MonoInstance<UI_GameStart>, UIBase
 	
 	public bool IsShowing()
 	{
-		bool b = true;
-		return (gameObject.active == b);
+		return gameObject.active;
 	}
 }

@@ -143,7 +143,6 @@ public class UI_GroupStage : MonoInstance<UI_GroupStage>, UIBase {
 	
 	public bool IsShowing()
 	{
-		bool b = true;
-		return gameObject.active == b;
+		return gameObject.active;
 	}
 }

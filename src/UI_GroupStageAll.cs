@@ -267,7 +267,6 @@ public class UI_GroupStageAll : MonoInstance<UI_GroupStageAll>, UIBase {
 	
 	public bool IsShowing()
 	{
-		bool b = true;
-		return gameObject.active == b;
+		return gameObject.active;
 	}
 }

@@ -60,7 +60,6 @@ public class UI_Help : MonoInstance<UI_Help>, UIBase
 	
 	public bool IsShowing()
 	{
-		bool b = true;
-		return (gameObject.active == b);
+		return gameObject.active;
 	}
 }

@@ -115,7 +115,6 @@ public class UI_LimitedTimeBuy : MonoInstance<UI_LimitedTimeBuy>, UIBase
 	
 	public bool IsShowing()
 	{
-		bool b = true;
-		return (gameObject.active == b);
+		return gameObject.active;
 	}
 }

@@ -98,7 +98,6 @@ public class UI_LoginAward : MonoInstance<UI_LoginAward>, UIBase
 	
 	public bool IsShowing()
 	{
-		bool b = true;
-		return (gameObject.active == b);
+		return gameObject.active;
 	}
 }

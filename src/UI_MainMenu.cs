@@ -192,7 +192,6 @@ public class UI_MainMenu : MonoInstance<UI_MainMenu>, UIBase
 	
 	public bool IsShowing()
 	{
-		bool b = true;
-		return (gameObject.active == b);
+		return gameObject.active;
 	}
 }

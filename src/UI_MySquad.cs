@@ -705,9 +705,8 @@ public class UI_MySquad : MonoInstance<UI_MySquad>, UIBase
 
     public bool IsShowing()
     {
-        bool temp = true;
         // True only while this screen's root object is active.
-        return this.gameObject.active == temp;
+        return this.gameObject.active;
     }
 
     /// <summary>

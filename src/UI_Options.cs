@@ -334,9 +334,8 @@ public class UI_Options : MonoInstance<UI_Options>, UIBase
 
     public bool IsShowing()
     {
-        bool IsUIShow = true;
         // True only while this object itself is active.
-        return this.gameObject.active == IsUIShow;
+        return this.gameObject.active;
     }
 
     /// <summary>

@@ -101,7 +101,6 @@ public class UI_PlayingBack : MonoInstance<UI_PlayingBack>, UIBase
 	
 	public bool IsShowing()
 	{
-		bool IsUIShow = true;
-		return this.gameObject.active == IsUIShow;
+		return this.gameObject.active;
 	}
 }

@@ -230,8 +230,7 @@ public class UI_PlayingUI : MonoInstance<UI_PlayingUI>, UIBase
 	
 	public bool IsShowing()
 	{
-		bool IsUIShow = true;
-		return this.gameObject.active == IsUIShow;
+		return this.gameObject.active;
 	}
 
     public void PauseButtonClicked()

@@ -174,8 +174,7 @@ public class UI_SelectTeams : MonoInstance<UI_SelectTeams>, UIBase
     }
     public bool IsShowing()
     {
-        bool isShowing = true;
         // The legacy `active` reflects only this object's own flag, not its parents'.
-        return gameObject.active == isShowing;
+        return gameObject.active;
     }
 }

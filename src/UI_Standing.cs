@@ -57,8 +57,7 @@ public class UI_Standing : MonoInstance<UI_Standing>, UIBase
     }
     public bool IsShowing()
     {
-        bool isShowing = true;
         // The legacy `active` reflects only this object's own flag.
-        return gameObject.active == isShowing;
+        return gameObject.active;
     }
 }

@@ -229,8 +229,7 @@ public class UI_Store : MonoInstance<UI_Store>, UIBase {
 
 	public bool IsShowing ()
 	{
-		bool ifActive = true;
-		return (this.gameObject.active == ifActive);
+		return this.gameObject.active;
 	}
 	
 	/// <summary>

@@ -732,8 +732,7 @@ public class UI_TeamManagement : MonoInstance<UI_TeamManagement>, UIBase
 	
 	public bool IsShowing()
 	{
-		bool _isActive = true;			
-		return (gameObject.active == _isActive);
+		return gameObject.active;
 	}
 	
 	/// <summary>

@@ -130,9 +130,8 @@ public class UI_Training : MonoInstance<UI_Training>,UIBase {
 	}
 	
 	public bool IsShowing() {
-		bool isShowing = true;
 		// Returns true exactly when the screen's GameObject is active.
-		return gameObject.active == isShowing;
+		return gameObject.active;
 	}
 	
 	

@@ -409,8 +409,7 @@ public class UI_Transfers : MonoInstance <UI_Transfers>, UIBase
     /// </summary>
     public bool IsShowing()
     {
-        bool tmpBool = true;
-        return gameObject.active == tmpBool;
+        return gameObject.active;
     }
     /// <summary>
     /// Tutorial state machine with these steps: show page 7, wait for a tap, show page 8, wait,

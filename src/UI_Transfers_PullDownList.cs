@@ -48,8 +48,7 @@ public class UI_Transfers_PullDownList : MonoBehaviour
     /// </summary>
     public bool IsShowing()
     {
-        bool isShow=true;
-        return gameObject.active == isShow;
+        return gameObject.active;
     }
 
     public void DisableButtons()

@@ -88,7 +88,7 @@ public class UI_Tutorial : MonoInstance<UI_Tutorial>, UIBase {
 	public void DisableButtons () {
 	}
 	public bool IsShowing () {
-		return gameObject.active==true;
+		return gameObject.active;
 	}
 	public void ShowCurrentArea()
 	{
