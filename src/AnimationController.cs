@@ -32,7 +32,7 @@ public class AnimationController : MonoBehaviour
     {
         // Player must be on the same GameObject; its head and upper-body transforms are needed by
         // AddMixingAnimation below.
-        player = (Player)gameObject.GetComponent<Player>();
+        player = gameObject.GetComponent<Player>();
         if (player == null)
         {
             Debug.LogError(gameObject.name + " hasn't been added Player to.");

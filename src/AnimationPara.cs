@@ -108,12 +108,12 @@ public class AnimationPara
     /// <summary>
     /// 65 frames at 30 fps played at 1.5x speed gives 65 / 45 ≈ 1.444 s.
     /// </summary>
-    public static float SlidingSumTime = (float)65.0f / (30.0f * SlidingSpeed);
+    public static float SlidingSumTime = 65.0f / (30.0f * SlidingSpeed);
     /// <summary>
     /// The ball contact falls on frame 29 of 65, which gives about 0.644 s. The up time is the
     /// remainder, about 0.8 s.
     /// </summary>
-    public static float SlidingBallDownTime = SlidingSumTime * (float)29.0f / 65.0f;
+    public static float SlidingBallDownTime = SlidingSumTime * 29.0f / 65.0f;
     public static float SlidingBallUpTime = SlidingSumTime - SlidingBallDownTime;
 
     /// <summary>
@@ -121,11 +121,11 @@ public class AnimationPara
     /// ending at frame 25.
     /// </summary>
     public static float SlidingDropDownSumTime = 44.0f / 30.0f;
-    public static float SlidingDropDownDownTime = SlidingDropDownSumTime * (float)25.0f / 44.0f;
+    public static float SlidingDropDownDownTime = SlidingDropDownSumTime * 25.0f / 44.0f;
     public static float SlidingDropDownUpTime = SlidingDropDownSumTime - SlidingDropDownDownTime;
 
     public static float BeStealedFropDownSpeed = 1f;
-    public static float BeStealedFropDownSumTime = (float)19.0f / (30.0f * BeStealedFropDownSpeed);
+    public static float BeStealedFropDownSumTime = 19.0f / (30.0f * BeStealedFropDownSpeed);
 
     /// <summary>
     /// Frame 9 of 19 is the reach point, at 0.3 s. The remaining 10 frames, about 0.333 s, are the
@@ -133,7 +133,7 @@ public class AnimationPara
     /// </summary>
     public static float JieWaiQiuSumTime = 19.0f / 30.0f;
 
-    public static float JieWaiQiuReachTime = JieWaiQiuSumTime * (float)9.0f / 19.0f;
+    public static float JieWaiQiuReachTime = JieWaiQiuSumTime * 9.0f / 19.0f;
     public static float JieWaiQiuOverTime = JieWaiQiuSumTime - JieWaiQiuReachTime;
 
     /// <summary>
@@ -145,7 +145,7 @@ public class AnimationPara
     /// 17 frames at 1x gives about 0.567 s, with contact on frame 7 at about 0.233 s.
     /// </summary>
     public static float ZhongChangKaiQiuSumTime = 17.0f / 30.0f;
-    public static float ZhongChangKaiQiuReachTime = ZhongChangKaiQiuSumTime * (float)7.0f / 17.0f;
+    public static float ZhongChangKaiQiuReachTime = ZhongChangKaiQiuSumTime * 7.0f / 17.0f;
     public static float ZhongChangKaiQiuOverTime = ZhongChangKaiQiuSumTime - ZhongChangKaiQiuReachTime;
 
     /// <summary>
@@ -158,7 +158,7 @@ public class AnimationPara
     /// <summary>
     /// Contact on frame 16 of 27 gives 0.533 s.
     /// </summary>
-    public static float CornerBallLReachTime = CornerBallLSumTime * (float)16.0f / 27.0f;
+    public static float CornerBallLReachTime = CornerBallLSumTime * 16.0f / 27.0f;
     public static float CornerBallLOverTime = CornerBallLSumTime - CornerBallLReachTime;
 
     public static Vector3 CornerBallLOffset = new Vector3(-0.1478772f, 0.1f, 0.7341864f);
@@ -169,7 +169,7 @@ public class AnimationPara
     /// result is the same: frame 11 of 27 is about 0.367 s. If the two totals are ever made to
     /// differ, this value will follow the L total.
     /// </summary>
-    public static float CornerBallRReachTime = CornerBallLSumTime * (float)11.0f / 27.0f;
+    public static float CornerBallRReachTime = CornerBallLSumTime * 11.0f / 27.0f;
     public static float CornerBallROverTime = CornerBallRSumTime - CornerBallRReachTime;
 
     public static Vector3 CornerBallROffset = new Vector3(0.1766491f, 0.1f, 0.1766491f);
@@ -178,7 +178,7 @@ public class AnimationPara
     /// 53 frames at 1x gives about 1.767 s, with contact on frame 38 at about 1.267 s.
     /// </summary>
     public static float GoalBallSumTime = 53.0f / 30.0f;
-    public static float GoalBallReachTime = GoalBallSumTime * (float)38.0f / 53.0f;
+    public static float GoalBallReachTime = GoalBallSumTime * 38.0f / 53.0f;
     public static float GoalBallOverTime = GoalBallSumTime - GoalBallReachTime;
 
     public static Vector3 GoalBallOffset = new Vector3(0.1255871f, 0.1f, 0.5617581f);
@@ -187,19 +187,19 @@ public class AnimationPara
     /// 35 frames at 1x gives about 1.167 s, with contact on frame 19 at about 0.633 s.
     /// </summary>
     public static float TouQiuFaceSumTime = 35.0f / 30.0f;
-    public static float TouQiuFaceReachTime = TouQiuFaceSumTime * (float)19.0f / 35.0f;
+    public static float TouQiuFaceReachTime = TouQiuFaceSumTime * 19.0f / 35.0f;
     public static float TouQiuFaceOverTime = TouQiuFaceSumTime - TouQiuFaceReachTime;
 
     public static Vector3 TouQiuFaceBallOffset = new Vector3(0, 2.085645f, 0.2522047f);
 
     public static float TouQiuLeftSumTime = 40.0f / 30.0f;
-    public static float TouQiuLeftReachTime = TouQiuLeftSumTime * (float)19.0f / 40.0f;
+    public static float TouQiuLeftReachTime = TouQiuLeftSumTime * 19.0f / 40.0f;
     public static float TouQiuLeftOverTime = TouQiuLeftSumTime - TouQiuLeftReachTime;
 
     public static Vector3 TouQiuLeftBallOffset = new Vector3(-0.4570885f, 1.98193f, 0.1695142f);
 
     public static float TouQiuRightSumTime = 40.0f / 30.0f;
-    public static float TouQiuRightReachTime = TouQiuRightSumTime * (float)19.0f / 40.0f;
+    public static float TouQiuRightReachTime = TouQiuRightSumTime * 19.0f / 40.0f;
     public static float TouQiuRightOverTime = TouQiuRightSumTime - TouQiuRightReachTime;
 
     public static Vector3 TouQiuRightBallOffset = new Vector3(0.2522986f, 2.133703f, 0.440385f);
@@ -209,26 +209,26 @@ public class AnimationPara
     /// about 0.214 s.
     /// </summary>
     public static float StopBallLowSpeed = 1.4f;
-    public static float StopBallLowSumTime = (float)19.0f / (30.0f * StopBallLowSpeed);
-    public static float StopBallLowReachTime = StopBallLowSumTime * (float)9.0f / 19.0f;
+    public static float StopBallLowSumTime = 19.0f / (30.0f * StopBallLowSpeed);
+    public static float StopBallLowReachTime = StopBallLowSumTime * 9.0f / 19.0f;
     public static float StopBallLowOverTime = StopBallLowSumTime - StopBallLowReachTime;
     /// <summary>
     /// Frame 5 of 19 of the total, about 0.119 s. The name suggests when the following animation
     /// may start, but this code only computes the value.
     /// </summary>
-    public static float StopBallLowOverTimeContinuNextAnitionTime = StopBallLowSumTime * (float)5.0f / 19.0f;
+    public static float StopBallLowOverTimeContinuNextAnitionTime = StopBallLowSumTime * 5.0f / 19.0f;
 
     public static Vector3 StopBallLowBallOffset = new Vector3(-0.2181463f, 0.1f, 0.5968615f);
 
     public static float StopBallHighSpeed = 1.3f;
-    public static float StopBallHighSumTime = (float)19.0f / (30.0f * StopBallHighSpeed);
-    public static float StopBallHighReachTime = StopBallHighSumTime * (float)9.0f / 19.0f;
+    public static float StopBallHighSumTime = 19.0f / (30.0f * StopBallHighSpeed);
+    public static float StopBallHighReachTime = StopBallHighSumTime * 9.0f / 19.0f;
     public static float StopBallHighOverTime = StopBallHighSumTime - StopBallHighReachTime;
     /// <summary>
     /// This uses 5 / 54 against a 19-frame clip, whereas the Low and Chest versions divide by the
     /// clip's own frame count. The result is about 0.045 s of the roughly 0.487 s total.
     /// </summary>
-    public static float StopBallHighOverTimeContinuNextAnitionTime = StopBallHighSumTime * (float)5.0f / 54.0f;
+    public static float StopBallHighOverTimeContinuNextAnitionTime = StopBallHighSumTime * 5.0f / 54.0f;
 
     public static Vector3 StopBallHighBallOffset = new Vector3(-0.09033966f, 0.5528632f, 0.7878823f);
     /// <summary>
@@ -241,10 +241,10 @@ public class AnimationPara
     /// 54 / (30 * 1.5) = 1.2 s. Contact is on frame 25, about 0.556 s, and the continue time is at
     /// frame 19, about 0.422 s.
     /// </summary>
-    public static float StopBallChestSumTime = (float)54.0f / (30.0f * StopBallChestSpeed);
-    public static float StopBallChestReachTime = StopBallChestSumTime * (float)25.0f / 54.0f;
+    public static float StopBallChestSumTime = 54.0f / (30.0f * StopBallChestSpeed);
+    public static float StopBallChestReachTime = StopBallChestSumTime * 25.0f / 54.0f;
     public static float StopBallChestOverTime = StopBallChestSumTime - StopBallChestReachTime;
-    public static float StopBallChestOverTimeContinuNextAnitionTime = StopBallChestSumTime * (float)19.0f / 54.0f;
+    public static float StopBallChestOverTimeContinuNextAnitionTime = StopBallChestSumTime * 19.0f / 54.0f;
 
     public static Vector3 StopBallChestBallOffset = new Vector3(-0.008836567f, 1.445676f, -0.004488036f);
     /// <summary>
@@ -257,38 +257,38 @@ public class AnimationPara
     /// 24 / (30 * 1.5) ≈ 0.533 s. The move phase runs from frames 0 to 5 and the turn phase from
     /// frames 5 to 12, so they meet at contact.
     /// </summary>
-    public static float DribbleTurnLeftSumTime = (float)24.0f / (30.0f * DribbleTurnLeftPlaySpeed);
-    public static float DribbleTurnLeftReachTime = DribbleTurnLeftSumTime * (float)5.0f / 24.0f;
+    public static float DribbleTurnLeftSumTime = 24.0f / (30.0f * DribbleTurnLeftPlaySpeed);
+    public static float DribbleTurnLeftReachTime = DribbleTurnLeftSumTime * 5.0f / 24.0f;
 
-    public static float DribbleTurnLeftMoveBeginTime = DribbleTurnLeftSumTime * (float)0.0f / 24.0f;
-    public static float DribbleTurnLeftMoveEndTime = DribbleTurnLeftSumTime * (float)5.0f / 24.0f;
+    public static float DribbleTurnLeftMoveBeginTime = DribbleTurnLeftSumTime * 0.0f / 24.0f;
+    public static float DribbleTurnLeftMoveEndTime = DribbleTurnLeftSumTime * 5.0f / 24.0f;
 
-    public static float DribbleTurnLeftTurnBeginTime = DribbleTurnLeftSumTime * (float)5.0f / 24.0f;
-    public static float DribbleTurnLeftTurnEndTime = DribbleTurnLeftSumTime * (float)12.0f / 24.0f;
+    public static float DribbleTurnLeftTurnBeginTime = DribbleTurnLeftSumTime * 5.0f / 24.0f;
+    public static float DribbleTurnLeftTurnEndTime = DribbleTurnLeftSumTime * 12.0f / 24.0f;
 
     /// <summary>
     /// Frame 22 of 24, about 0.489 s, where chaining into the next animation is timed. This is
     /// before the clip ends.
     /// </summary>
-    public static float DribbleTurnLeftBeginNextAnimationTime = DribbleTurnLeftSumTime * (float)22.0f / 24.0f;
+    public static float DribbleTurnLeftBeginNextAnimationTime = DribbleTurnLeftSumTime * 22.0f / 24.0f;
 
     public static Vector3 DribbleTurnLeftBallOffset = new Vector3(-0.02992284f, 0.1f, 0.6111955f);
 
     public static float DribbleTurnRightPlaySpeed = 1.5f;
-    public static float DribbleTurnRightSumTime = (float)24.0f / (30.0f * DribbleTurnRightPlaySpeed);
+    public static float DribbleTurnRightSumTime = 24.0f / (30.0f * DribbleTurnRightPlaySpeed);
     /// <summary>
     /// Contact is on frame 9. Between the end of the move phase (frame 9) and the start of the turn
     /// (frame 11) there is a two-frame gap.
     /// </summary>
-    public static float DribbleTurnRightReachTime = DribbleTurnRightSumTime * (float)9.0f / 24.0f;
+    public static float DribbleTurnRightReachTime = DribbleTurnRightSumTime * 9.0f / 24.0f;
 
-    public static float DribbleTurnRightMoveBeginTime = DribbleTurnRightSumTime * (float)0.0f / 24.0f;
-    public static float DribbleTurnRightMoveEndTime = DribbleTurnRightSumTime * (float)9.0f / 24.0f;
+    public static float DribbleTurnRightMoveBeginTime = DribbleTurnRightSumTime * 0.0f / 24.0f;
+    public static float DribbleTurnRightMoveEndTime = DribbleTurnRightSumTime * 9.0f / 24.0f;
 
-    public static float DribbleTurnRightTurnBeginTime = DribbleTurnRightSumTime * (float)11.0f / 24.0f;
-    public static float DribbleTurnRightTurnEndTime = DribbleTurnRightSumTime * (float)20.0f / 24.0f;
+    public static float DribbleTurnRightTurnBeginTime = DribbleTurnRightSumTime * 11.0f / 24.0f;
+    public static float DribbleTurnRightTurnEndTime = DribbleTurnRightSumTime * 20.0f / 24.0f;
 
-    public static float DribbleTurnRightBeginNextAnimationTime = DribbleTurnRightSumTime * (float)22.0f / 24.0f;
+    public static float DribbleTurnRightBeginNextAnimationTime = DribbleTurnRightSumTime * 22.0f / 24.0f;
 
     public static Vector3 DribbleTurnRightBallOffset = new Vector3(-0.08935237f, 0.1f, 0.5006815f);
 
@@ -297,36 +297,36 @@ public class AnimationPara
     /// 34 / (30 * 1.6) ≈ 0.708 s. The turn ends exactly when the next animation may begin, at frame
     /// 30.
     /// </summary>
-    public static float DribbleTurnBackSumTime = (float)34.0f / (30.0f * DribbleTurnBackPlaySpeed);
-    public static float DribbleTurnBackReachTime = DribbleTurnBackSumTime * (float)8.0f / 34.0f;
+    public static float DribbleTurnBackSumTime = 34.0f / (30.0f * DribbleTurnBackPlaySpeed);
+    public static float DribbleTurnBackReachTime = DribbleTurnBackSumTime * 8.0f / 34.0f;
 
-    public static float DribbleTurnBackMoveBeginTime = DribbleTurnBackSumTime * (float)0.0f / 34.0f;
-    public static float DribbleTurnBackMoveEndTime = DribbleTurnBackSumTime * (float)8.0f / 34.0f;
+    public static float DribbleTurnBackMoveBeginTime = DribbleTurnBackSumTime * 0.0f / 34.0f;
+    public static float DribbleTurnBackMoveEndTime = DribbleTurnBackSumTime * 8.0f / 34.0f;
 
-    public static float DribbleTurnBackTurnBeginTime = DribbleTurnBackSumTime * (float)8.0f / 34.0f;
-    public static float DribbleTurnBackTurnEndTime = DribbleTurnBackSumTime * (float)30.0f / 34.0f;
+    public static float DribbleTurnBackTurnBeginTime = DribbleTurnBackSumTime * 8.0f / 34.0f;
+    public static float DribbleTurnBackTurnEndTime = DribbleTurnBackSumTime * 30.0f / 34.0f;
 
-    public static float DribbleTurnBackBeginNextAnimationTime = DribbleTurnBackSumTime * (float)30.0f / 34.0f;
+    public static float DribbleTurnBackBeginNextAnimationTime = DribbleTurnBackSumTime * 30.0f / 34.0f;
 
     public static Vector3 DribbleTurnBackBallOffset = new Vector3(-0.0617252f, 0.1f, 0.624812f);
 
     public static float IdleShootPlaySpeed = 1.8f;
-    public static float IdleShootSumTime = (float)39.0f / (30.0f * IdleShootPlaySpeed);//在idle动作里面输入射门，会有39帧的准备动作
+    public static float IdleShootSumTime = 39.0f / (30.0f * IdleShootPlaySpeed);//在idle动作里面输入射门，会有39帧的准备动作
     /// <summary>
     /// Contact is on frame 17 of 39, about 0.315 s of the roughly 0.722 s total.
     /// </summary>
-    public static float IdleShootReachTime = IdleShootSumTime * (float)17.0f / 39.0f;
+    public static float IdleShootReachTime = IdleShootSumTime * 17.0f / 39.0f;
 
-    public static float IdleShootMoveBeginTime = IdleShootSumTime * (float)0.0f / 39.0f;
-    public static float IdleShootMoveEndTime = IdleShootSumTime * (float)14.0f / 39.0f;
+    public static float IdleShootMoveBeginTime = IdleShootSumTime * 0.0f / 39.0f;
+    public static float IdleShootMoveEndTime = IdleShootSumTime * 14.0f / 39.0f;
 
-    public static float IdleShootTurnBeginTime = IdleShootSumTime * (float)0.0f / 39.0f;
-    public static float IdleShootTurnEndTime = IdleShootSumTime * (float)14.0f / 39.0f;
+    public static float IdleShootTurnBeginTime = IdleShootSumTime * 0.0f / 39.0f;
+    public static float IdleShootTurnEndTime = IdleShootSumTime * 14.0f / 39.0f;
 
     /// <summary>
     /// 39 / 39 equals the full length, so the next animation starts only when the clip ends.
     /// </summary>
-    public static float IdleShootBeginNextAnimationTime = IdleShootSumTime * (float)39.0f / 39.0f;
+    public static float IdleShootBeginNextAnimationTime = IdleShootSumTime * 39.0f / 39.0f;
 
     public static Vector3 IdleShootBallOffset = new Vector3(0.1801451f, 0.1f, 0.1801451f);
 
@@ -334,21 +334,21 @@ public class AnimationPara
     /// <summary>
     /// 34 / (30 * 1.8) ≈ 0.630 s. Movement and turning stop at frame 8, before contact at frame 10.
     /// </summary>
-    public static float RunningShootSumTime = (float)34.0f / (30.0f * RunningShootPlaySpeed);
-    public static float RunningShootReachTime = RunningShootSumTime * (float)10.0f / 34.0f;
+    public static float RunningShootSumTime = 34.0f / (30.0f * RunningShootPlaySpeed);
+    public static float RunningShootReachTime = RunningShootSumTime * 10.0f / 34.0f;
 
-    public static float RunningShootMoveBeginTime = RunningShootSumTime * (float)0.0f / 34.0f;
-    public static float RunningShootMoveEndTime = RunningShootSumTime * (float)8.0f / 34.0f;
+    public static float RunningShootMoveBeginTime = RunningShootSumTime * 0.0f / 34.0f;
+    public static float RunningShootMoveEndTime = RunningShootSumTime * 8.0f / 34.0f;
 
-    public static float RunningShootTurnBeginTime = RunningShootSumTime * (float)0.0f / 34.0f;
-    public static float RunningShootTurnEndTime = RunningShootSumTime * (float)8.0f / 34.0f;
+    public static float RunningShootTurnBeginTime = RunningShootSumTime * 0.0f / 34.0f;
+    public static float RunningShootTurnEndTime = RunningShootSumTime * 8.0f / 34.0f;
 
-    public static float RunningShootBeginNextAnimationTime = RunningShootSumTime * (float)34.0f / 34.0f;
+    public static float RunningShootBeginNextAnimationTime = RunningShootSumTime * 34.0f / 34.0f;
 
     public static Vector3 RunningShootBallOffset = new Vector3(-0.01504529f, 0.1f, 0.6252706f);
 
     public static float DribbleStopBallSumTime = 14.0f / 30f;
-    public static float DribbleStopBallReachTime = DribbleStopBallSumTime * (float)5.0f / 14.0f;
+    public static float DribbleStopBallReachTime = DribbleStopBallSumTime * 5.0f / 14.0f;
     public static float DribbleStopBallOverTime = DribbleStopBallSumTime - DribbleStopBallReachTime;
 
     public static Vector3 DribbleStopBallBallOffset = new Vector3(0.0002996922f, 0.1f, 0.5967183f);
@@ -357,8 +357,8 @@ public class AnimationPara
     /// <summary>
     /// 49 / (30 * 1.5) ≈ 1.089 s, with contact on frame 19.
     /// </summary>
-    public static float GK_PushLeftUpSumTime = (float)49.0f / (30.0f * GK_PushLeftUpSpeed);
-    public static float GK_PushLeftUpReachTime = GK_PushLeftUpSumTime * (float)19.0f / 49.0f;
+    public static float GK_PushLeftUpSumTime = 49.0f / (30.0f * GK_PushLeftUpSpeed);
+    public static float GK_PushLeftUpReachTime = GK_PushLeftUpSumTime * 19.0f / 49.0f;
     public static float GK_PushLeftUpAfterTime = GK_PushLeftUpSumTime - GK_PushLeftUpReachTime;
 
     public static Vector3 GK_PushLeftUpBallOffset = new Vector3(-1.121858f, 1.328374f, -0.1953506f);
@@ -370,7 +370,7 @@ public class AnimationPara
     /// s.
     /// </summary>
     public static float GK_PushRightUpSumTime = 49.0f / 30.0f;
-    public static float GK_PushRightUpReachTime = GK_PushRightUpSumTime * (float)9.0f / 50.0f;
+    public static float GK_PushRightUpReachTime = GK_PushRightUpSumTime * 9.0f / 50.0f;
     public static float GK_PushRightUpAfterTime = GK_PushRightUpSumTime - GK_PushRightUpReachTime;
 
     public static Vector3 GK_PushRightUpBallOffset = new Vector3(1.60669f, 1.152332f, 0.1797842f);
@@ -381,7 +381,7 @@ public class AnimationPara
     /// s of a 1.633 s total.
     /// </summary>
     public static float GK_PushLeftDownSumTime = 49.0f / 30.0f;
-    public static float GK_PushLeftDownReachTime = GK_PushLeftDownSumTime * (float)19.0f / 50.0f;
+    public static float GK_PushLeftDownReachTime = GK_PushLeftDownSumTime * 19.0f / 50.0f;
     public static float GK_PushLeftDownAfterTime = GK_PushLeftDownSumTime - GK_PushLeftDownReachTime;
 
     public static Vector3 GK_PushLeftDownBallOffset = new Vector3(-1.541611f, 0.1616705f, 0.1875745f);
@@ -391,14 +391,14 @@ public class AnimationPara
     /// Computed without GK_PushRightDownSpeed, with the same 9 / 50 fraction as the right-up push.
     /// </summary>
     public static float GK_PushRightDownSumTime = 49.0f / 30.0f;
-    public static float GK_PushRightDownReachTime = GK_PushRightDownSumTime * (float)9.0f / 50.0f;
+    public static float GK_PushRightDownReachTime = GK_PushRightDownSumTime * 9.0f / 50.0f;
     public static float GK_PushRightDownAfterTime = GK_PushRightDownSumTime - GK_PushRightDownReachTime;
 
     public static Vector3 GK_PushRightDownBallOffset = new Vector3(1.622205f, 0.09995113f, 0.167021f);
 
     public static float GK_FacingPickUpLowBallSpeed = 1.2f;
-    public static float GK_FacingPickUpLowBallSumTime = (float)39.0f / (30.0f * GK_FacingPickUpLowBallSpeed);
-    public static float GK_FacingPickUpLowBallReachTime = GK_FacingPickUpLowBallSumTime * (float)6.0f / 39.0f;
+    public static float GK_FacingPickUpLowBallSumTime = 39.0f / (30.0f * GK_FacingPickUpLowBallSpeed);
+    public static float GK_FacingPickUpLowBallReachTime = GK_FacingPickUpLowBallSumTime * 6.0f / 39.0f;
     public static float GK_FacingPickUpLowBallAfterTime = GK_FacingPickUpLowBallSumTime - GK_FacingPickUpLowBallReachTime;
 
     public static Vector3 GK_FacingPickUpLowBallOffset = new Vector3(0.0f, 0.116608f, 0.5478967f);
@@ -412,15 +412,15 @@ public class AnimationPara
     public static float GK_FacingPickUpLowBallDis = (GK_FacingPickUpLowBallOffset).magnitude;
 
     public static float GK_FacingPickUpMiddleBallSpeed = 1.3f;
-    public static float GK_FacingPickUpMiddleBallSumTime = (float)19.0f / (30.0f * GK_FacingPickUpMiddleBallSpeed);
-    public static float GK_FacingPickUpMiddleBallReachTime = GK_FacingPickUpMiddleBallSumTime * (float)10.0f / 19.0f;
+    public static float GK_FacingPickUpMiddleBallSumTime = 19.0f / (30.0f * GK_FacingPickUpMiddleBallSpeed);
+    public static float GK_FacingPickUpMiddleBallReachTime = GK_FacingPickUpMiddleBallSumTime * 10.0f / 19.0f;
     public static float GK_FacingPickUpMiddleBallAfterTime = GK_FacingPickUpMiddleBallSumTime - GK_FacingPickUpMiddleBallReachTime;
 
     public static Vector3 GK_FacingPickUpMiddleBallOffset = new Vector3(-0.04446056f, 0.8676139f, 0.2466552f);
 
     public static float GK_FacingPickUpHighBallSpeed = 1.2f;
-    public static float GK_FacingPickUpHighBallSumTime = (float)24.0f / (30.0f * GK_FacingPickUpHighBallSpeed);
-    public static float GK_FacingPickUpHighBallReachTime = GK_FacingPickUpHighBallSumTime * (float)10.0f / 24.0f;
+    public static float GK_FacingPickUpHighBallSumTime = 24.0f / (30.0f * GK_FacingPickUpHighBallSpeed);
+    public static float GK_FacingPickUpHighBallReachTime = GK_FacingPickUpHighBallSumTime * 10.0f / 24.0f;
     public static float GK_FacingPickUpHighBallAfterTime = GK_FacingPickUpHighBallSumTime - GK_FacingPickUpHighBallReachTime;
 
     public static Vector3 GK_FacingPickUpHighBallOffset = new Vector3(0.02326768f, 1.968677f, 0.6511259f);
@@ -430,33 +430,33 @@ public class AnimationPara
     /// GK_FacingPushHighBallSpeed is not applied here, so this is 44 / 30 ≈ 1.467 s, with contact
     /// on frame 3 at 0.1 s.
     /// </summary>
-    public static float GK_FacingPushHighBallSumTime = (float)44.0f / 30.0f;
-    public static float GK_FacingPushHighBallReachTime = GK_FacingPushHighBallSumTime * (float)3.0f / 44.0f;
+    public static float GK_FacingPushHighBallSumTime = 44.0f / 30.0f;
+    public static float GK_FacingPushHighBallReachTime = GK_FacingPushHighBallSumTime * 3.0f / 44.0f;
     public static float GK_FacingPushHighBallAfterTime = GK_FacingPushHighBallSumTime - GK_FacingPushHighBallReachTime;
 
     public static Vector3 GK_FacingPushHighBallOffset = new Vector3(0.2218782f, 2.400391f, -0.09586594f);
 
     public static float GK_FacingCatchingBallSpeed = 1.5f;
-    public static float GK_FacingCatchingBallSumTime = (float)34.0f / (30.0f * GK_FacingCatchingBallSpeed);
-    public static float GK_FacingCatchingBallReachTime = GK_FacingCatchingBallSumTime * (float)9.0f / 34.0f;
+    public static float GK_FacingCatchingBallSumTime = 34.0f / (30.0f * GK_FacingCatchingBallSpeed);
+    public static float GK_FacingCatchingBallReachTime = GK_FacingCatchingBallSumTime * 9.0f / 34.0f;
     public static float GK_FacingCatchingBallAfterTime = GK_FacingCatchingBallSumTime - GK_FacingCatchingBallReachTime;
 
     public static Vector3 GK_FacingCatchingBallOffset = new Vector3(-0.3904325f, 0.09995113f, 0.8435362f);
 
     public static float GK_ThrowBallHighSumTime = 19.0f / 30.0f;
-    public static float GK_ThrowBallHighReachTime = GK_ThrowBallHighSumTime * (float)10.0f / 19.0f;
+    public static float GK_ThrowBallHighReachTime = GK_ThrowBallHighSumTime * 10.0f / 19.0f;
     public static float GK_ThrowBallHighAfterTime = GK_ThrowBallHighSumTime - GK_ThrowBallHighReachTime;
 
     public static Vector3 GK_ThrowBallHighOffset = new Vector3(0.4887628f, 2.029982f, 0.2500233f);
 
     public static float GK_ThrowBallLowSumTime = 29.0f / 30.0f;
-    public static float GK_ThrowBallLowReachTime = GK_ThrowBallLowSumTime * (float)20.0f / 29.0f;
+    public static float GK_ThrowBallLowReachTime = GK_ThrowBallLowSumTime * 20.0f / 29.0f;
     public static float GK_ThrowBallLowAfterTime = GK_ThrowBallLowSumTime - GK_ThrowBallLowReachTime;
 
     public static Vector3 GK_ThrowBallLowOffset = new Vector3(0.7523788f, 0.6737227f, 0.6029344f);
 
     public static float GK_ThrowBallKickSumTime = 49.0f / 30.0f;
-    public static float GK_ThrowBallKickReachTime = GK_ThrowBallKickSumTime * (float)15.0f / 49.0f;
+    public static float GK_ThrowBallKickReachTime = GK_ThrowBallKickSumTime * 15.0f / 49.0f;
     public static float GK_ThrowBallKickAfterTime = GK_ThrowBallKickSumTime - GK_ThrowBallKickReachTime;
 
     public static Vector3 GK_ThrowBallKickOffset = new Vector3(0.1672786f, 0.4825841f, 0.5019386f);

@@ -319,9 +319,9 @@ public class ForcesFigureAssist {
 			minF = 1000000;
 			i = 0;
 			for(; i<OpenedSetNumber; i++){
-				if(F[(int)OpenedSet[i]/1000, (int)OpenedSet[i]%1000] < minF){
-					currentRow = (int)OpenedSet[i]/1000;
-					currentCol = (int)OpenedSet[i]%1000;
+				if(F[OpenedSet[i]/1000, OpenedSet[i]%1000] < minF){
+					currentRow = OpenedSet[i]/1000;
+					currentCol = OpenedSet[i]%1000;
 					minF = F[currentRow, currentCol];
 					currentPos = OpenedSet[i];
 					minIndex = i;

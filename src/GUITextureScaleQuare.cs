@@ -29,11 +29,11 @@ public class GUITextureScaleQuare : MonoBehaviour
 			case WidthOrHeightRadio.width:
 				// The side length follows one screen axis only. Example: an inset width one eighth
 				// of STANDARD_SCREEN_WIDETH gives 200 by 200 on a 1600-wide screen.
-				radio = (float)(guiTexture.pixelInset.width / GlobalDefine.STANDARD_SCREEN_WIDETH);
+				radio = guiTexture.pixelInset.width / GlobalDefine.STANDARD_SCREEN_WIDETH;
 				width = Screen.width * radio;
 				break;
 			case WidthOrHeightRadio.height:
-				radio = (float)(guiTexture.pixelInset.height / GlobalDefine.STANDARD_SCREEN_HEIGHT);
+				radio = guiTexture.pixelInset.height / GlobalDefine.STANDARD_SCREEN_HEIGHT;
 				width = Screen.height * radio;
 				break;
 			}

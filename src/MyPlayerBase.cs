@@ -1201,7 +1201,7 @@ public class MyPlayerBase : MyBaseGameEntity
                 break;
         }
         //创建一个随机的距离，传递到zRec点位置
-        float testingDistance = (float)MyRange.GetRandomFloat((int)DateTime.Now.Ticks, 6, 10);
+        float testingDistance = MyRange.GetRandomFloat((int)DateTime.Now.Ticks, 6, 10);
         // Whatever direction was drawn, the receiver ends 6 to 10 units from the ball.
         receiverPos = ballPos + testingDistance * (receiverPos - ballPos).normalized;
 

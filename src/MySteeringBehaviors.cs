@@ -149,9 +149,7 @@ public class MySteeringBehaviors
 	
 	public Vector3 DoRockControlWork(float deltatime)
 	{
-		// The object casts make this a reference comparison, so it is true only when this exact
-		// player is the team's controlling player.
-		m_dMySteeringBehaviorsData.m_dCurrentVelocity = RockControl(m_dMySteeringBehaviorsData.runModePara_RockControl.player,(object)m_dMySteeringBehaviorsData.runModePara_RockControl.myTeam.m_dSoccerTeamData.m_pControllingPlayer == (object)m_dMySteeringBehaviorsData.runModePara_RockControl.player.m_player, deltatime);
+		m_dMySteeringBehaviorsData.m_dCurrentVelocity = RockControl(m_dMySteeringBehaviorsData.runModePara_RockControl.player,m_dMySteeringBehaviorsData.runModePara_RockControl.myTeam.m_dSoccerTeamData.m_pControllingPlayer == m_dMySteeringBehaviorsData.runModePara_RockControl.player.m_player, deltatime);
 		return m_dMySteeringBehaviorsData.m_dCurrentVelocity;
 	}
 

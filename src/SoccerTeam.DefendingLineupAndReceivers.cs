@@ -393,7 +393,7 @@ public partial class SoccerTeam : MonoBehaviour
                             if (m_dSoccerTeamData.m_pPlayers[defenderIndex].m_dMyPlayerBaseData.m_PlayerRole != PlayerRole.goal_keeper
                                 && m_dSoccerTeamData.m_pPlayers[defenderIndex] != m_dSoccerTeamData.m_pPlayerStealing
                                 && m_dSoccerTeamData.m_pPlayers[defenderIndex] != controlPlayer
-                                && m_dSoccerTeamData.m_pPlayers[defenderIndex].m_dMyPlayerBaseData.m_pSubMathchine.GetCurrentState() != (CommonBeStealed.GetInstance() as State<MyPlayerBase>))
+                                && m_dSoccerTeamData.m_pPlayers[defenderIndex].m_dMyPlayerBaseData.m_pSubMathchine.GetCurrentState() != CommonBeStealed.GetInstance())
                             {
                                 tempMaxValue = 0f;
                                 defendPlayerStandRead = false;
@@ -479,7 +479,7 @@ public partial class SoccerTeam : MonoBehaviour
                     }
                 }
                 if (!m_isInDefend
-                    && m_player.m_dMyPlayerBaseData.m_pSubMathchine.GetCurrentState() == (CommonDefendSubStates.MantomanDefend.GetInstance() as State<MyPlayerBase>) 
+                    && m_player.m_dMyPlayerBaseData.m_pSubMathchine.GetCurrentState() == CommonDefendSubStates.MantomanDefend.GetInstance() 
                     && controlPlayer != m_player)
                 {
                     
@@ -494,11 +494,11 @@ public partial class SoccerTeam : MonoBehaviour
         if (m_dSoccerTeamData.m_Color == team_color.red && m_dSoccerTeamData.m_pPlayerStealing != null)
         {
             State<MyPlayerBase> m_State = m_dSoccerTeamData.m_pPlayerStealing.m_dMyPlayerBaseData.m_pSubMathchine.GetCurrentState();
-            if (m_State != (StealBallSubStates.DefendPlayer.GetInstance() as State<MyPlayerBase>) &&
-                m_State != (StealBallSubStates.PursuitBall.GetInstance() as State<MyPlayerBase>) &&
-                m_State != (StealBallSubStates.SlidingBall.GetInstance() as State<MyPlayerBase>) &&
-                m_State != (StealBallSubStates.StealBall.GetInstance() as State<MyPlayerBase>) &&
-                m_State != (StealBallSubStates.StealBallStartState.GetInstance() as State<MyPlayerBase>))
+            if (m_State != StealBallSubStates.DefendPlayer.GetInstance() &&
+                m_State != StealBallSubStates.PursuitBall.GetInstance() &&
+                m_State != StealBallSubStates.SlidingBall.GetInstance() &&
+                m_State != StealBallSubStates.StealBall.GetInstance() &&
+                m_State != StealBallSubStates.StealBallStartState.GetInstance())
             {
                 MessageDispatcher.GetInstance().DispatchMsg(0, m_dSoccerTeamData.m_pPlayerStealing.ID(), MessageType.Msg_RunToPursitBall);
             }

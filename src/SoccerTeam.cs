@@ -674,8 +674,8 @@ public partial class SoccerTeam:MonoBehaviour{
 		// Stopping distance of a pass under constant deceleration, v²/(2·drag). With a maximum
 		// speed of 20 and a drag of 10, the ball rolls 400/20 = 20 units before it stops.
 		float maxDistance = maxPassSpeed * maxPassSpeed / (2 * SoccerBall.drags);
-		float tempGap = (float)10000;
-		float vGap = (float)0;
+		float tempGap = 10000f;
+		float vGap = 0f;
 		MyPlayerBase bestReceiver = null;
 		float Angle = ParamLoader.controlPassAngle;
 		

@@ -128,8 +128,8 @@ public class UI_ChooseClubOrCountryAll_MIRIZO : MonoBehaviour {
 			IJBCL.buttonLists[i/4].buttonNodes[i%4].button = uiChooseClubOrCountryAllList.uiChooseClubOrCountryAllItemList[i].bt_Choose;
 			IJBCL.buttonLists[i/4].buttonNodes[i%4].MainTexture = uiChooseClubOrCountryAllList.uiChooseClubOrCountryAllItemList[i].objectBackGround.guiTexture;
 			IJBCL.buttonLists[i/4].buttonNodes[i%4].focusedAniType = BeFocusedAniType.ChangeColor;
-			IJBCL.buttonLists[i/4].buttonNodes[i%4].normalColor = new Color32((byte)128,(byte)128,(byte)128,(byte)128);
-			IJBCL.buttonLists[i/4].buttonNodes[i%4].activeColor = new Color32((byte)64,(byte)64,(byte)64,(byte)128);
+			IJBCL.buttonLists[i/4].buttonNodes[i%4].normalColor = new Color32(128,128,128,128);
+			IJBCL.buttonLists[i/4].buttonNodes[i%4].activeColor = new Color32(64,64,64,128);
 			IJBCL.buttonLists[i/4].buttonNodes[i%4].RenderCamera = uiChooseClubOrCountryAllList.uiChooseClubOrCountryAllItemList[i].bt_Choose.renderCam;
 		}
 		

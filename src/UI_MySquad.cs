@@ -754,7 +754,7 @@ public class UI_MySquad : MonoInstance<UI_MySquad>, UIBase
         }
         // Resources.Load gives null if the asset is missing, and the "as" cast gives null if it is
         // not a Texture2D. Either way, the flag texture ends up null.
-        guiTeamFlag.texture = (Texture)(Resources.Load(name) as Texture2D);
+        guiTeamFlag.texture = Resources.Load(name) as Texture2D;
 
         // The flag resource name doubles as the displayed team name, laid out by word count.
         string[] strArray = temp.Split(' ');

@@ -89,7 +89,7 @@ public class UI_MySquad_SquadList : MonoBehaviour
 					touchEndPosition = Input.GetTouch(0).position;
 					// The delta is divided by screen height, not width, then scaled by MoveSpeed
 					// 3. For example, 40 px on a 720 px tall screen moves the list about 0.167.
-					float deltaX = (float)(Input.GetTouch(0).deltaPosition.x)/Screen.height;
+					float deltaX = Input.GetTouch(0).deltaPosition.x/Screen.height;
 					if (Mathf.Abs(deltaX) > 0.0f)
 					{
 						if (deltaX > 0)

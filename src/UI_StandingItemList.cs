@@ -159,7 +159,7 @@ public class UI_StandingItemList : MonoBehaviour {
 					touchTime += Time.deltaTime;
 					// Dividing by screen height keeps scroll distance independent of resolution.
 					// For example, 50 px on a 1000 px screen at MoveSpeed 3 moves 0.15 units.
-					float moveDirectValue = ((float)(Input.GetTouch (0).deltaPosition.y) / Screen.height);
+					float moveDirectValue = (Input.GetTouch (0).deltaPosition.y / Screen.height);
 					if (Mathf.Abs (moveDirectValue) > 0) {
 						if (moveDirectValue > 0) {
 							// The list follows the finger only while it is inside the overshoot
@@ -199,7 +199,7 @@ public class UI_StandingItemList : MonoBehaviour {
 						}
 						// Speed in screen heights per second. For example, 400 px on 1000 px in
 						// 0.2 s gives 2.0, so the fling speed is 0.5 + 2.0 / 10 = 0.7.
-						float dragSpeed = (((float)Mathf.Abs (touchEndPosition.y - touchBeginPosition.y) / Screen.height) / touchTime);
+						float dragSpeed = ((Mathf.Abs (touchEndPosition.y - touchBeginPosition.y) / Screen.height) / touchTime);
 						if (dragSpeed > 1.0f) {
 							accSpeed.y = (touchEndPosition.y - touchBeginPosition.y) > 0 ? (0.5f + dragSpeed / 10f) : -(0.5f + dragSpeed / 10f);
 							if(accSpeed.y < 0) {

@@ -76,13 +76,13 @@ public class UI_Transfers_PlayersItem : MonoBehaviour
         // inset on a 1000x600 camera gives (0.2, 0.1).
         if (renderCamera == null)
         {
-            relativeWidthHeight = new Vector2((float)mainChildTexture.pixelInset.width / (float)Screen.width,
-                                              (float)mainChildTexture.pixelInset.height / (float)Screen.height);
+            relativeWidthHeight = new Vector2(mainChildTexture.pixelInset.width / (float)Screen.width,
+                                              mainChildTexture.pixelInset.height / (float)Screen.height);
         }
         else
         {
-            relativeWidthHeight = new Vector2((float)mainChildTexture.pixelInset.width / (float)renderCamera.pixelWidth,
-                                              (float)mainChildTexture.pixelInset.height / (float)renderCamera.pixelHeight);
+            relativeWidthHeight = new Vector2(mainChildTexture.pixelInset.width / (float)renderCamera.pixelWidth,
+                                              mainChildTexture.pixelInset.height / (float)renderCamera.pixelHeight);
         }
     }
 

@@ -384,7 +384,7 @@ public class UI_Transfers_PlayersList : MonoBehaviour
                         //加速度运动，以减速为终止，生成加速度运动函数
                         if (speed > 1.0f)
                         {
-                            accSpeed.y = (touchEndPosition.y - touchBeginPosition.y) > 0 ? 0.5f + (float)speed / 10.0f : -(0.5f + (float)speed / 10.0f);//满足接口，
+                            accSpeed.y = (touchEndPosition.y - touchBeginPosition.y) > 0 ? 0.5f + speed / 10.0f : -(0.5f + speed / 10.0f);//满足接口，
                             if (accSpeed.y < 0)
                             {
                                 acc.y = Mathf.Abs(acc.y);
