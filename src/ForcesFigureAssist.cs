@@ -185,7 +185,7 @@ public class ForcesFigureAssist {
 			// Ring 0 is the player's own cell and ring i is the square outline i cells out. Top
 			// and bottom lines span all 2i+1 cells and the side lines skip their ends, so each
 			// corner is added once.
-			for(int i=0; i<5; i++){
+			for(int i=0; i<ParamLoader.oppsAddForceLayers; i++){
 				// modify forcesFigure
 				// step 1: add the center part
 				if(i == 0){
@@ -229,7 +229,7 @@ public class ForcesFigureAssist {
 	}
 	public void MyselfTeamAddForcesFigure(Vector3 pos){
 		if(GetIndexFromPosition(ref indexRow, ref indexCol, pos)){
-			for(int i=0; i<3; i++){
+			for(int i=0; i<ParamLoader.MyselfAddForceLayers; i++){
 				// modify forcesFigure
 				// step 1: add the center part
 				if(i == 0){

@@ -164,49 +164,49 @@ public class GameData
 	private const string Teams_Club_Initial_Datas_String_Name = "Teams_Club_Initial_Datas_String_Name";
 
 	private const string Club_Team_Group_Name = "Club_Team_Group_Name";
-	public static int[] Club_Team_Group = new int[32];
+	public static int[] Club_Team_Group = new int[GameConst.ClubModeSumNumber];
 
 	public const string Club_Mode_Score_Name = "Club_Mode_Score_Name";
-	public static int[] club_mode_Score = new int[32];
+	public static int[] club_mode_Score = new int[GameConst.ClubModeSumNumber];
 
 	public const string Club_Mode_Last_Ranking_Name = "Club_Mode_Last_Ranking_Name";
-	public static int[] club_mode_team_last_ranking = new int[32];
+	public static int[] club_mode_team_last_ranking = new int[GameConst.ClubModeSumNumber];
 
 	public const string Club_Mode_Current_Ranking_Name = "Club_Mode_Current_Ranking_Name";
-	public static int[] club_mode_current_ranking = new int[32];
+	public static int[] club_mode_current_ranking = new int[GameConst.ClubModeSumNumber];
 
 	public const string Club_Mode_Team_Current_Ranking_Name = "Club_Mode_Team_Current_Ranking_Name";
-	public static int[] club_mode_team_current_ranking = new int[32];
+	public static int[] club_mode_team_current_ranking = new int[GameConst.ClubModeSumNumber];
 
 	public const string Club_Mode_W_Name = "Club_Mode_W_Name";
-	public static int[] club_mode_W = new int[32];
+	public static int[] club_mode_W = new int[GameConst.ClubModeSumNumber];
 
 	public const string Club_Mode_D_Name = "Club_Mode_D_Name";
-	public static int[] club_mode_D = new int[32];
+	public static int[] club_mode_D = new int[GameConst.ClubModeSumNumber];
 
 	public const string Club_Mode_L_Name = "Club_Mode_L_Name";
-	public static int[] club_mode_L = new int[32];
+	public static int[] club_mode_L = new int[GameConst.ClubModeSumNumber];
 
 	public const string Club_Mode_GF_Name = "Club_Mode_GF_Name";
-	public static int[] club_mode_GF = new int[32];
+	public static int[] club_mode_GF = new int[GameConst.ClubModeSumNumber];
 	
 	public const string Club_Mode_GA_Name = "Club_Mode_GA_Name";
-	public static int[] club_mode_GA = new int[32];
+	public static int[] club_mode_GA = new int[GameConst.ClubModeSumNumber];
 
 	public const string Club_We_Score_My_Name = "Club_We_Score_My_Name";
-	public static int[] Club_We_Score_My = new int[32];
+	public static int[] Club_We_Score_My = new int[GameConst.ClubModeSumNumber];
 
 	public const string Club_We_Score_Opp_Name = "Club_We_Score_Opp_Name";
-	public static int[] Club_We_Score_Opp = new int[32];
+	public static int[] Club_We_Score_Opp = new int[GameConst.ClubModeSumNumber];
 
 	public const string Club_We_Is_Home_Field_Name = "Club_We_Is_Home_Field_Name";
-	public static bool[] Club_We_Is_Home_Field = new bool[32];
+	public static bool[] Club_We_Is_Home_Field = new bool[GameConst.ClubModeSumNumber];
 
 	private const string World_Cup_Has_Split_Group_Name = "World_Cup_Has_Split_Group_Name";
 	private const int World_Cup_Has_Split_Group_Default_Value = 0;
 
 	private const string World_Cup_Scores_Name = "World_Cup_Scores_Name";
-	public static int[] world_cup_scores = new int[32];
+	public static int[] world_cup_scores = new int[GameConst.Group_Team_Number_One_World_Cup];
 
 	private const string World_Cup_Current_Progress_Name = "World_Cup_Current_Progress_Name";
 
@@ -214,22 +214,22 @@ public class GameData
 	private const int World_Cup_Current_Progress_Sum_Sets_Default_Value = 0;
 
 	private const string World_Cup_Group_32_Name = "World_Cup_Group_32_Name";
-	public static int[] world_cup_group_32 = new int[32];
+	public static int[] world_cup_group_32 = new int[GameConst.Group_Team_Number_One_World_Cup];
 
 	private const string World_Cup_Group_16_Name = "World_Cup_Group_16_Name";
-	public static int[] world_cup_group_16 = new int[16];
+	public static int[] world_cup_group_16 = new int[GameConst.Group_Team_Number_Half_World_Cup];
 
 	private const string World_Cup_Group_8_Name = "World_Cup_Group_8_Name";
-	public static int[] world_cup_group_8 = new int[8];
+	public static int[] world_cup_group_8 = new int[GameConst.World_Cup_Group_Number];
 	
 	private const string World_Cup_Group_4_Name = "World_Cup_Group_4_Name";
 	public static int[] world_cup_group_4 = new int[4];
 
 	private const string World_Cup_Group_2_Name = "World_Cup_Group_2_Name";
-	public static int[] world_cup_group_2 = new int[2];
+	public static int[] world_cup_group_2 = new int[GameConst.World_Cup_Final_Number];
 
 	private const string World_Cup_Group_1_Name = "World_Cup_Group_1_Name";
-	public static int[] world_cup_group_1 = new int[1];	
+	public static int[] world_cup_group_1 = new int[GameConst.ChampionTeamNumber];	
 
 	public const string Club_Mode_Store_Player_Number_Name = "Club_Mode_Store_Player_Number_Name";
 	public static int Club_Mode_Store_Player_Number_Default_Value = 0;
@@ -900,8 +900,8 @@ public class GameData
 	{
 		// These write the values a fresh install reads, except the floating pad: it is written as
 		// 0 where a fresh read sees 2, and both read as off.
-		SaveSettingSystemHalfLength( 0 );
-		SaveSettingDifficultyLevel( 2 );
+		SaveSettingSystemHalfLength( Setting_Half_Length_Default_Value );
+		SaveSettingDifficultyLevel( Setting_Difficulty_Level_Default_Value );
 		SaveSettingFloatingDPad( false );
 		SaveSettingTutorials( true );
 		SaveSettingMenuMusic( Setting_Menu_Music_Default_Value );
@@ -1397,7 +1397,7 @@ public class GameData
 			
 			// Segment
 			int currentProgressLeft = 0;
-			for(int i = 0; i < 8; i ++)
+			for(int i = 0; i < GameConst.World_Cup_Group_Number; i ++)
 			{
 				if(world_cup_group_8[i] == leftTeamNumber)
 				{

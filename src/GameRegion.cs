@@ -59,8 +59,8 @@ public class GameRegion
     //球门
     public static float goalXEdge = 3.68694f;
     /// <summary>
-    /// The goal is 2 × 3.68694 = 7.37388 wide and 2.440747 high. The right goal corners below use
-    /// these same numbers as literals, so a change here has to be repeated there.
+    /// The goal is 2 × 3.68694 = 7.37388 wide and 2.440747 high; the right goal's corners below are
+    /// built from these two.
     /// </summary>
     public static float goalYEdge = 2.440747f;
 
@@ -75,12 +75,12 @@ public class GameRegion
     //门将
     public static Vector3 rightGoalKeeperPos = new Vector3(2.075139f, 0.00f, 51.70f);
     //球门
-    public static Vector3 rightGoalLeftBottom = new Vector3(-3.68694f, 0.0f, pitchRightTop.z);
+    public static Vector3 rightGoalLeftBottom = new Vector3(-goalXEdge, 0.0f, pitchRightTop.z);
     /// <summary>
     /// The y of this corner is the goal height. This is the only bound in the file that has a
     /// non-zero y.
     /// </summary>
-    public static Vector3 rightGoalRightTop = new Vector3(3.68694f, 2.440747f, pitchRightTop.z);
+    public static Vector3 rightGoalRightTop = new Vector3(goalXEdge, goalYEdge, pitchRightTop.z);
     public static Vector3 rightGoalFacing = new Vector3(0, 0, -1);
     /// <summary>
     /// This is the mirror of leftGoalDefendRef, also 1.33183 behind its goal line.

@@ -179,7 +179,7 @@ public class InputEntityStates :State<InputEntity>{
 			                                     InputJoystickPool.AxisJoystickHorizontalAndVertical.y).normalized;
 			
 			touchDirection.y *= GlobalDefine.widthHeightRadio;
-			touchDirection *= rockRadio * GlobalDefine.rockButtonRadioWidth / 0.95f;
+			touchDirection *= rockRadio * GlobalDefine.rockButtonRadioWidth / InputJoystickPool.AxisJoystickRangeMax;
 			touchDirection += UI_DoubleTouch.RockStartPosition;
 			
 
@@ -513,7 +513,7 @@ public class InputEntityStates :State<InputEntity>{
 					// After that, every Moved frame adds a point.
 					if (InputTouch.touchPhase1 == TouchPhase.Moved && inputEntity.m_dInputEntityData.GamePenaltiesBegin == true)
 					{
-						if (inputEntity.m_dInputEntityData.samplingCurrentTime >= 0.03f)
+						if (inputEntity.m_dInputEntityData.samplingCurrentTime >= GlobalDefine.TouchFingerSampling)
 						{
 							// Trail points are raw pixel positions from Input.GetTouch(0), not the
 							// relative positions used for the rock. Each point is stored alongside

@@ -337,7 +337,7 @@ public class InputEntity:MyBaseGameEntity
         Vector2 endPosition = m_dInputEntityData.theTrailTouchList[m_dInputEntityData.theTrailTouchList.Count-1];
         
         // A swipe shorter than 0.1 after GetActualLength counts as a tap.
-        if (GlobalDefine.GetActualLength((startPosition - endPosition).magnitude) < 0.1f)
+        if (GlobalDefine.GetActualLength((startPosition - endPosition).magnitude) < GlobalDefine.TouchFingerMinActLength)
         {
             d_TargetPoint = new Vector3((GameRegion.rightGoalLeftBottom.x + GameRegion.rightGoalRightTop.x) / 2f, (GameRegion.rightGoalLeftBottom.y + GameRegion.rightGoalRightTop.y) / 2f, d_TargetPoint.z);
             d_Velocity = SoccerBall.GetMaxSpeedShootVelocity(d_BallPosition, d_TargetPoint, BiggestXZSpeed);

@@ -18,8 +18,8 @@ public class LittlePitchCtrl : MonoBehaviour {
 	private SoccerBall ball;
 
 	public GameObject BallUI;
-	public GameObject[] blueTeamUI = new GameObject[11];
-	public GameObject[] RedTeamUI = new GameObject[11];
+	public GameObject[] blueTeamUI = new GameObject[GlobalDefine.TeamMatesNumber];
+	public GameObject[] RedTeamUI = new GameObject[GlobalDefine.TeamMatesNumber];
 	private int tempIndex = 0;
 	private int playerCount = 0;
 	private Vector3 tempPosition = Vector3.zero;
@@ -48,7 +48,7 @@ public class LittlePitchCtrl : MonoBehaviour {
 		// Markers with no player, from the team count up to 11, move to x -1000 off-screen.
 		// tempIndex carries on from where the loop ended.
 		tempPosition.x = -1000.0f;
-		while (tempIndex<11) {
+		while (tempIndex<GlobalDefine.TeamMatesNumber) {
 			tempPosition.z = blueTeamUI[tempIndex].transform.position.z;
 			blueTeamUI[tempIndex].transform.position = tempPosition;
 			tempIndex++;
@@ -64,7 +64,7 @@ public class LittlePitchCtrl : MonoBehaviour {
 		}
 		
 		tempPosition.x = -1000.0f;
-		while (tempIndex<11) {
+		while (tempIndex<GlobalDefine.TeamMatesNumber) {
 			tempPosition.z = RedTeamUI[tempIndex].transform.position.z;
 			RedTeamUI[tempIndex].transform.position = tempPosition;
 			tempIndex++;

@@ -192,7 +192,7 @@ public class PlayerCapacitySteeringClass {
 		fRandom *= 1.0f - playerPassPower;
 		// Converts a random angle in 0..360 degrees to radians, giving a horizontal direction for
 		// the error.
-		float random = 0.0174532924f * MyRange.GetRandomFloat((int)System.DateTime.Now.Ticks, 0, 360);
+		float random = Mathf.Deg2Rad * MyRange.GetRandomFloat((int)System.DateTime.Now.Ticks, 0, 360);
 		Vector3 vRandom = new Vector3(Mathf.Cos(random), 0, Mathf.Sin(random));
 
 		return toPosition + vRandom * fRandom;

@@ -544,7 +544,7 @@ public partial class SoccerTeam : MonoBehaviour
         bool m_isDestination = false;
         int m_iDestination = 0;
         // Only the 11 starting slots are compared.
-        for (int m_index = 0; m_index < 11; m_index++)
+        for (int m_index = 0; m_index < GlobalDefine.TeamMatesNumber; m_index++)
         {
             if (m_dSoccerTeamData.TeamInfo.teammatesStarting[m_index] != m_cTeamProperties.teammatesStarting[m_index])
             {

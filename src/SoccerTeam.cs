@@ -325,7 +325,7 @@ public partial class SoccerTeam:MonoBehaviour{
 		SquadData squad = new SquadData();
 
 		//一共11个球员，第0个是门将
-		for (int i = 0; i < 11; i++){
+		for (int i = 0; i < GlobalDefine.TeamMatesNumber; i++){
             tObj = LoadPlayerAndSetMaterials(teamProperties.ID, i, PlayerPrefabA, texobj);
 
 			cbObj = tObj.GetComponent<Player> ();

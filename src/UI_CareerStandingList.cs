@@ -35,7 +35,7 @@ public class UI_CareerStandingList : MonoBehaviour
 		{
 			for(int i = 0; i < 5; i++)
 			{
-				needShowTeamNumber[i] = GameData.club_mode_current_ranking[32-5+i];
+				needShowTeamNumber[i] = GameData.club_mode_current_ranking[GameConst.ClubModeSumNumber-5+i];
 			}
 		}
 		else

@@ -34,7 +34,7 @@ public class UI_GroupStage : MonoInstance<UI_GroupStage>, UIBase {
         
         // Finds the player's slot in the 32-slot draw. There is no break, so the last match wins;
         // with no match the slot stays 0 (group A).
-        for (int i = 0; i < 32; i++) {
+        for (int i = 0; i < GameConst.Group_Team_Number_One_World_Cup; i++) {
             if (GameData.world_cup_group_32[i] == my_team_number) {
                 my_ordinal_number = i;
             }

@@ -11,7 +11,7 @@ public class UI_MySquad_StartingList : MonoBehaviour {
 	
 	public Texture2D[] PlayerGrade;
 	
-	public UI_MySquad_StartingItem[] UI_MySquadStartingList = new UI_MySquad_StartingItem[11];
+	public UI_MySquad_StartingItem[] UI_MySquadStartingList = new UI_MySquad_StartingItem[GlobalDefine.TeamMatesNumber];
 	public SquadData mySquadData = new SquadData();
 	
 	/// <summary>

@@ -37,8 +37,8 @@ public class UI_SelectTeams : MonoInstance<UI_SelectTeams>, UIBase
         {
             // The upper bound is exclusive, giving 0..31, which matches the 32 items each list
             // builds.
-            leftTeamShowNumber = Random.Range(0, 32);
-            rightTeamShowNumber = Random.Range(0, 32);
+            leftTeamShowNumber = Random.Range(0, ResourcesName.ClubFlagCount);
+            rightTeamShowNumber = Random.Range(0, ResourcesName.ClubFlagCount);
         }
         ChooseTimeGUITexture.Show(GameData.ReadQuickPlayHalfLength());
         uiLeftTeamList.Show(true);

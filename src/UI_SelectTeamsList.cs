@@ -19,7 +19,7 @@ public class UI_SelectTeamsList : MonoBehaviour {
 
         listItemPara.isRecycle = true;
         listItemPara.IteamSpacing = 0.76f;
-        listItemPara.ItemNumber = 32;
+        listItemPara.ItemNumber = ResourcesName.ClubFlagCount;
         listItemPara.renderCamera = renderCamera;
         // The integer halving happens before the float multiply: -(32/2) * 0.76 = -12.16.
         listItemPara.StartPostion = new Vector2(- listItemPara.ItemNumber / 2 * listItemPara.IteamSpacing, 0);

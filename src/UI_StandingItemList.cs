@@ -41,7 +41,7 @@ public class UI_StandingItemList : MonoBehaviour {
 		listItemPara.camNormalizedViewPortRect = new Rect (0.023f, 0.13f, 0.956f, 0.65f);
 		listItemPara.isRecycle = false;
 		listItemPara.YSpacing = -0.18f;
-		listItemPara.ItemNumber = 32;
+		listItemPara.ItemNumber = GameConst.ClubModeSumNumber;
 		listItemPara.renderCamera = renderCamera;
 		listItemPara.StartPostion = new Vector2 (0, 0);
 		listItemPara.MoveSpeed = 3.0f;

@@ -41,7 +41,7 @@ public class UI_Standing_MIRIZO : MonoBehaviour {
 			
 					//determine whether change next button
 			
-					if (InputJoystickPool.currentRockType != 0)
+					if (InputJoystickPool.currentRockType != RockTypeForUI.Null)
 					{
 						ChangeNextFocusButton (InputJoystickPool.currentRockType);
 					
@@ -160,8 +160,8 @@ public class UI_Standing_MIRIZO : MonoBehaviour {
 			Object obj = Resources.Load ("UIPrefab/InputJoystickButtonNode");
 			
 			// The 32 slots must match the 32 entries searched in SetCurrentRunMode.
-			IJBCL.buttonLists[0].buttonNodes = new InputJoystickButtonNode[32];
-			for (int i=0; i<32; i++)
+			IJBCL.buttonLists[0].buttonNodes = new InputJoystickButtonNode[GameConst.ClubModeSumNumber];
+			for (int i=0; i<GameConst.ClubModeSumNumber; i++)
 			{
 				InputJoystickButtonNode buttonNode = (Instantiate (obj) as GameObject).GetComponent <InputJoystickButtonNode> ();
 				buttonNode.gameObject.transform.parent = IJBCL.buttonLists[0].transform;
@@ -187,7 +187,7 @@ public class UI_Standing_MIRIZO : MonoBehaviour {
 		private void SetCurrentRunMode (InputJoystickButtonNode currentNode)
 		{
 				int currentIndex = -1;
-				for (int i=0; i<32; i++)
+				for (int i=0; i<GameConst.ClubModeSumNumber; i++)
 				{
 					if (IJBCL.buttonLists[0].buttonNodes[i] == currentNode)
 					{

@@ -34,7 +34,7 @@ public class UI_Store_MIRIZO : MonoBehaviour
 			
 					//determine whether change next button
 			
-					if (InputJoystickPool.currentRockType != 0)
+					if (InputJoystickPool.currentRockType != RockTypeForUI.Null)
 					{
 						ChangeNextFocusButton (InputJoystickPool.currentRockType);
 					

@@ -85,7 +85,7 @@ public class UI_Store_TrainingList : MonoBehaviour {
 		listItemPara.camNormalizedViewPortRect = new Rect(0.028f,0.13f,0.953f,0.67f);
 		listItemPara.isRecycle = false;
 		listItemPara.XItemNumber = 2;
-		listItemPara.ItemNumber = 18;
+		listItemPara.ItemNumber = GameConst.List_Capacity_Top_Number;
 		listItemPara.renderCamera = renderCam;
 		listItemPara.StartPostion = new Vector2(0,0.83f);
 		// JudgeIfTouchInCamera uses this rect, so touches outside it are ignored.

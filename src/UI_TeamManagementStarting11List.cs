@@ -11,7 +11,7 @@ public class UI_TeamManagementStarting11List : MonoBehaviour {
 	/// Sized 11 here, so CreateItems reads teammatesStarting[0..10]; that array must hold at least
 	/// 11 IDs.
 	/// </summary>
-	public UI_TeamManagementStarting11Item[] uiTeamManagementStarting11List=new UI_TeamManagementStarting11Item[11];
+	public UI_TeamManagementStarting11Item[] uiTeamManagementStarting11List=new UI_TeamManagementStarting11Item[GlobalDefine.TeamMatesNumber];
 
 	private Vector3 startPosition=Vector3.zero;
 	private float YSpacing=-0.061f; 

@@ -90,7 +90,7 @@ public class UI_Traning_PlayerList : MonoBehaviour
 		GameData.ReadClubModeBuyPlayers();
 		// Starters and substitutes are always counted as 11 and 7, plus the extra teammates. For
 		// example, 5 others gives 23 rows.
-		listItemPara.ItemNumber += 11 + 7 + tempProperty.otherTeammatesNumber;		
+		listItemPara.ItemNumber += GlobalDefine.TeamMatesNumber + 7 + tempProperty.otherTeammatesNumber;		
 		
 		listItemPara.MoveSpeed = 2;
 		
@@ -125,7 +125,7 @@ public class UI_Traning_PlayerList : MonoBehaviour
 		int[] relatedTeammates = new int[listItemPara.ItemNumber];
 		
 		int num = 0 ;
-		for(int i=0; i<11; ++i)//所有的首发人员
+		for(int i=0; i<GlobalDefine.TeamMatesNumber; ++i)//所有的首发人员
 	    {
 			relatedTeammates[num++] = tempProperty.teammatesStarting[i];
 	    }

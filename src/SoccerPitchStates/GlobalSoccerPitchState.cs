@@ -320,7 +320,7 @@ namespace SoccerPitchStates
             if (foul.fouledType == FouledType.RedCard || offender.m_dMyPlayerBaseData.m_dPlayerDataStatistics.fouls >= 2)
             {
                 team.FoulDeletePlayer(offender);
-                if (offender.Role() != PlayerRole.goal_keeper && team.GetMembers().Count <= 11 - SoccerTeam.MAX_PUNISHMENT_NUMBER)
+                if (offender.Role() != PlayerRole.goal_keeper && team.GetMembers().Count <= GlobalDefine.TeamMatesNumber - SoccerTeam.MAX_PUNISHMENT_NUMBER)
                 {
                     // The side has had too many players sent off: the match is abandoned, and the
                     // prompt that scores it is shown.

@@ -55,7 +55,7 @@ namespace StealBallSubStates
                     {
                         body.SetVelocity(Vector3.zero);
                         data.slidingState = SlidingState.SlidingUp;
-                        data.timeRegulatorCommonStates.ResetPeriodTime(AnimationPara.SlidingSumTime - AnimationPara.SlidingBallDownTime);
+                        data.timeRegulatorCommonStates.ResetPeriodTime(AnimationPara.SlidingBallUpTime);
                     }
                     break;
                 case SlidingState.SlidingUp:
