@@ -63,9 +63,7 @@ public class ForcesFigureAssist {
 			}
 		}
 		// Ring weights: oppsAddForce needs at least 5 entries and myselfAddForce at least 3.
-		oppsAddForce = new int[5];
 		oppsAddForce = ParamLoader.oppsAddForce;
-		myselfAddForce = new int[3];
 		myselfAddForce = ParamLoader.myselfAddForce;
 	}
 

@@ -423,7 +423,6 @@ public class GoalKeeper : MyPlayerBase
     {
         //设定接受者
         bool isLongPass = true;
-        isLongPass = true;
         int playerCount = Team().GetMembers().Count - 1;
         // The index is clamped to at least 1, so index 0 is never chosen and the range never goes
         // past the last member; the seed changes with the clock.

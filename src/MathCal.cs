@@ -246,7 +246,7 @@ public class MathCal
 		
 		float dHelper2=(line1.y - line2.y)/dHelper1;
 		float dHelper3= line1.y - dHelper2 * line1.x;
-		return Mathf.Abs(dHelper2 * point.x + dHelper3 - point.y) / Mathf.Sqrt( dHelper2 * dHelper2 + 1);;
+		return Mathf.Abs(dHelper2 * point.x + dHelper3 - point.y) / Mathf.Sqrt( dHelper2 * dHelper2 + 1);
     }
 	
 	/// <summary>

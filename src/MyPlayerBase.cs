@@ -134,7 +134,6 @@ public class MyPlayerBase : MyBaseGameEntity
                                 calulateevarage += 8;
                                 break;
                             default:
-                                calulateevarage = calulateevarage;
                                 break;
                         }
                         break;

@@ -348,7 +348,6 @@ public class SoccerBall:MonoBehaviour
         position.y = y;
 
         ballVel.y = 0; float curVel = ballVel.magnitude;
-        float drag = drags;
         float velTime = curVel / drags;
         Vector3 diff = Vector3.zero;
         // If the ball stops rolling before time t, the distance is the full stopping distance

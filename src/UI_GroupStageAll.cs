@@ -209,7 +209,7 @@ public class UI_GroupStageAll : MonoInstance<UI_GroupStageAll>, UIBase {
 		UpRightTeamFlag.gameObject.active = false;
 		UpLeftTeamName.gameObject.active = false;
 		UpRightTeamName.gameObject.active = false;
-		guiVS.gameObject.gameObject.active = false;
+		guiVS.gameObject.active = false;
     }
 	
 	void Update()

@@ -134,10 +134,10 @@ public class UI_Mysquad_SubstuteItem : MonoBehaviour
         // and the inset size, lies past 1 or below 0 on either axis.
         float w = mainChildTexture.transform.localScale.x* 0.5f;
         float h = mainChildTexture.transform.localScale.y * 0.5f;
-        if (mainChildTexture.transform.position.x - w> 1*1.0||
-            mainChildTexture.transform.position.y - h> 1*1.0||
-            mainChildTexture.transform.position.x +relativeWidthHeight.x +w < 0*1.0||
-            mainChildTexture.transform.position.y +relativeWidthHeight.y + h < 0*1.0)
+        if (mainChildTexture.transform.position.x - w> 1||
+            mainChildTexture.transform.position.y - h> 1||
+            mainChildTexture.transform.position.x +relativeWidthHeight.x +w < 0||
+            mainChildTexture.transform.position.y +relativeWidthHeight.y + h < 0)
         {
             return false;
         }

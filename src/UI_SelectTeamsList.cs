@@ -67,7 +67,6 @@ public class UI_SelectTeamsList : MonoBehaviour {
             uiChooseClubOrCountryItemList[i] = (Instantiate(resultPrefabObject) as GameObject).GetComponent<UI_SelectTeamsItem>();
             uiChooseClubOrCountryItemList[i].gameObject.layer = CurrentLayer;
             uiChooseClubOrCountryItemList[i].objectFrontTeamFlag.layer = CurrentLayer;
-            uiChooseClubOrCountryItemList[i].objectFrontTeamFlag.layer = CurrentLayer;
             uiChooseClubOrCountryItemList[i].ItemIndex = i;
             uiChooseClubOrCountryItemList[i].transform.parent = gameObject.transform;
             uiChooseClubOrCountryItemList[i].renderCamera = listItemPara.renderCamera;
