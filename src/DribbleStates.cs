@@ -4,8 +4,7 @@
 public enum DribbleStates
 {
     /// <summary>
-    /// Pass is 0 and the default. DribbleQuick is last, so adding it after Shoot kept the earlier
-    /// values.
+    /// Pass is 0 and the default; DribbleQuick is last.
     /// </summary>
     Pass,
     Dribble,

@@ -3,7 +3,7 @@ using UnityEngine;
 public enum MoveTopDownState
 {
 	/// <summary>
-	/// There are only two values and Move_Top is the default.
+	/// Move_Top is 0 and the default.
 	/// </summary>
 	Move_Top,
 	Move_Down,

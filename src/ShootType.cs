@@ -4,7 +4,7 @@
 public enum ShootType
 {
     /// <summary>
-    /// PassFrontSlowSpeed sits among the shot types and is last.
+    /// PassFrontSlowSpeed sits among the shot types, before NONE.
     /// </summary>
     RunShootFront,
     RunShootBack,

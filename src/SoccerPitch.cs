@@ -85,7 +85,7 @@ public class SoccerPitch : MonoBehaviour
 
     /// <summary>
     /// The ball is a sphere with the pitch's bounce; the ground under the pitch is a thick box
-    /// whose top is at height 0, as the missing scene would hold.
+    /// whose top is at height 0.
     /// </summary>
     private void SetUpBallAndGround()
     {

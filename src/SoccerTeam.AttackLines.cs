@@ -58,8 +58,8 @@ public partial class SoccerTeam : MonoBehaviour
                             m_dSoccerTeamData.m_dAttackTempParam.AttackLine2AddDistance = -(ParamLoader.AttackNormalDistance - m_dSoccerTeamData.m_dAttackTempParam.CurrentCompressRadio * (ParamLoader.AttackNormalDistance - ForwardAttackBackMinDisatance2_3)) + m_dSoccerTeamData.m_dAttackTempParam.AttackLine3AddDistance;
                             m_dSoccerTeamData.m_dAttackTempParam.AttackLine1AddDistance = -(ParamLoader.AttackNormalDistance - m_dSoccerTeamData.m_dAttackTempParam.CurrentCompressRadio * (ParamLoader.AttackNormalDistance - ForwardAttackBackMinDisatance1_2)) + m_dSoccerTeamData.m_dAttackTempParam.AttackLine2AddDistance;
                             // The anchor is placed so that line 1 lands exactly on
-                            // AttackRightL1ZLimit. Line 112 computes lines[5] +
-                            // AttackLine1AddDistance, which equals the limit, and the rest of the
+                            // AttackRightL1ZLimit. The lines[1] write below the switch computes
+                            // lines[5] + AttackLine1AddDistance, which equals the limit, and the rest of the
                             // block stretches forward from there.
                             m_dSoccerTeamData.m_dPlayersLines[5] = ParamLoader.AttackRightL1ZLimit - m_dSoccerTeamData.m_dAttackTempParam.AttackLine1AddDistance;
                             SoccerTeamData.attackLineState = AttackLineStates.AttackBackCompress;
@@ -96,14 +96,14 @@ public partial class SoccerTeam : MonoBehaviour
                 }
             case team_region.right://右边
                 {
-                    // This is the right team's mirror of the check on line 19, with the comparison
-                    // reversed. It must also run before the source-line check.
+                    // This is the right team's mirror of the left team's first check, with the
+                    // comparison reversed. It must also run before the source-line check.
                     if (m_dSoccerTeamData.m_dAttackTempParam.DribblePosition.z > m_dSoccerTeamData.m_dPlayersLines[1] && useRegulator)//超越后卫线
                     {
                         RearguardDribbleAttackLines(useRegulator);
                         return;
                     }
-                    // Same early exit as on line 24, using >= because the right team's forward
+                    // Same early exit as the left team's, using >= because the right team's forward
                     // direction is decreasing z.
                     if (m_dSoccerTeamData.m_dAttackTempParam.DribblePosition.z >= m_dSoccerTeamData.m_dPlayersLines[m_dSoccerTeamData.m_pControllingPlayer.m_dMyPlayerBaseData.m_pStandPositionParameter.zSrcLineIndex] && useRegulator)//超越带球队员止常跑位线
                     {
@@ -121,7 +121,7 @@ public partial class SoccerTeam : MonoBehaviour
                             m_dSoccerTeamData.m_dAttackTempParam.AttackLine3AddDistance = (ParamLoader.AttackNormalDistance - m_dSoccerTeamData.m_dAttackTempParam.CurrentCompressRadio * (ParamLoader.AttackNormalDistance - ForwardAttackBackMinDisatance2_3)) + m_dSoccerTeamData.m_dAttackTempParam.AttackLine4AddDistance;
                             m_dSoccerTeamData.m_dAttackTempParam.AttackLine2AddDistance = (ParamLoader.AttackNormalDistance - m_dSoccerTeamData.m_dAttackTempParam.CurrentCompressRadio * (ParamLoader.AttackNormalDistance - ForwardAttackBackMinDisatance3_4)) + m_dSoccerTeamData.m_dAttackTempParam.AttackLine3AddDistance;
                             m_dSoccerTeamData.m_dAttackTempParam.AttackLine1AddDistance = (ParamLoader.AttackNormalDistance - m_dSoccerTeamData.m_dAttackTempParam.CurrentCompressRadio * (ParamLoader.AttackNormalDistance - ForwardAttackBackMinDisatance4_5)) + m_dSoccerTeamData.m_dAttackTempParam.AttackLine2AddDistance;
-                            // As on line 47, the anchor is pinned to the limit and the lines trail
+                            // As for the left team, the anchor is pinned to the limit and the lines trail
                             // it at positive offsets.
                             m_dSoccerTeamData.m_dPlayersLines[5] = ParamLoader.AttackLeftL5ZLimit;
                             SoccerTeamData.attackLineState = AttackLineStates.AttackFrontCompress;
@@ -136,7 +136,8 @@ public partial class SoccerTeam : MonoBehaviour
                             m_dSoccerTeamData.m_dAttackTempParam.AttackLine2AddDistance = (ParamLoader.AttackNormalDistance - m_dSoccerTeamData.m_dAttackTempParam.CurrentCompressRadio * (ParamLoader.AttackNormalDistance - ForwardAttackFrontMinDisatance2_3)) + m_dSoccerTeamData.m_dAttackTempParam.AttackLine3AddDistance;
                             m_dSoccerTeamData.m_dAttackTempParam.AttackLine1AddDistance = (ParamLoader.AttackNormalDistance - m_dSoccerTeamData.m_dAttackTempParam.CurrentCompressRadio * (ParamLoader.AttackNormalDistance - ForwardAttackFrontMinDisatance1_2)) + m_dSoccerTeamData.m_dAttackTempParam.AttackLine2AddDistance;
                             // The anchor is chosen so that line 1 lands exactly on
-                            // AttackLeftL1ZLimit after line 112 adds the offset back.
+                            // AttackLeftL1ZLimit after the lines[1] write below the switch adds the
+                            // offset back.
                             m_dSoccerTeamData.m_dPlayersLines[5] = ParamLoader.AttackLeftL1ZLimit - m_dSoccerTeamData.m_dAttackTempParam.AttackLine1AddDistance;
                             SoccerTeamData.attackLineState = AttackLineStates.AttackBackCompress;
                         }
@@ -208,7 +209,7 @@ public partial class SoccerTeam : MonoBehaviour
                     }
 
                     // AttackLine5Reg gates both the anchor and offset recompute here and the line
-                    // 5 write on line 246. While it runs, line 3 and the stored offsets stay as
+                    // 5 write below the switch. While it runs, line 3 and the stored offsets stay as
                     // they were.
                     if (m_dSoccerTeamData.m_pPitch.m_dSoccerPitchData.AttackLine5Reg.IsTimeEnd() || !useRegulator)
                     {
@@ -225,7 +226,8 @@ public partial class SoccerTeam : MonoBehaviour
                             m_dSoccerTeamData.m_dAttackTempParam.AttackLine2AddDistance = -(ParamLoader.AttackNormalDistance - m_dSoccerTeamData.m_dAttackTempParam.CurrentCompressRadio * (ParamLoader.AttackNormalDistance - HalfbackAttackBackMinDisatance2_3));
                             m_dSoccerTeamData.m_dAttackTempParam.AttackLine1AddDistance = -(ParamLoader.AttackNormalDistance - m_dSoccerTeamData.m_dAttackTempParam.CurrentCompressRadio * (ParamLoader.AttackNormalDistance - HalfbackAttackBackMinDisatance1_2)) + m_dSoccerTeamData.m_dAttackTempParam.AttackLine2AddDistance;
                             // The anchor is set so that line 1 lands exactly on
-                            // AttackRightL1ZLimit once line 231 adds AttackLine1AddDistance.
+                            // AttackRightL1ZLimit once the lines[1] write below the switch adds
+                            // AttackLine1AddDistance.
                             m_dSoccerTeamData.m_dPlayersLines[3] = ParamLoader.AttackRightL1ZLimit - m_dSoccerTeamData.m_dAttackTempParam.AttackLine1AddDistance;
                             SoccerTeamData.attackLineState = AttackLineStates.AttackBackCompress;
                         }
@@ -239,7 +241,8 @@ public partial class SoccerTeam : MonoBehaviour
                             m_dSoccerTeamData.m_dAttackTempParam.AttackLine2AddDistance = -(ParamLoader.AttackNormalDistance - m_dSoccerTeamData.m_dAttackTempParam.CurrentCompressRadio * (ParamLoader.AttackNormalDistance - HalfbackAttackFrontMinDisatance3_4));
                             m_dSoccerTeamData.m_dAttackTempParam.AttackLine1AddDistance = -(ParamLoader.AttackNormalDistance - m_dSoccerTeamData.m_dAttackTempParam.CurrentCompressRadio * (ParamLoader.AttackNormalDistance - HalfbackAttackFrontMinDisatance4_5)) + m_dSoccerTeamData.m_dAttackTempParam.AttackLine2AddDistance;
                             // The anchor is set so that line 5 lands exactly on
-                            // AttackRightL5ZLimit once line 246 adds AttackLine5AddDistance.
+                            // AttackRightL5ZLimit once the lines[5] write below the switch adds
+                            // AttackLine5AddDistance.
                             m_dSoccerTeamData.m_dPlayersLines[3] = ParamLoader.AttackRightL5ZLimit - m_dSoccerTeamData.m_dAttackTempParam.AttackLine5AddDistance;
                             SoccerTeamData.attackLineState = AttackLineStates.AttackFrontCompress;
                         }
@@ -259,14 +262,15 @@ public partial class SoccerTeam : MonoBehaviour
                 }
             case team_region.right://判断球队区域
                 {
-                    // This is the right team's mirror of line 138, with the comparison reversed.
+                    // This is the right team's mirror of the left team's first check, with the
+                    // comparison reversed.
                     if (m_dSoccerTeamData.m_dAttackTempParam.DribblePosition.z > m_dSoccerTeamData.m_dPlayersLines[1] && useRegulator)//超越后卫线
                     {
                         RearguardDribbleAttackLines(useRegulator);
                         return;
                     }
-                    // Uses >= to mirror line 143 for a team whose forward direction is decreasing
-                    // z.
+                    // Uses >= to mirror the left team's second check for a team whose forward
+                    // direction is decreasing z.
                     if (m_dSoccerTeamData.m_dAttackTempParam.DribblePosition.z >= m_dSoccerTeamData.m_dPlayersLines[m_dSoccerTeamData.m_pControllingPlayer.m_dMyPlayerBaseData.m_pStandPositionParameter.zSrcLineIndex] && useRegulator)//超越带球队员止常跑位线
                     {
                         return;
@@ -283,7 +287,7 @@ public partial class SoccerTeam : MonoBehaviour
                             m_dSoccerTeamData.m_dAttackTempParam.AttackLine2AddDistance = (ParamLoader.AttackNormalDistance - m_dSoccerTeamData.m_dAttackTempParam.CurrentCompressRadio * (ParamLoader.AttackNormalDistance - HalfbackAttackBackMinDisatance3_4));
                             m_dSoccerTeamData.m_dAttackTempParam.AttackLine1AddDistance = (ParamLoader.AttackNormalDistance - m_dSoccerTeamData.m_dAttackTempParam.CurrentCompressRadio * (ParamLoader.AttackNormalDistance - HalfbackAttackBackMinDisatance4_5)) + m_dSoccerTeamData.m_dAttackTempParam.AttackLine2AddDistance;
                             // The anchor is set so that line 5 lands exactly on AttackLeftL5ZLimit
-                            // after line 246.
+                            // after the lines[5] write below the switch.
                             m_dSoccerTeamData.m_dPlayersLines[3] = ParamLoader.AttackLeftL5ZLimit - m_dSoccerTeamData.m_dAttackTempParam.AttackLine5AddDistance;
                             SoccerTeamData.attackLineState = AttackLineStates.AttackFrontCompress;
                         }
@@ -297,7 +301,7 @@ public partial class SoccerTeam : MonoBehaviour
                             m_dSoccerTeamData.m_dAttackTempParam.AttackLine2AddDistance = ParamLoader.AttackNormalDistance - m_dSoccerTeamData.m_dAttackTempParam.CurrentCompressRadio * (ParamLoader.AttackNormalDistance - HalfbackAttackFrontMinDisatance2_3);
                             m_dSoccerTeamData.m_dAttackTempParam.AttackLine1AddDistance = ParamLoader.AttackNormalDistance - m_dSoccerTeamData.m_dAttackTempParam.CurrentCompressRadio * (ParamLoader.AttackNormalDistance - HalfbackAttackFrontMinDisatance1_2) + m_dSoccerTeamData.m_dAttackTempParam.AttackLine2AddDistance;
                             // The anchor is set so that line 1 lands exactly on AttackLeftL1ZLimit
-                            // after line 231.
+                            // after the lines[1] write below the switch.
                             m_dSoccerTeamData.m_dPlayersLines[3] = ParamLoader.AttackLeftL1ZLimit - m_dSoccerTeamData.m_dAttackTempParam.AttackLine1AddDistance;
                             SoccerTeamData.attackLineState = AttackLineStates.AttackBackCompress;
                         }
@@ -336,7 +340,7 @@ public partial class SoccerTeam : MonoBehaviour
         //5号位置
         if (m_dSoccerTeamData.m_pPitch.m_dSoccerPitchData.AttackLine5Reg.IsTimeEnd() || !useRegulator)
         {
-            // This write shares AttackLine5Reg with the anchor recompute on line 148. Line 5
+            // This write shares AttackLine5Reg with the anchor recompute in the switch. Line 5
             // therefore moves only in the same calls that refresh line 3.
             m_dSoccerTeamData.m_dPlayersLines[5] = m_dSoccerTeamData.m_dPlayersLines[3] + m_dSoccerTeamData.m_dAttackTempParam.AttackLine5AddDistance;
         }

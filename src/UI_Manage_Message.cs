@@ -140,7 +140,7 @@ public enum UI_Manage_Message
 	UMM_Show_LoginAward,
 	UMM_Hide_LoginAward,		//关掉登录奖励		
 	/// <summary>
-	/// The last pair, added at the end, keeps the earlier values unchanged.
+	/// The last pair: the hint to train players.
 	/// </summary>
 	UMM_Show_Club_HintsShouldTraning,//提示俱乐部训练球员
     UMM_Hide_Club_HintsShouldTraning,//关闭当前UI

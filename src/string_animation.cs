@@ -41,7 +41,7 @@ public enum team_state
 	winScores,
 	loseScores,
     /// <summary>
-    /// The offside and sliding-foul states were appended after the score states.
+    /// The offside and sliding-foul states come after the score states.
     /// </summary>
     OffsideShow,//越位缓冲攻守比分
 	SlidingFouled,

@@ -4,7 +4,7 @@ namespace CommonPlayerStates
 {
     /// <summary>
     /// What a footballer does in open play when no defending sub-state holds him, through the
-    /// existing decision and geometry helpers: take his place in the team's shape, chase a loose
+    /// decision and geometry helpers: take his place in the team's shape, chase a loose
     /// ball, meet a pass, and with the ball pass, dribble or shoot as GetPlayerDribbleState says.
     /// </summary>
     public static class PlayerPlay
