@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -36,6 +37,20 @@ public abstract class MenuTest : GameTest
     {
         Manage.HandleMessage(hide, show);
         EngineHost.RunFrames(TransitionFrames);
+    }
+
+    /// <summary>
+    /// Makes one row's button cover its list's viewport and the other rows take no room (the views
+    /// give no layout), so a finger stays on that row while the list scrolls; returns the centre.
+    /// </summary>
+    protected static Vector2 OnlyRowInView(MyButton row, IEnumerable<MyButton> rows)
+    {
+        foreach (MyButton other in rows)
+            other.transform.localScale = Vector3.zero;
+        row.transform.position = new Vector3(0.5f, 0.5f, 0f);
+        row.transform.localScale = Vector3.one;
+        Rect view = row.guiTexture.GetScreenRect(row.renderCam);
+        return new Vector2(view.x + view.width / 2, view.y + view.height / 2);
     }
 
     /// <summary>A finger put down at one place, moved to another (if it differs), and lifted there.</summary>

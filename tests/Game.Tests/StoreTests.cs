@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -39,16 +40,9 @@ public class StoreTests : MenuTest
     {
         Click(store.bt_Training);
         GameData.SaveMySumCoins(120);
-        // Card 0's button made to cover the list's viewport and the others to take no room (the
-        // views give no layout), so the finger stays on card 0 while the list scrolls under it.
-        foreach (UI_Store_TrainingItem card in store.uiStoreTrainingList.uiStoreTrainingList)
-            card.bt_Buy.transform.localScale = Vector3.zero;
-        MyButton buy = store.uiStoreTrainingList.uiStoreTrainingList[0].bt_Buy;
-        buy.transform.position = new Vector3(0.5f, 0.5f, 0f);
-        buy.transform.localScale = Vector3.one;
-        Rect view = buy.guiTexture.GetScreenRect(buy.renderCam);
-        float x = view.x + view.width / 2, y = view.y + view.height / 2;
-        Vector2 from = new Vector2(x, y - 30), to = new Vector2(x, y + 30);
+        UI_Store_TrainingItem[] cards = store.uiStoreTrainingList.uiStoreTrainingList;
+        Vector2 centre = OnlyRowInView(cards[0].bt_Buy, cards.Select(card => card.bt_Buy));
+        Vector2 from = centre - new Vector2(0, 30), to = centre + new Vector2(0, 30);
 
         Touch(from, to);
         Assert.Equal(120, GameData.ReadMySumCoins());

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -60,17 +61,9 @@ public class TrainingTests : MenuTest
     [Fact]
     public void ADragThatScrollsTheCardsUsesNoCardAndATapDoes()
     {
-        // Card 0's button made to cover the list's viewport and the others to take no room (the
-        // views give no layout), so the finger stays on card 0 while the list scrolls under it.
         UI_Traning_PlayerTraningItem[] cards = training.uiTraningPlayerTrainingList.uiTraningPlayerTraningList;
-        foreach (UI_Traning_PlayerTraningItem card in cards)
-            card.bt_Choose.transform.localScale = Vector3.zero;
-        MyButton use = cards[0].bt_Choose;
-        use.transform.position = new Vector3(0.5f, 0.5f, 0f);
-        use.transform.localScale = Vector3.one;
-        Rect view = use.guiTexture.GetScreenRect(use.renderCam);
-        float x = view.x + view.width / 2, y = view.y + view.height / 2;
-        Vector2 from = new Vector2(x, y - 30), to = new Vector2(x, y + 30);
+        Vector2 centre = OnlyRowInView(cards[0].bt_Choose, cards.Select(card => card.bt_Choose));
+        Vector2 from = centre - new Vector2(0, 30), to = centre + new Vector2(0, 30);
 
         Touch(from, to);
         Assert.Equal(2, CardsLeft());
