@@ -111,8 +111,7 @@ public class LeftCenterForward : MyPlayerBase
     }
 
     /// <summary>
-    /// Attack and defend give identical values. Example: wingerStandEdgeMiddle 10, XBaseBias 2
-    /// gives 8 on the right and -12 on the left, so the bias is not mirrored between sides.
+    /// The base x is mirrored between the halves, one XBaseBias wider in attack than in defence.
     /// </summary>
     public override void ResetXBaseAndZBaseStandPos(bool isAttacting)
     {
@@ -120,7 +119,7 @@ public class LeftCenterForward : MyPlayerBase
         {
             switch (Team().m_dSoccerTeamData.m_pTeamRegion)
             {
-                case team_region.right:m_dMyPlayerBaseData.m_pStandPositionParameter.xBaseStandPos = GameRegion.wingerStandEdgeMiddle - GameRegion.XBaseBias; break;
+                case team_region.right:m_dMyPlayerBaseData.m_pStandPositionParameter.xBaseStandPos = GameRegion.wingerStandEdgeMiddle + GameRegion.XBaseBias; break;
                 case team_region.left: m_dMyPlayerBaseData.m_pStandPositionParameter.xBaseStandPos = -(GameRegion.wingerStandEdgeMiddle + GameRegion.XBaseBias); break;
                 default: break;
             }
@@ -129,7 +128,7 @@ public class LeftCenterForward : MyPlayerBase
         {
             switch (Team().m_dSoccerTeamData.m_pTeamRegion)
             {
-                case team_region.left: m_dMyPlayerBaseData.m_pStandPositionParameter.xBaseStandPos = -(GameRegion.wingerStandEdgeMiddle + GameRegion.XBaseBias); break;
+                case team_region.left: m_dMyPlayerBaseData.m_pStandPositionParameter.xBaseStandPos = -(GameRegion.wingerStandEdgeMiddle - GameRegion.XBaseBias); break;
                 case team_region.right: m_dMyPlayerBaseData.m_pStandPositionParameter.xBaseStandPos = GameRegion.wingerStandEdgeMiddle - GameRegion.XBaseBias; break;
                 default: break;
             }

@@ -123,15 +123,14 @@ public class LeftDefendingMidfielder : MyPlayerBase
     /// <param name="isAttacting">进攻还是防守</param>
     public override void ResetXBaseAndZBaseStandPos(bool isAttacting)
     {
-        // Each side gets the same value in both modes. Right is midfielderStandEdgeMiddle -
-        // XBaseBias and left is -(midfielderStandEdgeMiddle + XBaseBias). With edge 10 and bias 2,
-        // right is 8 and left is -12.
+        // The base x is mirrored between the halves, one XBaseBias wider in attack than in
+        // defence.
         if (isAttacting)
         {
             switch (Team().m_dSoccerTeamData.m_pTeamRegion)
             {
                 case team_region.right://右侧
-                    m_dMyPlayerBaseData.m_pStandPositionParameter.xBaseStandPos = GameRegion.midfielderStandEdgeMiddle - GameRegion.XBaseBias;
+                    m_dMyPlayerBaseData.m_pStandPositionParameter.xBaseStandPos = GameRegion.midfielderStandEdgeMiddle + GameRegion.XBaseBias;
                     break;
                 case team_region.left://左侧
                     m_dMyPlayerBaseData.m_pStandPositionParameter.xBaseStandPos = -(GameRegion.midfielderStandEdgeMiddle + GameRegion.XBaseBias);
@@ -143,7 +142,7 @@ public class LeftDefendingMidfielder : MyPlayerBase
             switch (Team().m_dSoccerTeamData.m_pTeamRegion)
             {
                 case team_region.left://左侧
-                    m_dMyPlayerBaseData.m_pStandPositionParameter.xBaseStandPos = -(GameRegion.midfielderStandEdgeMiddle + GameRegion.XBaseBias);
+                    m_dMyPlayerBaseData.m_pStandPositionParameter.xBaseStandPos = -(GameRegion.midfielderStandEdgeMiddle - GameRegion.XBaseBias);
                     break;
                 case team_region.right://右侧
                     m_dMyPlayerBaseData.m_pStandPositionParameter.xBaseStandPos = GameRegion.midfielderStandEdgeMiddle - GameRegion.XBaseBias;

@@ -110,8 +110,7 @@ public class RightCenterForward : MyPlayerBase
     }
 
     /// <summary>
-    /// Same result in both phases. Example: wingerStandEdgeMiddle 10, XBaseBias 2 gives -8 on the
-    /// right side and 12 on the left.
+    /// The base x is mirrored between the halves, one XBaseBias wider in attack than in defence.
     /// </summary>
     public override void ResetXBaseAndZBaseStandPos(bool isAttacting)
     {
@@ -119,7 +118,7 @@ public class RightCenterForward : MyPlayerBase
         {
             switch (Team().m_dSoccerTeamData.m_pTeamRegion)
             {
-                case team_region.right: m_dMyPlayerBaseData.m_pStandPositionParameter.xBaseStandPos = -(GameRegion.wingerStandEdgeMiddle - GameRegion.XBaseBias); break;
+                case team_region.right: m_dMyPlayerBaseData.m_pStandPositionParameter.xBaseStandPos = -(GameRegion.wingerStandEdgeMiddle + GameRegion.XBaseBias); break;
                 case team_region.left: m_dMyPlayerBaseData.m_pStandPositionParameter.xBaseStandPos = GameRegion.wingerStandEdgeMiddle + GameRegion.XBaseBias; break;
                 default: break;
             }
@@ -128,7 +127,7 @@ public class RightCenterForward : MyPlayerBase
         {
             switch (Team().m_dSoccerTeamData.m_pTeamRegion)
             {
-                case team_region.left: m_dMyPlayerBaseData.m_pStandPositionParameter.xBaseStandPos = GameRegion.wingerStandEdgeMiddle + GameRegion.XBaseBias; break;
+                case team_region.left: m_dMyPlayerBaseData.m_pStandPositionParameter.xBaseStandPos = GameRegion.wingerStandEdgeMiddle - GameRegion.XBaseBias; break;
                 case team_region.right: m_dMyPlayerBaseData.m_pStandPositionParameter.xBaseStandPos = -(GameRegion.wingerStandEdgeMiddle - GameRegion.XBaseBias); break;
                 default: break;
             }

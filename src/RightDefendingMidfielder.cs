@@ -119,9 +119,7 @@ public class RightDefendingMidfielder : MyPlayerBase
     }
 
     /// <summary>
-    /// For the left team the base is midfielderStandEdgeMiddle + XBaseBias whether attacking or
-    /// not. For the right team it is -(edge-middle - XBaseBias) in both cases, so it is not a
-    /// mirror of the left value.
+    /// The base x is mirrored between the halves, one XBaseBias wider in attack than in defence.
     /// </summary>
     public override void ResetXBaseAndZBaseStandPos(bool isAttacting)
     {
@@ -131,7 +129,7 @@ public class RightDefendingMidfielder : MyPlayerBase
             switch (this.Team().m_dSoccerTeamData.m_pTeamRegion)
             {
                 case team_region.right:
-                    this.m_dMyPlayerBaseData.m_pStandPositionParameter.xBaseStandPos = -(GameRegion.midfielderStandEdgeMiddle - GameRegion.XBaseBias);
+                    this.m_dMyPlayerBaseData.m_pStandPositionParameter.xBaseStandPos = -(GameRegion.midfielderStandEdgeMiddle + GameRegion.XBaseBias);
                     break;
 
                 case team_region.left:
@@ -146,7 +144,7 @@ public class RightDefendingMidfielder : MyPlayerBase
             switch (this.Team().m_dSoccerTeamData.m_pTeamRegion)
             {
                 case team_region.left:
-                    this.m_dMyPlayerBaseData.m_pStandPositionParameter.xBaseStandPos = GameRegion.midfielderStandEdgeMiddle + GameRegion.XBaseBias;
+                    this.m_dMyPlayerBaseData.m_pStandPositionParameter.xBaseStandPos = GameRegion.midfielderStandEdgeMiddle - GameRegion.XBaseBias;
                     break;
 
 

@@ -138,4 +138,26 @@ public class MatchTests : MatchTest
         Assert.Equal(0, leaving.m_dMyPlayerBaseData.m_dPlayerDataStatistics.goals);
         Assert.Empty(errors);
     }
+
+    [Fact]
+    public void EachPlayersStandSpotOnOneHalfMirrorsTheOtherHalfAndIsWiderInAttack()
+    {
+        foreach (SoccerTeam team in new[] { Pitch.GetBlueTeam(), Pitch.GetRedTeam() })
+            foreach (MyPlayerBase player in team.GetMembers())
+            {
+                List<float> x = new List<float>();
+                foreach (team_region region in new[] { team_region.left, team_region.right })
+                    foreach (bool attacking in new[] { true, false })
+                    {
+                        team.m_dSoccerTeamData.m_pTeamRegion = region;
+                        player.ResetXBaseAndZBaseStandPos(attacking);
+                        x.Add(player.m_dMyPlayerBaseData.m_pStandPositionParameter.xBaseStandPos);
+                    }
+                Assert.Equal(-x[0], x[2], 3);
+                Assert.Equal(-x[1], x[3], 3);
+                // Off the middle, attack stands one bias wider and defence one narrower.
+                if (Mathf.Abs(x[1]) > GameRegion.XBaseBias)
+                    Assert.Equal(Mathf.Abs(x[1]) + 2 * GameRegion.XBaseBias, Mathf.Abs(x[0]), 3);
+            }
+    }
 }
